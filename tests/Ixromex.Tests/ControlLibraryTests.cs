@@ -22,7 +22,7 @@ namespace Ixromex.Tests
         {
             public int Leaves;
             public PanelProbe() { MouseLeave += (s, e) => Leaves++; }
-            public void Leave() { OnMouseLeave(EventArgs.Empty); }
+            public void PointerLeaves() { OnMouseLeave(EventArgs.Empty); }
         }
 
         [Fact]
@@ -61,11 +61,11 @@ namespace Ixromex.Tests
                 Application.DoEvents();
 
                 Cursor.Position = child.PointToScreen(new Point(5, 5));
-                panel.Leave();
+                panel.PointerLeaves();
                 Assert.Equal(0, panel.Leaves);
 
                 Cursor.Position = panel.PointToScreen(new Point(200, 200));
-                panel.Leave();
+                panel.PointerLeaves();
                 Assert.Equal(1, panel.Leaves);
             }
         }
