@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CustomMenuStrip;
 using CustomPanel;
+using CustomToolStrip;
 using Xunit;
 
 namespace Ixromex.Tests
@@ -18,6 +19,15 @@ namespace Ixromex.Tests
             }
         }
 
+        class ToolStripProbe : cusToolStrip
+        {
+            public void Send(int msg)
+            {
+                Message m = Message.Create(Handle, msg, IntPtr.Zero, IntPtr.Zero);
+                WndProc(ref m);
+            }
+        }
+
         class PanelProbe : cusPanel
         {
             public int Leaves;
@@ -25,24 +35,36 @@ namespace Ixromex.Tests
             public void PointerLeaves() { OnMouseLeave(EventArgs.Empty); }
         }
 
-        [Fact]
-        public void MenuStripTakesFocusOnMouseActivate()
+        static void AssertMouseActivateTakesFocus(Control strip, Action<int> send)
         {
             using (Form form = new Form())
             {
                 TextBox box = new TextBox();
-                MenuStripProbe menu = new MenuStripProbe();
                 form.Controls.Add(box);
-                form.Controls.Add(menu);
+                form.Controls.Add(strip);
                 form.Show();
                 box.Focus();
                 Application.DoEvents();
-                Assert.False(menu.Focused);
+                Assert.False(strip.Focused);
 
-                menu.Send(0x21);
+                send(0x21);
                 Application.DoEvents();
-                Assert.True(menu.Focused);
+                Assert.True(strip.Focused);
             }
+        }
+
+        [Fact]
+        public void MenuStripTakesFocusOnMouseActivate()
+        {
+            MenuStripProbe menu = new MenuStripProbe();
+            AssertMouseActivateTakesFocus(menu, menu.Send);
+        }
+
+        [Fact]
+        public void ToolStripTakesFocusOnMouseActivate()
+        {
+            ToolStripProbe strip = new ToolStripProbe();
+            AssertMouseActivateTakesFocus(strip, strip.Send);
         }
 
         [Fact]
