@@ -228,7 +228,7 @@ namespace Ixromex
 
 
                 //initialize
-                uCom.Set_CamLinkInit(true);
+                uCom.Set_CamLinkInit(true, false);
                 //-  initialize
 
 
@@ -297,7 +297,7 @@ namespace Ixromex
 
 
                 //free
-                uCom.Set_CamLinkInit(false);
+                uCom.Set_CamLinkInit(false, false);
                 //-  free
 
 
@@ -639,7 +639,7 @@ namespace Ixromex
                 
                 
                 //start capturing
-                uImage.Set_Capturing(uImage.E_CaptureType.thermal, true);
+                uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true);
                 //-  start capturing
 
 
@@ -703,7 +703,7 @@ namespace Ixromex
             
 
                 //stop capturing
-                uImage.Set_Capturing(uImage.g_CaptureType, false);
+                uImage.Set_Capturing(uImage.g_CaptureType, false, true, true);
                 //-  stop capturing
 
 
@@ -1426,7 +1426,7 @@ namespace Ixromex
 
 
                 //set the value
-                uCal.SetIni_Range(range_);     
+                uCal.SetIni_Range(range_, false);     
                 //-  set the value
 
 
@@ -1913,8 +1913,8 @@ namespace Ixromex
 
 
                 //set region settings
-                pRegSettings.SetIni_Name(name_);
-                pRegSettings.SetIni_Emissivity(emissivity_);
+                pRegSettings.SetIni_Name(name_, true);
+                pRegSettings.SetIni_Emissivity(emissivity_, true);
 
                 // This maps the API numbering to the enum: 0 none, 1 max, 2 min, 3 mean, 4 max and
                 // min.
@@ -1933,12 +1933,12 @@ namespace Ixromex
                 else if (statistic_ == 4) {
                     test = pRegSettings.E_Stat.maxAndMin;
                 }                            
-                pRegSettings.SetIni_TestStat(test);
+                pRegSettings.SetIni_TestStat(test, true);
 
-                pRegSettings.SetIni_HighLimitAbs(highLimit_);
-                pRegSettings.SetIni_LowLimitAbs(lowLimit_);
-                pRegSettings.SetIni_HighLimitSub(HighLimitSub_);
-                pRegSettings.SetIni_LowLimitSub(lowLimitSub_);   
+                pRegSettings.SetIni_HighLimitAbs(highLimit_, true);
+                pRegSettings.SetIni_LowLimitAbs(lowLimit_, true);
+                pRegSettings.SetIni_HighLimitSub(HighLimitSub_, true);
+                pRegSettings.SetIni_LowLimitSub(lowLimitSub_, true);   
                 //-  set region settings
 
 

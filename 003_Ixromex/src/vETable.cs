@@ -3299,7 +3299,7 @@ namespace Ixromex
 					if (npETable.pETable.g_ControlTemp < (npESettings.pESettings.g_BackgroundTempC + SINGLE_POINT_CONTROL_TEMP_DIFF))
 					{
 
-						if (npUserPref.pUserPref.g_Units == nuUtility.uUtility.E_Units.metric)
+						if (npUserPref.pUserPref.g_Units == npUserPref.pUserPref.E_Units.metric)
 						{
 							temp = SINGLE_POINT_CONTROL_TEMP_DIFF.ToString() + System.Convert.ToString('°') + "C";
 						}
@@ -3383,7 +3383,7 @@ namespace Ixromex
 					if (npETable.pETable.g_ControlTemp < (npESettings.pESettings.g_BackgroundTempC + SINGLE_POINT_CONTROL_TEMP_DIFF))
 					{
 
-						if (npUserPref.pUserPref.g_Units == nuUtility.uUtility.E_Units.metric)
+						if (npUserPref.pUserPref.g_Units == npUserPref.pUserPref.E_Units.metric)
 						{
 							temp = SINGLE_POINT_CONTROL_TEMP_DIFF.ToString() + System.Convert.ToString('°') + "C";
 						}
@@ -3473,7 +3473,7 @@ namespace Ixromex
 					if (Math.Abs(npETable.pETable.g_Single2Temp - npETable.pETable.g_Single1Temp) < SINGLE_POINT_CONTROL_TEMP_DIFF)
 					{
 
-						if (npUserPref.pUserPref.g_Units == nuUtility.uUtility.E_Units.metric)
+						if (npUserPref.pUserPref.g_Units == npUserPref.pUserPref.E_Units.metric)
 						{
 							temp = SINGLE_POINT_CONTROL_TEMP_DIFF.ToString() + System.Convert.ToString('°') + "C";
 						}

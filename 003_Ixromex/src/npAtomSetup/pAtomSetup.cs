@@ -150,16 +150,16 @@ namespace Ixromex.npAtomSetup
         const               double TOUCHUP_MAX_CORRECTION_MIN         = 1;       // K
         const               double TOUCHUP_MAX_CORRECTION_MAX         = 100;     // K
 
-        const               E_Gain GAIN_DEFAULT                       = E_Gain.gain_4_3;
+        public  const       E_Gain GAIN_DEFAULT                       = E_Gain.gain_4_3;
         const               double INT_TIME_MIN                       = 0;
         public  const double INT_TIME_MAX                          = 62.7;
         public  const double INT_TIME_DEFAULT                      = 62.7;
         const               double GFID_MIN                           = 0;
         const               double GFID_MAX                           = 3.6;
-        const               double GFID_DEFAULT                       = 2.85;
+        public  const       double GFID_DEFAULT                       = 2.85;
         const               double GSK_MIN                            = 0;
         const               double GSK_MAX                            = 3.6;
-        const               double GSK_DEFAULT                        = 1.7;
+        public  const       double GSK_DEFAULT                        = 1.7;
         #endregion
 
         #region - enums -

@@ -6,7 +6,6 @@ using System.IO;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.npCalibration;
 using Ixromex.nuGraphics;
-using Ixromex.nuCriticalSection;
 using Ixromex.nuCal;
 using Ixromex.nuMil;
 using Ixromex.nuUtility;
@@ -386,7 +385,7 @@ namespace Ixromex.npBpr
 				g_BadRow = BAD_ROW_DEFAULT;
 			}
 
-			pCalibration.g_BadRow[pCalibration.F_BadRow_Userbpr] = row_;
+			pCalibration.g_BadRow[pCalibration.MAX_BAD_ROW_COL - 1] = row_;
 
 			if (g_FLoaded)
 			{
@@ -412,7 +411,7 @@ namespace Ixromex.npBpr
 			{
 				g_BadColumn = BAD_COLUMN_DEFAULT;
 			}
-			pCalibration.g_BadColumn[pCalibration.F_BadColumn_Userbpr] = col_;
+			pCalibration.g_BadColumn[pCalibration.MAX_BAD_ROW_COL - 1] = col_;
 
 			if (g_FLoaded)
 			{

@@ -19,73 +19,8 @@ using Ixromex.nuUtility;
 namespace Ixromex.npCalibration
 {
     //  ================================================================================
-    internal static class pCalibration    //  Internal to Ixromex
+    internal static partial class pCalibration    //  Internal to Ixromex
     {
-        //  ----------------------------------------
-        //  Global:  All forms and Pick Segments plot calibration
-
-        public static int[] g_UseLens;
-
-        private static float[,,] p_NucLowBBtemp;
-        private static float[,,] p_NucHiBBtemp;
-        /// <summary>
-        /// Per lens and range, the number of stored detector temperatures. Interpolation handles 2
-        /// to 5, and it also sets the bound for the third index of the arrays below.
-        /// </summary>
-        public static int[,] g_NucNumDetTemps;
-        private static double[,,] p_NucDetTemp;
-        private static MIL_ID[,,] p_milNucHiBbU16;
-        private static MIL_ID[,,] p_milNucLowBbU16;
-        private static MIL_ID[,,] p_milNucErrSlopeF32;
-        private static MIL_ID[,,] p_milNucErrOffsetF32;
-
-        /// <summary>
-        /// These are the live blended coefficients, written by the background task and read per
-        /// frame, both only under p_Nuc_ThreadLock.
-        /// </summary>
-        private static MIL_ID p_milNucErrorSlopeF32;
-        private static MIL_ID p_milNucErrorOffsetF32;
-
-        /// <summary>
-        /// This is a frozen copy that is used in place of the live pair while a test is in
-        /// progress.
-        /// </summary>
-        private static MIL_ID p_milLitNucErrorSlopeF32;
-        private static MIL_ID p_milLitNucErrorOffsetF32;
-
-
-
-        //  Global in Image Display form control group Nuc
-        public static bool g_FLoaded;
-        /// <summary>
-        /// When true, g_SingleNucDetTemp picks the stored detector temperature index, which must be
-        /// below g_NucNumDetTemps for the lens/range.
-        /// </summary>
-        public static bool g_SingleDetTempNuc;
-        public static int g_SingleNucDetTemp;
-
-        //  Must use a lock because one thread writes (create nuc interpolated errors) and the other read (apply nuc to image).
-        //  The possibility exists that the small image buffers contain incorrect error mask data.
-        private static readonly object p_Nuc_ThreadLock = new object();
-
-
-        //  ----------------------------------------
-        //  Global:  MIL buffers used in formulas
-        private static MIL_ID p_milTemporaryF32;
-        private static MIL_ID p_milErrorF32;
-        private static MIL_ID p_milProcessF32;
-
-
-
-
-
-
-        //  --------------------------------------------------------------------------------
-        //  Use the high-res performance counter to calculate times
-        [DllImport("Kernel32.dll")]
-        private static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
-        [DllImport("Kernel32.dll")]
-        private static extern bool QueryPerformanceFrequency(out long lpFrequency);
 
 
 

@@ -5,24 +5,10 @@ using System.Text;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.npException;
 using NationalInstruments.UI;
-using Ixromex.nvGlobals;
-using Ixromex.npIni;
-using Ixromex.nuCamera;
-using Ixromex.nuTE;
-using Ixromex.npScript;
-using Ixromex.npCommand;
-using Ixromex.nvRecord;
 using Ixromex.npCalibration;
 using Ixromex.nvCalibration;
-using Ixromex.nuVideo;
 using Ixromex.nuCal;
 using Ixromex.nuMil;
-using Ixromex.nuExtTrig;
-using Ixromex.nvVideo;
-using Ixromex.npStatusMessages;
-using Ixromex.npAppSet;
-using Ixromex.nuFrameCounter;
-using Ixromex.npInterline;
 
 namespace Ixromex.npCalibration
 {

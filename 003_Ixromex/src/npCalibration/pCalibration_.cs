@@ -9,7 +9,6 @@ using Ixromex.nuCal;
 using Ixromex.nuImage;
 using Ixromex.nuGraphics;
 using Ixromex.nuMil;
-using Ixromex.nuMain;
 using Ixromex.nuUtility;
 using Ixromex.nvCalibration;
 using Ixromex.npException;

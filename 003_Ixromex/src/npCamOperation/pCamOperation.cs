@@ -3,12 +3,10 @@ using System.Text;
 using System.Windows.Forms;
 using Ixromex.npException;
 using Ixromex.nuCal;
-using Ixromex.nuCamRoper;
 using Ixromex.nuImage;
 using Ixromex.nuINI;
 using Ixromex.nuUtility;
 using Ixromex.nvCamOperation;
-using Ixromex.nvEventLog;
 using Matrox.MatroxImagingLibrary;
 
 namespace Ixromex.npCamOperation

@@ -17,7 +17,7 @@ namespace Ixromex.npException
         public static int g_ExceptionCount   = 0;
 
 
-        public static void ProcessException(Exception exception_, bool displayMsg_ = true)
+        public static void ProcessException(this Exception exception_, bool displayMsg_ = true)
         {
             // The progress form must always be closed here
             pProgress.CloseformInvoke();

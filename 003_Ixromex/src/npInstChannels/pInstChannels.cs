@@ -48,6 +48,7 @@ namespace Ixromex.npInstChannels
             voltageLevel
         }
 
+        public const int MAX_NUM_CHANNELS = 3;      // channels of the 2230 series (g_ChanEnable, g_ChanCycle)
         private const bool CHAN_ENABLE_DEFAULT = false;
         private const bool CHAN_CYCLE_DEFAULT = false;
         private const double CHAN_VOLT_MIN = 0.0;
@@ -249,7 +250,7 @@ namespace Ixromex.npInstChannels
         }
 
         /// <summary>
-        /// Re-applying every value runs the setters. On ts10 this also raises the setup-required
+        /// Re-applying every value runs the setters. On 2230 this also raises the setup-required
         /// flag.
         /// </summary>
         public static void SetIni_vInstChannels()
@@ -277,9 +278,9 @@ namespace Ixromex.npInstChannels
         {
             try {
                 g_ChanEnable[chan_] = newVal_;
-                // On the ts10 series, any change to a channel setting needs a new setup, so the
+                // On the 2230 series, any change to a channel setting needs a new setup, so the
                 // flag is raised even if the value did not change.
-                if (pInstUi.g_Series == pInstUi.E_Series.ts10) {
+                if (pInstUi.g_Series == pInstUi.E_Series.ps_2230) {
                     Set_SetupRequired(true);
                 }
                 if (g_FLoaded) {
@@ -307,7 +308,7 @@ namespace Ixromex.npInstChannels
         {
             try {
                 g_ChanCycle[chan_] = newVal_;
-                if (pInstUi.g_Series == pInstUi.E_Series.ts10) {
+                if (pInstUi.g_Series == pInstUi.E_Series.ps_2230) {
                     Set_SetupRequired(true);
                 }
                 if (g_FLoaded) {
@@ -335,7 +336,7 @@ namespace Ixromex.npInstChannels
         {
             try {
                 g_ChanVolt[chan_] = val_;
-                if (pInstUi.g_Series == pInstUi.E_Series.ts10) {
+                if (pInstUi.g_Series == pInstUi.E_Series.ps_2230) {
                     Set_SetupRequired(true);
                 }
                 if (g_FLoaded) {
@@ -383,7 +384,7 @@ namespace Ixromex.npInstChannels
         {
             try {
                 g_ChanCurLim_mA[chan_] = val_;
-                if (pInstUi.g_Series == pInstUi.E_Series.ts10) {
+                if (pInstUi.g_Series == pInstUi.E_Series.ps_2230) {
                     Set_SetupRequired(true);
                 }
                 if (g_FLoaded) {

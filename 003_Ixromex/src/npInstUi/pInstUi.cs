@@ -13,30 +13,18 @@ using System.Windows.Forms;
 using Ixromex.nuUtility;
 using Ixromex.nuINI;
 
-using Ixromex.nuAna;
 using Ixromex.nuCal;
-using Ixromex.nuCam;
-using Ixromex.nuFg;
 using Ixromex.nuFile;
-using Ixromex.nuLut;
-using Ixromex.nuMatrix;
 using Ixromex.nuSeq;
-using Ixromex.nuSec;
 
 using Ixromex.npException;
 using Ixromex.npLicense;
-using Ixromex.nvMain;
-using Ixromex.nvMainUi;
-using Ixromex.npUtility;
-using Ixromex.npImageWindow;
 using Ixromex.npInstIv;
 using Ixromex.npInstStartup;
 using Ixromex.npInstSafety;
 using Ixromex.npInstChannels;
 using Ixromex.npLitSetup;
 using Ixromex.npLitUi;
-using Ixromex.npTmcSettings;
-using Ixromex.npTmcSequence;
 using Ixromex.npTmcUi;
 using Ixromex.npInstSettings;
 
@@ -137,7 +125,7 @@ namespace Ixromex.npInstUi
         public enum E_OutputLevel { voltage0, voltageHi, voltageLow, ivVoltage, current0, current };
         public enum E_OutputState { stateOff, stateOn };
         public static E_Series g_Series = E_Series.ps_2230;
-        public enum E_Series { ps_2230, ps_2280S, smu_2400_std, smu_2400_graph, smu_2600 };
+        public enum E_Series { ps_2230, ps_2280S, smu_2400_std, smu_2400_graph, smu_2600, undefined };   // undefined: no model maps to it
         public static bool g_OpenRequired = false;
         public static bool g_SetupRequired = false;
         public static E_Command g_Command = E_Command.outputOff;

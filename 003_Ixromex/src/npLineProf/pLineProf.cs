@@ -294,7 +294,7 @@ namespace Ixromex.npLineProf
                 retSize = Convert.ToInt32(GetPrivateProfileString("LineProfile", "Region", "", RetVal, 50, filename_));
                 // Valid regions run from 0 to RegionCt - 1. For example, with 4 regions the range
                 // is 0 to 3.
-                g_Region = uUtility.CheckInt32Range(uINI.FormatReturnedString(RetVal, retSize), "Line Profile Region", 0, uCal.g_RegionCt - 1, REGION_DEFAULT, true); 
+                g_Region = uUtility.CheckInt32Range(uINI.FormatReturnedString(RetVal, retSize), "Line Profile Region", 0, nuGraphics.uGraphics.MAX_REGIONS - 1, REGION_DEFAULT, true); 
 
                 retSize = Convert.ToInt32(GetPrivateProfileString("LineProfile", "UpdateRate", "", RetVal, 50, filename_));
                 // The upper bound is max - 1, so the max sentinel is never loaded as a rate.

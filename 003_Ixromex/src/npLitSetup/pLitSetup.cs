@@ -98,7 +98,8 @@ private static extern int WritePrivateProfileString(
         Hz7_5,
         Hz15,
         cycleTime,
-        Hz2
+        Hz2,
+        lockIn      // not among the values LoadINI accepts (Hz1..cycleTime)
     }
 
     public enum E_PowerMode {

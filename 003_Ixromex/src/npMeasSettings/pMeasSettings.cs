@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Ixromex.npException;
-using Ixromex.npINI;
 using Ixromex.nvMeasSettings;
 
 namespace Ixromex.npMeasSettings {

@@ -8,26 +8,15 @@ namespace Ixromex.npNotes
 	using System.Text;
 
 	using Ixromex.nvNotes;
-	using Ixromex.nuConstants;
 	using Ixromex.nuImage;
 	using Ixromex.nuSeq;
 	using Ixromex.nuFile;
-	using Ixromex.nuVideo;
 	using Ixromex.nuPalette;
 	using Ixromex.nuUtility;
-	using Ixromex.nuTFormat;
 	using Ixromex.npException;
 	using Ixromex.nuINI;
-	using Ixromex.nuThreadSw;
-	using Ixromex.nuLut;
 	using Ixromex.nuMil;
 	using Ixromex.nuCal;
-	using Ixromex.nuSlots;
-	using Ixromex.nuNoise;
-    using Ixromex.nuToolBars;
-    using Ixromex.nuStat;
-    using Ixromex.npAroi;
-    using Ixromex.npWindow;
 
 	#endregion  // Using
 

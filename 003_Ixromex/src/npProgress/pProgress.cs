@@ -18,7 +18,7 @@ namespace Ixromex.npProgress
     public static bool g_OperationWasCanceled = false;    
 
     public static void ShowformInvoke(string title_,
-      bool cancelButton_, bool enableForms_, int min_, int max_, int val_)
+      bool cancelButton_ = false, bool enableForms_ = false, int min_ = 0, int max_ = 2, int val_ = 1)
     {
       try
       {

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.npException;
 using Ixromex.nuGraphics;
-using Ixromex.npStatic;
 using Ixromex.nvRegSettings;
 using Ixromex.nuMil;
 using Ixromex.nuImage;
@@ -74,22 +73,22 @@ namespace Ixromex.npRegSettings
         static public bool g_FLoaded = false;
 
         // Region Settings - holds specific settings for each region
-        static public string[] g_Name = new string[vRegSettings.FORM_MAX_REGIONS + 1];                      // default + max
-        static public E_Stat[] g_TestStat = new E_Stat[vRegSettings.FORM_MAX_REGIONS + 1];                  // default + max
-        static public double[] g_HighLimAbsC = new double[vRegSettings.FORM_MAX_REGIONS + 1];               // default + max
-        static public double[] g_LowLimAbsC = new double[vRegSettings.FORM_MAX_REGIONS + 1];                // default + max
-        static public double[] g_HighLimSubC = new double[vRegSettings.FORM_MAX_REGIONS + 1];               // default + max
-        static public double[] g_LowLimSubC = new double[vRegSettings.FORM_MAX_REGIONS + 1];                // default + max
-        static public double[] g_Emissivity = new double[vRegSettings.FORM_MAX_REGIONS + 1];                // default + max
+        static public string[] g_Name = new string[uGraphics.MAX_REGIONS + 1];                      // default + max
+        static public E_Stat[] g_TestStat = new E_Stat[uGraphics.MAX_REGIONS + 1];                  // default + max
+        static public double[] g_HighLimAbsC = new double[uGraphics.MAX_REGIONS + 1];               // default + max
+        static public double[] g_LowLimAbsC = new double[uGraphics.MAX_REGIONS + 1];                // default + max
+        static public double[] g_HighLimSubC = new double[uGraphics.MAX_REGIONS + 1];               // default + max
+        static public double[] g_LowLimSubC = new double[uGraphics.MAX_REGIONS + 1];                // default + max
+        static public double[] g_Emissivity = new double[uGraphics.MAX_REGIONS + 1];                // default + max
 
         // Region Statistics - holds statistics and test results for each region
-        static public double[] g_MaxC = new double[pGraphics.GL_MAX_REGIONS];
-        static public double[] g_MinC = new double[pGraphics.GL_MAX_REGIONS];
-        static public double[] g_MeanC = new double[pGraphics.GL_MAX_REGIONS];
-        static public double[] g_StdDevC = new double[pGraphics.GL_MAX_REGIONS];
+        static public double[] g_MaxC = new double[uGraphics.MAX_REGIONS];
+        static public double[] g_MinC = new double[uGraphics.MAX_REGIONS];
+        static public double[] g_MeanC = new double[uGraphics.MAX_REGIONS];
+        static public double[] g_StdDevC = new double[uGraphics.MAX_REGIONS];
 
-        static public E_StatResult[] g_TestResult = new E_StatResult[pGraphics.GL_MAX_REGIONS];
-        static public bool[] g_StatResultChanged = new bool[pGraphics.GL_MAX_REGIONS];
+        static public E_StatResult[] g_TestResult = new E_StatResult[uGraphics.MAX_REGIONS];
+        static public bool[] g_StatResultChanged = new bool[uGraphics.MAX_REGIONS];
 
         // Emissivity lookups - converts user input data into manufacturer specified data based on emissivity
         static MIL_ID[] p_milEmissLookupU16 = null;
@@ -147,8 +146,8 @@ namespace Ixromex.npRegSettings
             {
 
                 // Emissivity Lookup
-                p_milEmissLookupU16 = new MIL_ID[vRegSettings.FORM_MAX_REGIONS];
-                for (i = 0; i < vRegSettings.FORM_MAX_REGIONS; i++)
+                p_milEmissLookupU16 = new MIL_ID[uGraphics.MAX_REGIONS];
+                for (i = 0; i < uGraphics.MAX_REGIONS; i++)
                 {
                     // 65536 entries of 16 bits, one for every possible raw U16 value, so any pixel
                     // can be looked up.
@@ -156,8 +155,8 @@ namespace Ixromex.npRegSettings
                 }
 
                 // GL Single Region
-                p_GlSngReg_task = new MIL_ID[vRegSettings.FORM_MAX_REGIONS];
-                for (i = 0; i < vRegSettings.FORM_MAX_REGIONS; i++)
+                p_GlSngReg_task = new MIL_ID[uGraphics.MAX_REGIONS];
+                for (i = 0; i < uGraphics.MAX_REGIONS; i++)
                 {
                     MIL.MgraAllocList(uMil.g_milSystem, MIL.M_DEFAULT, ref p_GlSngReg_task[i]);
                 }
@@ -197,14 +196,14 @@ namespace Ixromex.npRegSettings
                 MIL.MimAllocResult(uMil.g_milSystem, 1, MIL.M_EVENT_LIST, ref p_milEventResult_task[1]);
 
                 // Task statistics
-                p_Emiss_task = new double[vRegSettings.FORM_MAX_REGIONS];
+                p_Emiss_task = new double[uGraphics.MAX_REGIONS];
 
-                p_StatMaxC_task = new double[vRegSettings.FORM_MAX_REGIONS];
-                p_StatMinC_task = new double[vRegSettings.FORM_MAX_REGIONS];
-                p_StatMeanC_task = new double[vRegSettings.FORM_MAX_REGIONS];
-                p_StatStdDevC_task = new double[vRegSettings.FORM_MAX_REGIONS];
-                p_StatNumPix_task = new int[vRegSettings.FORM_MAX_REGIONS];
-                p_MaxLocation_task = new uGraphics.S_Point[vRegSettings.FORM_MAX_REGIONS];
+                p_StatMaxC_task = new double[uGraphics.MAX_REGIONS];
+                p_StatMinC_task = new double[uGraphics.MAX_REGIONS];
+                p_StatMeanC_task = new double[uGraphics.MAX_REGIONS];
+                p_StatStdDevC_task = new double[uGraphics.MAX_REGIONS];
+                p_StatNumPix_task = new int[uGraphics.MAX_REGIONS];
+                p_MaxLocation_task = new uGraphics.S_Point[uGraphics.MAX_REGIONS];
             }
             catch (Exception ex)
             {
@@ -224,7 +223,7 @@ namespace Ixromex.npRegSettings
             {
                 if (p_milEmissLookupU16 != null)
                 {
-                    for (i = 0; i < vRegSettings.FORM_MAX_REGIONS; i++)
+                    for (i = 0; i < uGraphics.MAX_REGIONS; i++)
                     {
                         if (p_milEmissLookupU16[i] != MIL.M_NULL) MIL.MbufFree(p_milEmissLookupU16[i]);
                     }
@@ -232,7 +231,7 @@ namespace Ixromex.npRegSettings
 
                 if (p_GlSngReg_task != null)
                 {
-                    for (i = 0; i < vRegSettings.FORM_MAX_REGIONS; i++)
+                    for (i = 0; i < uGraphics.MAX_REGIONS; i++)
                     {
                         if (p_GlSngReg_task[i] != MIL.M_NULL) MIL.MgraFree(p_GlSngReg_task[i]);
                     }
@@ -300,7 +299,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     // process emissivity lookup? It is time intensive, avoid if possible
                     if (processEmiss_)
@@ -353,20 +352,20 @@ namespace Ixromex.npRegSettings
         }
 
         /// <summary>
-        /// Pastes the settings held in slot FORM_MAX_REGIONS into reg_. The emissivity lookup is
+        /// Pastes the settings held in slot uGraphics.MAX_REGIONS into reg_. The emissivity lookup is
         /// not rebuilt here, so the caller must recalculate it for reg_.
         /// </summary>
         static public void AssignCopiedSettings(int reg_)
         {
             try
             {
-                g_Name[reg_] = g_Name[vRegSettings.FORM_MAX_REGIONS];                              // index 10 is holder for copy
-                g_TestStat[reg_] = g_TestStat[vRegSettings.FORM_MAX_REGIONS];                      // index 10 is holder for copy
-                g_HighLimAbsC[reg_] = g_HighLimAbsC[vRegSettings.FORM_MAX_REGIONS];                // index 10 is holder for copy
-                g_LowLimAbsC[reg_] = g_LowLimAbsC[vRegSettings.FORM_MAX_REGIONS];                  // index 10 is holder for copy
-                g_HighLimSubC[reg_] = g_HighLimSubC[vRegSettings.FORM_MAX_REGIONS];                // index 10 is holder for copy
-                g_LowLimSubC[reg_] = g_LowLimSubC[vRegSettings.FORM_MAX_REGIONS];                  // index 10 is holder for copy
-                g_Emissivity[reg_] = g_Emissivity[vRegSettings.FORM_MAX_REGIONS];                  // index 10 is holder for copy
+                g_Name[reg_] = g_Name[uGraphics.MAX_REGIONS];                              // index 10 is holder for copy
+                g_TestStat[reg_] = g_TestStat[uGraphics.MAX_REGIONS];                      // index 10 is holder for copy
+                g_HighLimAbsC[reg_] = g_HighLimAbsC[uGraphics.MAX_REGIONS];                // index 10 is holder for copy
+                g_LowLimAbsC[reg_] = g_LowLimAbsC[uGraphics.MAX_REGIONS];                  // index 10 is holder for copy
+                g_HighLimSubC[reg_] = g_HighLimSubC[uGraphics.MAX_REGIONS];                // index 10 is holder for copy
+                g_LowLimSubC[reg_] = g_LowLimSubC[uGraphics.MAX_REGIONS];                  // index 10 is holder for copy
+                g_Emissivity[reg_] = g_Emissivity[uGraphics.MAX_REGIONS];                  // index 10 is holder for copy
             }
             catch (Exception ex)
             {
@@ -376,18 +375,18 @@ namespace Ixromex.npRegSettings
 
         /// <summary>
         /// Stores the selected region's settings in the spare slot; the arrays are sized
-        /// FORM_MAX_REGIONS + 1 for this. A selected index of GL_REGION_ID_NONE is not checked
+        /// uGraphics.MAX_REGIONS + 1 for this. A selected index of GL_REGION_ID_NONE is not checked
         /// here.
         /// </summary>
         static public void CopyRegionSettings()
         {
-            g_Name[vRegSettings.FORM_MAX_REGIONS] = g_Name[uGraphics.g_RegSelected];                              // index 10 is holder for copy
-            g_TestStat[vRegSettings.FORM_MAX_REGIONS] = g_TestStat[uGraphics.g_RegSelected];                      // index 10 is holder for copy
-            g_HighLimAbsC[vRegSettings.FORM_MAX_REGIONS] = g_HighLimAbsC[uGraphics.g_RegSelected];                // index 10 is holder for copy
-            g_LowLimAbsC[vRegSettings.FORM_MAX_REGIONS] = g_LowLimAbsC[uGraphics.g_RegSelected];                  // index 10 is holder for copy
-            g_HighLimSubC[vRegSettings.FORM_MAX_REGIONS] = g_HighLimSubC[uGraphics.g_RegSelected];                // index 10 is holder for copy
-            g_LowLimSubC[vRegSettings.FORM_MAX_REGIONS] = g_LowLimSubC[uGraphics.g_RegSelected];                  // index 10 is holder for copy
-            g_Emissivity[vRegSettings.FORM_MAX_REGIONS] = g_Emissivity[uGraphics.g_RegSelected];                  // index 10 is holder for copy
+            g_Name[uGraphics.MAX_REGIONS] = g_Name[uGraphics.g_RegSelected];                              // index 10 is holder for copy
+            g_TestStat[uGraphics.MAX_REGIONS] = g_TestStat[uGraphics.g_RegSelected];                      // index 10 is holder for copy
+            g_HighLimAbsC[uGraphics.MAX_REGIONS] = g_HighLimAbsC[uGraphics.g_RegSelected];                // index 10 is holder for copy
+            g_LowLimAbsC[uGraphics.MAX_REGIONS] = g_LowLimAbsC[uGraphics.g_RegSelected];                  // index 10 is holder for copy
+            g_HighLimSubC[uGraphics.MAX_REGIONS] = g_HighLimSubC[uGraphics.g_RegSelected];                // index 10 is holder for copy
+            g_LowLimSubC[uGraphics.MAX_REGIONS] = g_LowLimSubC[uGraphics.g_RegSelected];                  // index 10 is holder for copy
+            g_Emissivity[uGraphics.MAX_REGIONS] = g_Emissivity[uGraphics.g_RegSelected];                  // index 10 is holder for copy
         }
 
         /// <summary>
@@ -461,7 +460,7 @@ namespace Ixromex.npRegSettings
 
         /// <summary>
         /// Moves each setting from i + 1 into i starting at the deleted index. Slot
-        /// FORM_MAX_REGIONS is the copy holder, so the loop relies on g_NumRegions never reaching
+        /// uGraphics.MAX_REGIONS is the copy holder, so the loop relies on g_NumRegions never reaching
         /// past it.
         /// </summary>
         static public void ShiftSettingsAfterDelete(int deletedRegion_)
@@ -511,7 +510,7 @@ namespace Ixromex.npRegSettings
                         intarray[0] = i;
                         // Copies only the filled-rectangle graphic at index i into this region's
                         // list as a clipped region, so region i's mask is its own shape.
-                        MIL.MgraCopy(uGraphics.g_glGraphics, p_GlSngReg_task[i], uGraphics.GL_STC_FILLED_RECTANGLE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
+                        MIL.MgraCopy(uGraphics.g_glGraphics, p_GlSngReg_task[i], MIL.M_COPY + MIL.M_INDEX_VALUE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
                     }
                 }
             }
@@ -661,7 +660,7 @@ namespace Ixromex.npRegSettings
 
         /// <summary>
         /// Mirror of emissLookup_SwapLow for regIndex_ + 1; regIndex_ + 1 must still be below
-        /// FORM_MAX_REGIONS.
+        /// uGraphics.MAX_REGIONS.
         /// </summary>
         static private void emissLookup_SwapHigh(int regIndex_)
         {
@@ -864,7 +863,7 @@ namespace Ixromex.npRegSettings
                     MIL.MgraClear(MIL.M_DEFAULT, p_GlSngReg_task[i]);
                     flag = MIL.M_CLIPPED;
                     intarray[0] = i;
-                    MIL.MgraCopy(uGraphics.g_glGraphics, p_GlSngReg_task[i], uGraphics.GL_STC_FILLED_RECTANGLE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
+                    MIL.MgraCopy(uGraphics.g_glGraphics, p_GlSngReg_task[i], MIL.M_COPY + MIL.M_INDEX_VALUE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
                 }
 
                 // Copy buffer to display buffers
@@ -1042,7 +1041,7 @@ namespace Ixromex.npRegSettings
                     MIL.MgraClear(MIL.M_DEFAULT, uGraphics.g_glSingleReg);
                     flag = MIL.M_CLIPPED;
                     intarray[0] = i;
-                    MIL.MgraCopy(uGraphics.g_glGraphics, uGraphics.g_glSingleReg, uGraphics.GL_STC_FILLED_RECTANGLE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
+                    MIL.MgraCopy(uGraphics.g_glGraphics, uGraphics.g_glSingleReg, MIL.M_COPY + MIL.M_INDEX_VALUE, MIL.M_REGION, flag, intarray, MIL.M_NULL, MIL.M_DEFAULT);
 
                     //set buffer region
                     MIL.MbufSetRegion(uImage.g_milFinalU16, uGraphics.g_glSingleReg, MIL.M_DEFAULT, MIL.M_ALL_BANDS, MIL.M_DEFAULT);
@@ -1173,20 +1172,20 @@ namespace Ixromex.npRegSettings
             {
                 if (pLicense.g_Thermoscreen)
                 {
-                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, uGraphics.GL_ID_COLOR, MIL.M_COLOR_GREEN);
+                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, MIL.M_COLOR, MIL.M_COLOR_GREEN);
                 }
                 else if (g_TestResult[regIndex_] == E_StatResult.none)
                 {
                     // 1,1,1 rather than 0,0,0 for the near-black outline.
                     if (uGraphics.g_RegColorBlack) colorOutline = MIL.M_RGB888(1, 1, 1);
                     else colorOutline = MIL.M_COLOR_WHITE;
-                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, uGraphics.GL_ID_COLOR, colorOutline);
+                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, MIL.M_COLOR, colorOutline);
                 }
                 else if (g_TestResult[regIndex_] != E_StatResult.pass)
                 {
-                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, uGraphics.GL_ID_COLOR, uGraphics.GL_COLOR_RED);
+                    MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, MIL.M_COLOR, MIL.M_COLOR_RED);
                 }
-                else MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, uGraphics.GL_ID_COLOR, MIL.M_COLOR_GREEN);
+                else MIL.MgraControlList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(regIndex_), MIL.M_DEFAULT, MIL.M_COLOR, MIL.M_COLOR_GREEN);
             }
             catch (Exception ex)
             {
@@ -1397,7 +1396,7 @@ namespace Ixromex.npRegSettings
             try
             {
                 // display and setup regions as per user prefs
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     SetIni_Name(g_Name[uGraphics.g_RegSelected], false);
                     SetIni_Emissivity(g_Emissivity[uGraphics.g_RegSelected], false);
@@ -1432,7 +1431,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     g_Name[uGraphics.g_RegSelected] = newName_;
                 }
@@ -1443,7 +1442,7 @@ namespace Ixromex.npRegSettings
                 if (g_FLoaded)
                 {
                     g_Form.ItxtName_Text = newName_;
-                    if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                    if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
                         // Displays a 1-based region number: index 0 is shown as 1.
                         g_Form.IlblRegionSelected_Text = (uGraphics.g_RegSelected + 1).ToString();
@@ -1472,7 +1471,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     g_Emissivity[uGraphics.g_RegSelected] = newEmissivity_;
                 }
@@ -1499,7 +1498,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     g_TestStat[uGraphics.g_RegSelected] = newTestStat_;
                 }
@@ -1532,7 +1531,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     if (newHighLimitAbsC_ < g_LowLimAbsC[uGraphics.g_RegSelected])
                     {
@@ -1561,7 +1560,7 @@ namespace Ixromex.npRegSettings
                     g_Form.InudHighLimitAbs_Maximum = Decimal.MaxValue;
                     g_Form.InudHighLimitAbs_Minimum = (decimal)uUtility.MetricToCurrUnits_TempNoSub(uCal.g_CameraRangeMinC);
                     g_Form.InudHighLimitAbs_Maximum = (decimal)uUtility.MetricToCurrUnits_TempNoSub(uCal.g_CameraRangeMaxC);
-                    if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                    if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
                         g_Form.InudHighLimitAbs_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_HighLimAbsC[uGraphics.g_RegSelected]);
                     }
@@ -1590,7 +1589,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     if (newLowLimitAbsC_ > g_HighLimAbsC[uGraphics.g_RegSelected])
                     {
@@ -1617,7 +1616,7 @@ namespace Ixromex.npRegSettings
                     g_Form.InudLowLimitAbs_Maximum = Decimal.MaxValue;
                     g_Form.InudLowLimitAbs_Minimum = (decimal)uUtility.MetricToCurrUnits_TempNoSub(uCal.g_CameraRangeMinC);
                     g_Form.InudLowLimitAbs_Maximum = (decimal)uUtility.MetricToCurrUnits_TempNoSub(uCal.g_CameraRangeMaxC);
-                    if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                    if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
                         g_Form.InudLowLimitAbs_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_LowLimAbsC[uGraphics.g_RegSelected]);
                     }
@@ -1646,7 +1645,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     if (newHighLimitSubC_ < g_LowLimSubC[uGraphics.g_RegSelected])
                     {
@@ -1673,7 +1672,7 @@ namespace Ixromex.npRegSettings
                     g_Form.InudHighLimitSub_Maximum = Decimal.MaxValue;
                     g_Form.InudHighLimitSub_Minimum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMinTempC);
                     g_Form.InudHighLimitSub_Maximum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMaxTempC);
-                    if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                    if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
                         g_Form.InudHighLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_HighLimSubC[uGraphics.g_RegSelected]);
                     }
@@ -1701,7 +1700,7 @@ namespace Ixromex.npRegSettings
         {
             try
             {
-                if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                 {
                     if (newLowLimitSubC_ > g_HighLimSubC[uGraphics.g_RegSelected])
                     {
@@ -1728,7 +1727,7 @@ namespace Ixromex.npRegSettings
                     g_Form.InudLowLimitSub_Maximum = Decimal.MaxValue;
                     g_Form.InudLowLimitSub_Minimum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMinTempC);
                     g_Form.InudLowLimitSub_Maximum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMaxTempC);
-                    if (uGraphics.g_RegSelected > pGraphics.GL_REGION_ID_NONE)
+                    if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
                         g_Form.InudLowLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_LowLimSubC[uGraphics.g_RegSelected]);
                     }

@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Ixromex.npException;
-using Ixromex.npINI;
-using Ixromex.npInstrument;
 using Ixromex.nvShortcuts;
 
 namespace Ixromex.npShortcuts {

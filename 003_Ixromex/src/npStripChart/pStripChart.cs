@@ -8,11 +8,9 @@ using Ixromex.nuCal;
 using Ixromex.nuUtility;
 using Ixromex.nuImage;
 using Ixromex.nuSeq;
-using Ixromex.npStat;
 using Ixromex.npUserPref;  // for units
 using Ixromex.nuINI;
 using Ixromex.npException;
-using Ixromex.nuTask;
 
 using Ixromex.nvStripChart;
 
@@ -521,7 +519,7 @@ namespace Ixromex.npStripChart
                     retSize = Convert.ToInt32(GetPrivateProfileString("StripChart", "Region" + i.ToString(), "", RetVal, 50, filename_));
                     // Each plot's region must be 0 to RegionCt - 1, otherwise it falls back to
                     // region 0.
-                    g_Region[i] = uUtility.CheckInt32Range(uINI.FormatReturnedString(RetVal, retSize), "Strip Chart: Region " + i.ToString(), 0, uCal.g_RegionCt - 1, REGION_DEFAULT, true); 
+                    g_Region[i] = uUtility.CheckInt32Range(uINI.FormatReturnedString(RetVal, retSize), "Strip Chart: Region " + i.ToString(), 0, nuGraphics.uGraphics.MAX_REGIONS - 1, REGION_DEFAULT, true); 
 
                     retSize = Convert.ToInt32(GetPrivateProfileString("StripChart", "TestStat" + i.ToString(), "", RetVal, 50, filename_));
                     // The upper bound is mean, the last enum member. Adding a statistic after mean

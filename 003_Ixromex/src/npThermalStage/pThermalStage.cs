@@ -2,11 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using NationalInstruments.Analysis;
-using NationalInstruments.Analysis.Conversion;
-using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis.Dsp.Filters;
 using NationalInstruments.Analysis.Math;
-using NationalInstruments.Analysis.Monitoring;
 using Ixromex.nvThermalStage; //#FFFF
 using Ixromex.npException; //#FFFF
 using Ixromex.nuUtility; //#FFFF

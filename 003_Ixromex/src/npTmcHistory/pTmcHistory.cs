@@ -7,22 +7,13 @@ namespace Ixromex.npTmcHistory
 	using System.Runtime.InteropServices;
 	using System.Text;
 
-	using Ixromex.nuConstants;
 	using Ixromex.nuImage;
 	using Ixromex.nuSeq;
 	using Ixromex.nuFile;
-	using Ixromex.nuVideo;
 	using Ixromex.nuPalette;
 	using Ixromex.nuUtility;
-	using Ixromex.nuTFormat;
 	using Ixromex.npException;
 	using Ixromex.nuINI;
-	using Ixromex.nuThreadSw;
-	using Ixromex.nuLut;
-    using Ixromex.nuToolBars;
-    using Ixromex.nuStat;
-    using Ixromex.npAroi;
-    using Ixromex.npWindow;
 
 	#endregion  // Using
 

@@ -9,24 +9,15 @@ namespace Ixromex.npTmcNotes
 	using System.Text;
 
 	using Ixromex.nvTmcNotes;
-	using Ixromex.nuConstants;
 	using Ixromex.nuImage;
 	using Ixromex.nuSeq;
 	using Ixromex.nuFile;
-	using Ixromex.nuVideo;
 	using Ixromex.nuPalette;
 	using Ixromex.nuUtility;
-	using Ixromex.nuTFormat;
 	using Ixromex.npException;
 	using Ixromex.nuINI;
-	using Ixromex.nuThreadSw;
-	using Ixromex.nuLut;
     using System.Drawing;
 	using Ixromex.npTmcUi;
-    using Ixromex.nuToolBars;
-    using Ixromex.nuStat;
-    using Ixromex.npAroi;
-    using Ixromex.npWindow;
 
 	#endregion  // Using
 

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Ixromex.npException;
-using Ixromex.npIm;
 using Ixromex.nuCal;
 using Ixromex.nuINI;
 using Ixromex.nuUtility;

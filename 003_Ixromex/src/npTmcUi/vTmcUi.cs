@@ -1,6 +1,5 @@
-using Ixromex.npTestResults;
 using Ixromex.nuUtility;
-using Ixromex.npSequence;
+using Ixromex.nuSeq;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,26 +12,11 @@ using System.Data.OleDb;
 using System.Threading;
 
 using NationalInstruments.Analysis;
-using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Conversion;
-using NationalInstruments.Analysis.CurveFitting;
 using NationalInstruments.Analysis.Math;
-using NationalInstruments.Analysis.Monitoring;
-using NationalInstruments.Analysis.SignalGeneration;
-using NationalInstruments.Analysis.Statistics;
-using NationalInstruments.Core;
-using NationalInstruments.DAQmx;
 using FTD3XX_NET;
 using NationalInstruments.Visa;
-using Global;
-using Sytatia.UI.WinForm;
 
-using Ixromex.npProject;
 using Ixromex.npLicense;
-using Ixromex.npIni_Tmc;
-using Ixromex.npIni_Tmc.npGroup;
-using Ixromex.npKeith2701;
 using Ixromex.npException;
 using Ixromex.npPosBlocks;
 using Ixromex.npRelay;
@@ -40,29 +24,17 @@ using Ixromex.npInstUi;
 using Ixromex.npUserPref;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.nuImage;
-using Ixromex.nuFpgaRtk;
-using Ixromex.nuInteg;
 using Ixromex.npMsgBox;
 using Ixromex.nuMil;
-using Ixromex.nuInst16u;
-using Ixromex.nuAlign;
-using Ixromex.nuImgThrshld;
 using Ixromex.nuCal;
-using Ixromex.nuTmcImg;
-using Ivi.Visa.Interop;
-using Ixromex.npLinBoard;
 using Ixromex.npTmcModel;
-using Ixromex.nuRegEx;
 using Ixromex.npTmcNotes;
 using Ixromex.npTmcOverheat;
 using Ixromex.npTmcTime;
-using Ixromex.npTmcTime.npModel_tmc;
-using Ixromex.npTmcTime.npModel_tmc.npShapec;
 using Ixromex.npTmcUi;
-using Ixromex.npFrame;
 
 
-namespace Ixromex.npTmcUi
+namespace Ixromex.nvTmcUi
 {
     internal partial class vTmcUi : System.Windows.Forms.Form
     {

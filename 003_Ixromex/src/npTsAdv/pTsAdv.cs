@@ -6,14 +6,11 @@ using System.Runtime.InteropServices;
 
 using Ixromex.nvTsAdv;
 
-using Ixromex.npShape;
 using Ixromex.npException;
-using Ixromex.npINI;
 using Ixromex.npLicense;
 using Ixromex.npTsViol;
 using Ixromex.npUserPref;
 
-using Ixromex.nuRec;
 using Ixromex.nuUtility;
 using Ixromex.nuPalette;
 using Ixromex.nuCal;
@@ -688,7 +685,7 @@ namespace Ixromex.npTsAdv
                     g_Form.InudFaceAreaMin_Value = ( decimal )uUtility.MetricToCurrUnits_Length( newMin_ );
 
                     // Any unit setting other than Metric shows inches.
-                    if ( pUserPref.g_Units == pUserPref.E_Units.Metric )  // Set metric dim
+                    if ( pUserPref.g_Units == pUserPref.E_Units.metric )  // Set metric dim
                     {
                         g_Form.IlblFaceAreaMinDim_Text = " cm" + " x" + " cm";
                     }
@@ -717,7 +714,7 @@ namespace Ixromex.npTsAdv
                     g_Form.InudFaceWidthMin_Maximum = ( decimal )uUtility.MetricToCurrUnits_Length( FACE_WIDTH_MAX );
                     g_Form.InudFaceWidthMin_Value = ( decimal )uUtility.MetricToCurrUnits_Length( newMin_ );
 
-                    if ( pUserPref.g_Units == pUserPref.E_Units.Metric )  // Set metric dim
+                    if ( pUserPref.g_Units == pUserPref.E_Units.metric )  // Set metric dim
                     {
                         g_Form.IlblFaceWidthMinDim_Text = " cm";
                     }
@@ -746,7 +743,7 @@ namespace Ixromex.npTsAdv
                     g_Form.InudFaceWidthMax_Maximum = ( decimal )uUtility.MetricToCurrUnits_Length( FACE_WIDTH_MAX );
                     g_Form.InudFaceWidthMax_Value = ( decimal )uUtility.MetricToCurrUnits_Length( newMax_ );
 
-                    if ( pUserPref.g_Units == pUserPref.E_Units.Metric )  // Set metric dim
+                    if ( pUserPref.g_Units == pUserPref.E_Units.metric )  // Set metric dim
                     {
                         g_Form.IlblFaceWidthMaxDim_Text = " cm";
                     }
@@ -775,7 +772,7 @@ namespace Ixromex.npTsAdv
                     g_Form.InudFaceHeightMin_Maximum = ( decimal )uUtility.MetricToCurrUnits_Length( FACE_HEIGHT_MAX );
                     g_Form.InudFaceHeightMin_Value = ( decimal )uUtility.MetricToCurrUnits_Length( newMin_ );
 
-                    if ( pUserPref.g_Units == pUserPref.E_Units.Metric )  // Set metric dim
+                    if ( pUserPref.g_Units == pUserPref.E_Units.metric )  // Set metric dim
                     {
                         g_Form.IlblFaceWidthMinDim_Text = " cm";
                     }
@@ -804,7 +801,7 @@ namespace Ixromex.npTsAdv
                     g_Form.InudFaceHeightMax_Maximum = ( decimal )uUtility.MetricToCurrUnits_Length( FACE_HEIGHT_MAX );
                     g_Form.InudFaceHeightMax_Value = ( decimal )uUtility.MetricToCurrUnits_Length( newMax_ );
 
-                    if ( pUserPref.g_Units == pUserPref.E_Units.Metric )  // Set metric dim
+                    if ( pUserPref.g_Units == pUserPref.E_Units.metric )  // Set metric dim
                     {
                         g_Form.IlblFaceHeightMaxDim_Text = " cm";
                     }

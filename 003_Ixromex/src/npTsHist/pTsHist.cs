@@ -8,29 +8,18 @@ using Matrox.MatroxImagingLibrary;
 using Ixromex.nuMil;
 using System.Drawing;
 using Ixromex.nuExport;
-using Ixromex.nuConvert;
 using Ixromex.npProgress;
 using Ixromex.npLicense;
 using System.IO;
 using Ixromex.nuCal;
-using Ixromex.npVidCal;
 using Ixromex.nuDisplay;
-using Ixromex.npReg;
-using Ixromex.nuContour;
-using Ixromex.npPref;
-using Ixromex.npDeviceTime;
 using System.Runtime.InteropServices; //DllImport
 using Ixromex.nuINI;
 using System.Text; //StringBuilder
 using Ixromex.npUserPref;
-using Ixromex.nuTime;
-using Ixromex.npSvrUi;
-using Ixromex.nvSvrMeas;
-using Ixromex.nuCrypt;
 using Ixromex.npUi;
 using Ixromex.nuCom;
 using Ixromex.npTsUi;
-using Ixromex.nuResizeUtil;
 using Ixromex.nuTs;
 
 namespace Ixromex.npTsHist

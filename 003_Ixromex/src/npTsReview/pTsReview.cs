@@ -14,9 +14,6 @@ using Ixromex.nuImage;
 using Ixromex.nuFile;
 using Ixromex.nuUtility;
 using Ixromex.nuINI;
-using Ixromex.npPerson;
-using Ixromex.npTsConfig;
-using Ixromex.npFever;
 
 using Matrox.MatroxImagingLibrary;
 

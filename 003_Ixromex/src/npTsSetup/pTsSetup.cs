@@ -185,7 +185,7 @@ namespace Ixromex.npTsSetup
                     if (raisedDistanceMaximum == false) { g_Form.InudScreeningDistance_Maximum = distanceMaximum; }
                     if (raisedDistanceMinimum == false) { g_Form.InudScreeningDistance_Minimum = distanceMinimum; }
 
-                    if (pUserPref.g_Units == pUserPref.E_UserPrefUnits.metric)
+                    if (pUserPref.g_Units == pUserPref.E_Units.metric)
                     {
                         g_Form.IlblScreeningDistanceDim_Text = " cm";
                     }
@@ -245,7 +245,7 @@ namespace Ixromex.npTsSetup
                     if (raisedHeightMaximum == false) { g_Form.InudScreeningHeightMax_Maximum = heightMaximum; }
                     if (raisedHeightMinimum == false) { g_Form.InudScreeningHeightMax_Minimum = heightMinimum; }
 
-                    if (pUserPref.g_Units == pUserPref.E_UserPrefUnits.metric)
+                    if (pUserPref.g_Units == pUserPref.E_Units.metric)
                     {
                         g_Form.IlblScreeningHeightMaxDim_Text = " cm";
                     }
@@ -258,7 +258,7 @@ namespace Ixromex.npTsSetup
                     // below.
                     g_Form.IlblScreeningHeightMin_Text = calcScreeningHeightMinInCentimeters().ToString();
 
-                    if (pUserPref.g_Units == pUserPref.E_UserPrefUnits.metric)
+                    if (pUserPref.g_Units == pUserPref.E_Units.metric)
                     {
                         g_Form.IlblScreeningHeightMinDim_Text = " cm";
                     }
@@ -385,8 +385,8 @@ namespace Ixromex.npTsSetup
                 // autoscreen the next frame picks it up.
                 if (pLicense.g_Thermoscreen == true && uImage.g_Capturing == false && g_Autoscreen == false)
                 {
-                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, overrideLive_: false, 
-                        saveAnnotations_: false, saveAnnotationsCaller_: false);
+                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, async_: false, 
+                        openImageOverwrite_: false, updateStrip_: false);
                 }
             }
             catch (Exception exc_)
@@ -408,8 +408,8 @@ namespace Ixromex.npTsSetup
 
                 if (pLicense.g_Thermoscreen == true && uImage.g_Capturing == false && g_Autoscreen == false)
                 {
-                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, overrideLive_: false, 
-                        saveAnnotations_: false, saveAnnotationsCaller_: false);
+                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, async_: false, 
+                        openImageOverwrite_: false, updateStrip_: false);
                 }
             }
             catch(Exception exc_)

@@ -7,18 +7,14 @@ using System.Runtime.InteropServices; //DllImport
 using System.Text; //StringBuilder
 using Ixromex.nuINI;
 using Ixromex.npUserPref;
-using Ixromex.nuTime;
 using System.Drawing;
 using Ixromex.nuCal;
 using Ixromex.nuDisplay;
-using Ixromex.nvTsCal;
-using Ixromex.npReg;
 using Ixromex.nuMil;
 using Ixromex.npTsReview;
 using Ixromex.nuTs;
 using Ixromex.npUi;
 using Ixromex.nuCom;
-using Ixromex.npTsPref;
 using Ixromex.npTsHist;
 
 namespace Ixromex.npTsSkin

@@ -489,7 +489,7 @@ namespace Ixromex.npTsViol
 			{
 				// The alarm plays before the pause check, so a paused window still sounds for each
 				// violation. It is skipped only when autoscreen and messages are both on.
-				if (pUserPref.g_Alarm != pUserPref.E_Alarm.Off)
+				if (pUserPref.g_Alarm != pUserPref.E_Alarm.none)
 				{
 					if (!pTsSetup.g_Autoscreen || !pTsSetup.g_Messages)
 					{

@@ -13,25 +13,9 @@ using Ixromex.nvVidUi;
 using Ixromex.npTsSkin;
 using Ixromex.npTsReview;
 using Ixromex.npTsViol;
-using Ixromex.npTsScreen;
 using Ixromex.npLicense;
-using Ixromex.npPref;
-using Ixromex.nuTime;
 using Ixromex.npTsHist;
-using Ixromex.nvTsCal;
-using Ixromex.nvSvrMeas;
-using Ixromex.npSvrMeas;
-using Ixromex.npSvrHist;
-using Ixromex.npSvrCal;
-using Ixromex.npSvrPref;
-using Ixromex.npTsPref;
-using Ixromex.nuRoi;
-using Ixromex.nvTsList;
-using Ixromex.nuFlir;
-using Ixromex.nuBlk;
 using Ixromex.nuCom;
-using Ixromex.nuDeviceMode;
-using Ixromex.npDeviceSetup;
 using Ixromex.nuCal;
 
 namespace Ixromex.npUi

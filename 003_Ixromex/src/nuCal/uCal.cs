@@ -13,9 +13,6 @@ using Ixromex.nuCom;
 using Ixromex.nuImage;
 using Ixromex.nuINI;
 using Ixromex.nuMil;
-using Ixromex.nuMain;
-using Ixromex.nuQueueLib;
-using Ixromex.nuUpdate;
 using Ixromex.nuUtility;
 using Ixromex.npAtomSetup;
 using Ixromex.npBpr;
@@ -33,7 +30,6 @@ using Ixromex.npPerformance;
 using Ixromex.npTmcUi;
 using Ixromex.npUniformity;
 using Ixromex.npUserPref;
-using Ixromex.uMain;
 
 
 namespace Ixromex.nuCal
@@ -1690,7 +1686,14 @@ namespace Ixromex.nuCal
             Pico640 = 4,
             Atto320 = 5,
             Atto640 = 6,
-            Atto1280 = 7
+            Atto1280 = 7,
+            // Cores that callers name but LoadINIFixed_Cal never selects (it accepts only
+            // L3320..Atto1280), so their branches do not run.
+            ixromex, atom25, atom50, nucleus, quark, neutrino, neon, mPhase, mTau2,
+            AlphaPlus, Compressor, Cooler, Arcadia, Cobalt, Ronin, Generic, Frio,
+            BLACKFLY_0_3MP, BLACKFLY_1_3MP, BLACKFLY_1_2MP, BLACKFLY_2_5MP, BLACKFLY_2_5MP_H,
+            BLACKFLY_5_0MP, GENICAM_CAM, FLIR_TAU, _32080_13750, _32080_13700, _32040_13295,
+            _32040_13290, type_2d_8p2
         }
 
         #endregion

@@ -1583,7 +1583,7 @@ namespace Ixromex.nuCom
                 //stop tests
                 if (pLitUi.g_TestInProgress)
                 {
-                    if (pInstUi.g_EnableInst && (pInstUi.g_Series == pInstUi.E_Series.Ser_2230))
+                    if (pInstUi.g_EnableInst && (pInstUi.g_Series == pInstUi.E_Series.ps_2230))
                     {
                         pLitUi.g_Form.EndTest_2230(false);
                     }

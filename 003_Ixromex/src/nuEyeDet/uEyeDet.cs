@@ -2,14 +2,8 @@ using System;
 using System.Windows.Forms;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.nuUtility;
-using Ixromex.npImage;
-using Ixromex.npEyeDet;
-using Ixromex.npImgFile;
-using Ixromex.npSerial;
 using Ixromex.npException;
 using Ixromex.nuImage;
-using Ixromex.nu7201;
-using Ixromex.nuALC3kp;
 
 namespace Ixromex.nuEyeDet
 {

@@ -9,18 +9,11 @@ using System.Collections.Generic;
 
 using Matrox.MatroxImagingLibrary;
 
-using Ixromex.nuConstants;
-using Ixromex.nuDataLog;
 using Ixromex.nuImage;
 using Ixromex.nuMil;
-using Ixromex.nuMilConstants;
-using Ixromex.nuMotion;
-using Ixromex.nuOverlay;
 using Ixromex.nuUtility;
-using Ixromex.npAverageGeni;
 using Ixromex.npException;
 using Ixromex.npLicense;
-using Ixromex.npMovieGeni;
 using Ixromex.npMsgGeni;
 using Ixromex.npPemGeni;
 using Ixromex.npPemUi;

@@ -40,6 +40,7 @@ namespace Ixromex.nuGraphics
 	{
 		public const int MAX_REGIONS = 10;							// Maximum number of regions that can be drawn.
 		const int MAX_REGIONS_TS = 5;
+		public const int GL_REGION_ID_NONE = -1;					// g_RegSelected when no region is selected
 		const double FONT_PIXELS = 12d;								// Pixel offset (in y direction) for font text below a shape
 		public const double REG_TEXT_WIDTH = 60d;					// Text width in pixels of the region text displayed on the UI
 		const double FAIL_SITE_TEXT_WIDTH = 150d;					// Text width in pixels of the fail site text displayed on the UI
@@ -1720,7 +1721,7 @@ namespace Ixromex.nuGraphics
 						if (gcY > textLimit) gcY = textLimit;
 
 						fmtString = Math.Abs(pTmcUi.g_Form.List_ParticleSeverity[index_]).ToString("0.0");
-						if (pUserPref.g_Units == pUserPref.E_Units.c) tempLimitText = "C";
+						if (pUserPref.g_Units == pUserPref.E_Units.metric) tempLimitText = "C";
 						else tempLimitText = "F";
 						tempLimitText = uUtility.MetricToCurrUnits_TempDelta(pTmcUi.g_Form.List_ParticleDiffFromLimitsC[index_]).ToString("0.0") + tempLimitText;
 						MIL.MgraText(g_gcGraphics, g_glExtra, gcX, gcY, (severityIdx + 1).ToString() + " (" + fmtString + ") " + tempLimitText);
@@ -2017,7 +2018,7 @@ namespace Ixromex.nuGraphics
 				{
 					displayHeight = Convert.ToInt32(highHeight - (cmPerPixel * pixHeight));
 					
-					if (pUserPref.g_Units == pUserPref.E_Units.c)
+					if (pUserPref.g_Units == pUserPref.E_Units.metric)
 					{
 						// The tick is drawn half a unit lower than the row it was computed for.
 						// Example: at 0.208 cm per row, half a cm is about 2 rows.
@@ -2104,7 +2105,7 @@ namespace Ixromex.nuGraphics
 
 			try
 			{
-				if (pUserPref.g_Units == pUserPref.E_Units.c)
+				if (pUserPref.g_Units == pUserPref.E_Units.metric)
 				{
 					returnStr = centimeters_.ToString();
 				}

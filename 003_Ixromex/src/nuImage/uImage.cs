@@ -2919,7 +2919,7 @@ namespace Ixromex.nuImage
                         case nuCal.uCal.E_Core.Atto320:
                         case nuCal.uCal.E_Core.Atto640:
                         case nuCal.uCal.E_Core.Atto1280:
-                            if (activate_ == true && npLicense.pLicense.g_FrameRate == npLicense.pLicense.E_FrameRate.none_)
+                            if (activate_ == true && npLicense.pLicense.g_FrameRate == npCamSetup.pCamSetup.E_FrameRate.offline_)
                             {
                                 nuUtility.uUtility.ShowInfoMessage("This license does not support image capture.", "Capture Images");
                                 return;
@@ -2987,7 +2987,7 @@ namespace Ixromex.nuImage
                             return;
                         }
 
-                        if (npPemGeni.pPemGeni.g_GeniType == nuGenicam.uGenicam.E_GeniType.USB)
+                        if (npPemGeni.pPemGeni.g_GeniType == nuGenicam.uGenicam.E_GeniType.Usb3)
                         {
                             if (nuGenicam.uGenicam.g_SystemAllocated_USB3 == false)
                             {

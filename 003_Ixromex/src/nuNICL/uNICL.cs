@@ -537,7 +537,7 @@ namespace Ixromex.nuNICL
 				// The ready flag is set before processing starts, so ProcessImage can rely on the
 				// buffer copied just above.
 				uImage.g_ProcessBufferReady							= true;			// signal that the image processing buffer is ready to use
-				uImage.ProcessImage(uImage.E_CaptureType.thermal, true);
+				uImage.ProcessImage(uImage.E_CaptureType.thermal, true, true, true);
 			}
 			catch (Exception ex)
 			{
@@ -549,7 +549,7 @@ namespace Ixromex.nuNICL
 		{																// processing complete
 			// This runs ProcessImage a second time for the same frame, after
 			// checkToProcessNewImage has already called it.
-			uImage.ProcessImage(uImage.E_CaptureType.thermal, true);
+			uImage.ProcessImage(uImage.E_CaptureType.thermal, true, true, true);
 			return;
 		}
 

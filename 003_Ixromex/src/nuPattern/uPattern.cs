@@ -1,12 +1,7 @@
 using System.Windows.Forms;
 using Matrox.MatroxImagingLibrary;
-using Ixromex.npTLI;
-using Ixromex.npLUT;
-using Ixromex.nuTLI;
 using Ixromex.nuUtility;
-using Ixromex.npImage;
 using Ixromex.nuImage;
-using Ixromex.nu7201;
 using Ixromex.npException;
 
 namespace Ixromex.nuPattern

@@ -4,15 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using Ixromex.nvMain;
 using Ixromex.nuUtility;
-using Ixromex.nvSpT;
-using Ixromex.nuDIO;
-using Ixromex.nvController;
-using Ixromex.npFFC;
 using Ixromex.npException;
 using Ixromex.npUserPref;
-using Ixromex.nuBlackbody;
 
 using MccDaq;
 

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
-using System.Windows;
 using System.Windows.Forms;
 
 namespace Ixromex.nvCamOperation

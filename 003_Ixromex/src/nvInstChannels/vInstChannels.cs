@@ -511,7 +511,7 @@ namespace Ixromex.nvInstChannels
             // For the 2230 series, setup runs through the instrument form only when that form is
             // loaded. If it is not loaded, the click does nothing. Other series are sent to the
             // Instrument Control window.
-            if (pInstUi.g_Series == pInstUi.E_InstSeries.Inst2230)
+            if (pInstUi.g_Series == pInstUi.E_Series.ps_2230)
             {
                 if (pInstUi.g_FLoaded)
                 {

@@ -433,12 +433,12 @@ namespace Ixromex.nvInstIv
 
 				// Order matters: set the level first, then turn the output on, wait the step
 				// delay, and only then ask for a reading. Any instrument error ends the run.
-				if (pUI.SendInstCommand(pUI.E_Command.ivVoltage, true, voltVal) != pUI.E_InstErrors.none) {
+				if (pUI.SendInstCommand(pUI.E_Command.ivVoltage, true, voltVal) != pUI.E_CmdReturn.success) {
 					startStopPlotting(false);
 					return;
 				}
 
-				if (pUI.SendInstCommand(pUI.E_Command.outputOn, false, 0) != pUI.E_InstErrors.none) {
+				if (pUI.SendInstCommand(pUI.E_Command.outputOn, false, 0) != pUI.E_CmdReturn.success) {
 					startStopPlotting(false);
 					return;
 				}
@@ -446,7 +446,7 @@ namespace Ixromex.nvInstIv
 				// The delay is in milliseconds and blocks the UI thread for its length.
 				uUT.DelayMs(pIV.g_StepDelay);
 
-				if (pUI.SendInstCommand(pUI.E_Command.readMeas, true, 0) != pUI.E_InstErrors.none) {
+				if (pUI.SendInstCommand(pUI.E_Command.readMeas, true, 0) != pUI.E_CmdReturn.success) {
 					startStopPlotting(false);
 					return;
 				}
@@ -489,14 +489,14 @@ namespace Ixromex.nvInstIv
 					pointCount = pIV.List_XPts.Count();
 					voltVal = pUI.g_VoltageLow + pointCount * voltGain;
 
-					if (pUI.SendInstCommand(pUI.E_Command.ivVoltage, true, voltVal) != pUI.E_InstErrors.none) {
+					if (pUI.SendInstCommand(pUI.E_Command.ivVoltage, true, voltVal) != pUI.E_CmdReturn.success) {
 						startStopPlotting(false);
 						return;
 					}
 
 					uUT.DelayMs(pIV.g_StepDelay);
 
-					if (pUI.SendInstCommand(pUI.E_Command.readMeas, true, 0) != pUI.E_InstErrors.none) {
+					if (pUI.SendInstCommand(pUI.E_Command.readMeas, true, 0) != pUI.E_CmdReturn.success) {
 						startStopPlotting(false);
 						return;
 					}

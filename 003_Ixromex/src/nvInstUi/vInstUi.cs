@@ -771,9 +771,9 @@ namespace Ixromex.nvInstUi
 
         private void btnSetup_Click(object sender, EventArgs e)
         {
-            // Series None is handled by the Series 2230 settings window, which has its own setup
+            // Series 2230 is handled by the Series 2230 settings window, which has its own setup
             // path. This button sends nothing for it.
-            if (pInstUi.g_Series == pInstUi.E_Series.None)
+            if (pInstUi.g_Series == pInstUi.E_Series.ps_2230)
             {
                 uUtility.ShowInfoMessage("Please use the Setup Instrument button in the Instrument Series 2230 Settings window.", "Setup Instrument");
                 return;
@@ -813,7 +813,7 @@ namespace Ixromex.nvInstUi
                 if (uUtility.IsInstrumentInUse(true, "The instrument cannot be setup", "Setup Instrument"))
                     return;
 
-                // Series 2600 accepts only TSP. Series None, 2280S and standard 2400 accept only
+                // Series 2600 accepts only TSP. Series 2230, 2280S and standard 2400 accept only
                 // SCPI.
                 switch (pInstUi.g_Protocol)
                 {
@@ -827,7 +827,7 @@ namespace Ixromex.nvInstUi
                         break;
 
                     case pInstUi.E_Protocol.tsp:
-                        if (pInstUi.g_Series == pInstUi.E_Series.None || pInstUi.g_Series == pInstUi.E_Series.ps_2280S || pInstUi.g_Series == pInstUi.E_Series.smu_2400_std)
+                        if (pInstUi.g_Series == pInstUi.E_Series.ps_2230 || pInstUi.g_Series == pInstUi.E_Series.ps_2280S || pInstUi.g_Series == pInstUi.E_Series.smu_2400_std)
                         {
                             uUtility.ShowInfoMessage("The selected instrument does not support TSP protocol and Command Protocol must be set to SCPI.", "Setup Instrument");
                             return;
@@ -836,10 +836,10 @@ namespace Ixromex.nvInstUi
                         break;
                 }
 
-                // Series None and 2280S can only source voltage.
+                // Series 2230 and 2280S can only source voltage.
                 if (pInstUi.g_Sourcing == pInstUi.E_Sourcing.current)
                 {
-                    if (pInstUi.g_Series == pInstUi.E_Series.None || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
+                    if (pInstUi.g_Series == pInstUi.E_Series.ps_2230 || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
                     {
                         uUtility.ShowInfoMessage("The selected instrument does not support current sourcing and Sourcing must be set to Voltage.", "Setup Instrument");
                         return;
@@ -899,7 +899,7 @@ namespace Ixromex.nvInstUi
 
                 if (pInstSettings.g_OutputOffMode != pInstSettings.E_OutputOffMode.normal)
                 {
-                    if (pInstUi.g_Series == pInstUi.E_Series.None || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
+                    if (pInstUi.g_Series == pInstUi.E_Series.ps_2230 || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
                     {
                         uUtility.ShowInfoMessage("The selected instrument does not support multiple output off modes and Output Off Mode must be set to Normal.", "Setup Instrument");
                         return;
@@ -908,7 +908,7 @@ namespace Ixromex.nvInstUi
 
                 if (pInstSettings.g_HighCapacitance)
                 {
-                    if (pInstUi.g_Series == pInstUi.E_Series.None || pInstUi.g_Series == pInstUi.E_Series.ps_2280S || pInstUi.g_Series == pInstUi.E_Series.smu_2400_std)
+                    if (pInstUi.g_Series == pInstUi.E_Series.ps_2230 || pInstUi.g_Series == pInstUi.E_Series.ps_2280S || pInstUi.g_Series == pInstUi.E_Series.smu_2400_std)
                     {
                         uUtility.ShowInfoMessage("The selected instrument does not support high capacitance mode and High Capacitance Mode must be unchecked.", "Setup Instrument");
                         return;
@@ -927,7 +927,7 @@ namespace Ixromex.nvInstUi
 
                 if (pInstSettings.g_InterlockCheck)
                 {
-                    if (pInstUi.g_Series == pInstUi.E_Series.None || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
+                    if (pInstUi.g_Series == pInstUi.E_Series.ps_2230 || pInstUi.g_Series == pInstUi.E_Series.ps_2280S)
                     {
                         uUtility.ShowInfoMessage("The selected instrument does not include an interlock and Test Start Check must be unchecked.", "Setup Instrument");
                         return;
@@ -937,7 +937,7 @@ namespace Ixromex.nvInstUi
                 // The safety check runs only when safety is enabled and the series is not None.
                 // Each check receives the limit of the opposite quantity. A true result aborts the
                 // setup, and the check shows its own messages.
-                if (pInstUi.g_Series != pInstUi.E_Series.None)
+                if (pInstUi.g_Series != pInstUi.E_Series.ps_2230)
                 {
                     if (pInstSafety.g_SafetyEnable == true)
                     {
@@ -958,9 +958,9 @@ namespace Ixromex.nvInstUi
                     }
                 }
 
-                // Series None goes through the 2230 channel command path, applied to the enabled
+                // Series 2230 goes through the 2230 channel command path, applied to the enabled
                 // channels. All other series use the general setup command.
-                if (pInstUi.g_Series == pInstUi.E_Series.None)
+                if (pInstUi.g_Series == pInstUi.E_Series.ps_2230)
                     ret = pInstUi.SendInstCommand_2230(pInstChannels.E_ChanCommand.setup, pInstChannels.E_Channels.enabled);
                 else
                     ret = pInstUi.SendInstCommand(pInstUi.E_Command.setup, false, 0);
@@ -984,7 +984,7 @@ namespace Ixromex.nvInstUi
 
                     // The setup-required flag is cleared on whichever module owns the setup that
                     // ran.
-                    if (pInstUi.g_Series == pInstUi.E_Series.None)
+                    if (pInstUi.g_Series == pInstUi.E_Series.ps_2230)
                         pInstChannels.Set_SetupRequired(false);
                     else
                         pInstUi.Set_SetupRequired(false);

@@ -416,13 +416,13 @@ namespace Ixromex.nvLitAdvSaveExp
 		// ==========  btnClearAll_Click
 		private void btnClearAll_Click(object sender, EventArgs e)
 		{
-			pMsgBox.E_Result result;
+			pMsgBox.E_Return result;
 
 			try
 			{
 				// Clear All needs confirmation; the default button is the second one, Cancel.
 				result = pMsgBox.ShowformInvoke("Are you sure you want to clear all electrical property text fields?", "Clear All", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg);
-				if ( pMsgBox.E_Result.ok == result )
+				if ( pMsgBox.E_Return.ok == result )
 				{
 					pLitAdvSaveExp.Set_CurrentText( "" );
 					pLitAdvSaveExp.Set_VoltageText( "" );

@@ -11,7 +11,6 @@ using Ixromex.npException;
 using Ixromex.nuFile;
 using Ixromex.npLitDepth;
 using Ixromex.npLitUi;
-using Ixromex.npMain;
 using Ixromex.npMsgBox;
 using Ixromex.npUserPref;
 using Ixromex.nuUtility;

@@ -1783,7 +1783,7 @@ namespace Ixromex.nvLitSetup
                     {
                         Ixromex.npLitUi.pLitUi.g_Form.CreateAndShowCycleImage(Ixromex.npLitUi.pLitUi.g_Form.ItrbCycleImage_Value - 1);
                     }
-                    else if (Ixromex.npLitUi.pLitUi.g_CurrentImageDisplayed.Equals(Ixromex.npLitUi.pLitUi.E_ImageType.phase))
+                    else if (Ixromex.npLitUi.pLitUi.g_CurrentImageDisplayed.Equals(Ixromex.npLitUi.pLitUi.E_ImageType.singlePhase))
                     {
                         Ixromex.npLitUi.pLitUi.g_Form.SmoothAndDisplayRawLockinImage(true);
                     }
@@ -1805,7 +1805,7 @@ namespace Ixromex.nvLitSetup
                     {
                         Ixromex.npLitUi.pLitUi.g_Form.CreateAndShowCycleImage(Ixromex.npLitUi.pLitUi.g_Form.ItrbCycleImage_Value - 1);
                     }
-                    else if (Ixromex.npLitUi.pLitUi.g_CurrentImageDisplayed.Equals(Ixromex.npLitUi.pLitUi.E_ImageType.phase))
+                    else if (Ixromex.npLitUi.pLitUi.g_CurrentImageDisplayed.Equals(Ixromex.npLitUi.pLitUi.E_ImageType.singlePhase))
                     {
                         Ixromex.npLitUi.pLitUi.g_Form.SmoothAndDisplayRawLockinImage(true);
                     }

@@ -44,7 +44,7 @@ namespace Ixromex.nvLitUi
                 if (!npLitUi.pLitUi.g_TestInProgress
                     && npInstUi.pInstUi.g_EnableInst)
                     {
-                    if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+                    if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                         {
                         if ((npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.ch0] && npInstChannels.pInstChannels.g_OutputTestInProgress[(int)npInstChannels.pInstChannels.E_Channels.ch0])
                             || (npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.ch1] && npInstChannels.pInstChannels.g_OutputTestInProgress[(int)npInstChannels.pInstChannels.E_Channels.ch1])
@@ -69,7 +69,7 @@ namespace Ixromex.nvLitUi
                         if (npInstUi.pInstUi.g_OutputTestInProgress
                             && npInstUi.pInstUi.g_FLoaded)
                             {
-                            if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.sourceVoltage)
+                            if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.voltage)
                                 {
                                 if (npInstUi.pInstUi.g_OutputState == npInstUi.pInstUi.E_OutputState.stateOn)
                                     {
@@ -98,7 +98,7 @@ namespace Ixromex.nvLitUi
                     {
                     if (npInstUi.pInstUi.g_EnableInst)
                         {
-                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                             {
                             // The test is ended first, and only then are the bias outputs handled
                             // according to g_LockinTestEndBiasOff.
@@ -151,7 +151,7 @@ namespace Ixromex.nvLitUi
                             if (npInstUi.pInstUi.g_OutputTestInProgress
                                 && npInstUi.pInstUi.g_FLoaded)
                                 {
-                                if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.sourceVoltage)
+                                if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.voltage)
                                     {
                                     // Stopping a single-output instrument returns its output to
                                     // the zero level of the active sourcing mode.
@@ -227,7 +227,7 @@ namespace Ixromex.nvLitUi
                             return;
                             }
 
-                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                             {
                             if (npInstChannels.pInstChannels.g_SetupRequired)
                                 {
@@ -266,7 +266,7 @@ namespace Ixromex.nvLitUi
                                 }
                             }
 
-                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                             {
                             // At least one channel must be both enabled and cycled. A channel that
                             // is only enabled does not count.
@@ -307,7 +307,7 @@ namespace Ixromex.nvLitUi
                                 if (npMsgBox.pMsgBox.ShowformInvoke("The relay device has not been initialized. \r\n\nMake sure the relay device is securely connected " +
                                         "to the computer and then click OK to initialize the selected relay device", "Start Lock-in Thermography Test",
                                         npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button1,
-                                        false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Result.ok)
+                                        false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                                     {
                                     npRelay.pRelay.InitializeSelectedDevice(npRelay.pRelay.E_TestType.lit);
 
@@ -353,7 +353,7 @@ namespace Ixromex.nvLitUi
 
                     // This combination is refused before any output is switched on.
                     if (npInstSettings.pInstSettings.g_TurnOutputOff
-                        && npInstSettings.pInstSettings.g_OutputOffMode == npInstSettings.pInstSettings.E_OutputOffMode.highImped)
+                        && npInstSettings.pInstSettings.g_OutputOffMode == npInstSettings.pInstSettings.E_OutputOffMode.highImp)
                         {
                         uUtility.ShowInfoMessage("Checking Turn Output Off at 0V and setting Output Off to High Impedance will result in excessive wear to the instrument output relay.",
                             "Start Lock-in Thermography Test");
@@ -369,7 +369,7 @@ namespace Ixromex.nvLitUi
                             return;
                             }
 
-                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+                        if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                             {
                             if (!npInstChannels.pInstChannels.g_FLoaded)
                                 {
@@ -494,7 +494,7 @@ namespace Ixromex.nvLitUi
 
                 // With the "begin" relay timings, outputs switch before this frame is judged and
                 // binned. The "end" timings switch after binning, further down.
-                if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.firstBegin
+                if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevBegin
                     || npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.lastBegin)
                     {
                     processCycleOutput();

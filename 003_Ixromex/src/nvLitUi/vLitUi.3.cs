@@ -23,21 +23,21 @@ namespace Ixromex.nvLitUi
       {
 				// image # where output switches to hi and low
 				numImagesInCycleTotal = npLitUi.pLitUi.g_NumBinsInCycle * npLitUi.pLitUi.g_NumImagesInBinPerCycle;
-				// With subseqBegin or prevEnd relay timing the switch frame is moved one image
+				// With prevBegin or prevEnd relay timing the switch frame is moved one image
 				// earlier. Example: 4 bins x 5 images = 20 images per cycle, so hi is set at image
 				// 18 instead of 19.
-				if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.subseqBegin || npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevEnd) {
+				if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevBegin || npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevEnd) {
 					outputHiAt = numImagesInCycleTotal - 2;
 				}
 				else {
 					outputHiAt = numImagesInCycleTotal - 1;
 				}
 
-				// In any power mode other than oscillating or pulse, outputLowAt stays 0, so image
+				// In any power mode other than onOff or pulse, outputLowAt stays 0, so image
 				// 0 still switches the output low.
 				npLitSetup.pLitSetup.E_PowerMode power = npLitSetup.pLitSetup.g_PowerMode;
-				if (power == npLitSetup.pLitSetup.E_PowerMode.oscillating || power == npLitSetup.pLitSetup.E_PowerMode.pulse) {
-					if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.subseqBegin || npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevEnd) {
+				if (power == npLitSetup.pLitSetup.E_PowerMode.onOff || power == npLitSetup.pLitSetup.E_PowerMode.pulse) {
+					if (npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevBegin || npLitAdvSettings.pLitAdvSettings.g_RelayTiming == npLitAdvSettings.pLitAdvSettings.E_RelayTiming.prevEnd) {
 						// Low is set halfway through the cycle, with the same one-image shift as
 						// hi. Example: 20 images gives low at image 8 (shifted) or 9.
 						// Convert.ToInt32 rounds to even, so an odd total such as 21 gives 8.5 - 2
@@ -68,7 +68,7 @@ namespace Ixromex.nvLitUi
 					// Using the 2230 path needs at least one of the three channels to be both
 					// enabled and cycled. Otherwise no state change is sent at all, and the
 					// lit-image update and autosave are skipped too.
-					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 						if ((npInstChannels.pInstChannels.g_ChanEnable[0] && npInstChannels.pInstChannels.g_ChanCycle[0]) || (npInstChannels.pInstChannels.g_ChanEnable[1] && npInstChannels.pInstChannels.g_ChanCycle[1]) || (npInstChannels.pInstChannels.g_ChanEnable[2] && npInstChannels.pInstChannels.g_ChanCycle[2])) {
 							changeCycleOutputState_2230(output);
 						}
@@ -84,7 +84,7 @@ namespace Ixromex.nvLitUi
 					// (for lock-in test, need to check for Low state read, (hi state is read in nUtilityhcard) but will estimate the
 					//  state based of cycle at lock-in power modes)
 					if (npInstUi.pInstUi.g_LockinTestReadEnable && npLitSetup.pLitSetup.g_PowerMode != npLitSetup.pLitSetup.E_PowerMode.pulse) {
-						if (npLitSetup.pLitSetup.g_CycleFrequency == npLitSetup.pLitSetup.E_CycleFreq.frameRate || npLitSetup.pLitSetup.g_CycleFrequency == npLitSetup.pLitSetup.E_CycleFreq.cycleTime) {
+						if (npLitSetup.pLitSetup.g_CycleFrequency == npLitSetup.pLitSetup.E_CycleFreq.lockIn || npLitSetup.pLitSetup.g_CycleFrequency == npLitSetup.pLitSetup.E_CycleFreq.cycleTime) {
 							doRead = true;
 							// imageNo, outputHiAt, outputLowAt, delay are checked/compensated for below
 						}
@@ -108,10 +108,10 @@ namespace Ixromex.nvLitUi
 						// Both of the first two checks read the same frame number, so each switch
 						// point triggers at most one read per image.
 						if (imageNo == checkReadInstAtFrmNo1 || imageNo == checkReadInstAtFrmNo2) {
-							if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+							if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 								npInstUi.pInstUi.SendInstCommand_2230(npInstChannels.pInstChannels.E_ChanCommand.readMeas, npInstChannels.pInstChannels.E_Channels.enabledCycled);
 							}
-							else if (npInstUi.pInstUi.g_OutputState == npInstUi.pInstUi.E_OutputState.stateOn || npInstSettings.pInstSettings.g_OutputOffMode != npInstSettings.pInstSettings.E_OutputOffMode.disable) {
+							else if (npInstUi.pInstUi.g_OutputState == npInstUi.pInstUi.E_OutputState.stateOn || npInstSettings.pInstSettings.g_OutputOffMode != npInstSettings.pInstSettings.E_OutputOffMode.highImp) {
 								npInstUi.pInstUi.SendInstCommand(npInstUi.pInstUi.E_Command.readMeas);
 							}
 						}
@@ -137,9 +137,9 @@ namespace Ixromex.nvLitUi
 				}
 
 				// for lockin thermography only,
-				// g_PowerMode is enabled only at lock-in thermography, so if oscillating or pulse mode, send cycle digital out signals
-				if (npLitSetup.pLitSetup.g_PowerMode == npLitSetup.pLitSetup.E_PowerMode.oscillating) {
-					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+				// g_PowerMode is enabled only at lock-in thermography, so if onOff or pulse mode, send cycle digital out signals
+				if (npLitSetup.pLitSetup.g_PowerMode == npLitSetup.pLitSetup.E_PowerMode.onOff) {
+					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 						setOutput_2230(output_);
 					}
 					else {
@@ -200,7 +200,7 @@ namespace Ixromex.nvLitUi
 				}
 
 				// for lockin thermography power mode, send cycle digital out signals
-				if (npLitSetup.pLitSetup.g_PowerMode == npLitSetup.pLitSetup.E_PowerMode.oscillating) {
+				if (npLitSetup.pLitSetup.g_PowerMode == npLitSetup.pLitSetup.E_PowerMode.onOff) {
 					setOutput_2230(output_);
 				}
 				else if (npLitSetup.pLitSetup.g_PowerMode == npLitSetup.pLitSetup.E_PowerMode.pulse && npInstUi.pInstUi.g_EnableInst) {
@@ -268,7 +268,7 @@ namespace Ixromex.nvLitUi
 				}
 
 				// turn on output
-				if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+				if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 					setOutput_2230(e_Output.hi);
 				}
 				else {
@@ -298,7 +298,7 @@ namespace Ixromex.nvLitUi
 				p_tmrPulseOff.Enabled = false;
 
 				// turn off pulse that's on
-				if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+				if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 					setOutput_2230(e_Output.low);
 				}
 				else {
@@ -397,10 +397,10 @@ namespace Ixromex.nvLitUi
 					}
 					if (anyRelaysEnabled) {
 						if (output_ == e_Output.hi) {
-							success = npRelay.pRelay.WriteAllRelays(npRelay.pRelay.E_TestType.lit);
+							success = npRelay.pRelay.WriteAllRelays(npRelay.pRelay.E_TestType.lit, true, true);
 						}
 						else {
-							success = npRelay.pRelay.WriteAllRelays(npRelay.pRelay.E_TestType.lit, false);
+							success = npRelay.pRelay.WriteAllRelays(npRelay.pRelay.E_TestType.lit, false, true);
 						}
 
 						if (!success) {
@@ -552,7 +552,7 @@ namespace Ixromex.nvLitUi
 				// CreateAndShow amp and/or phase images
 				if (npLitUi.pLitUi.g_ImageInEachBin) {
 					// lock-in thermography computations
-					if (npLitUi.pLitUi.g_ImageToUpdate == npLitUi.pLitUi.E_UpdateImage.phase) {
+					if (npLitUi.pLitUi.g_ImageToUpdate == npLitUi.pLitUi.E_UpdateImage.single) {
 						// update phase image
 						createAndShowSinglePhase();
 						// Auto-scaling happens right after the single-phase image and again below,
@@ -667,7 +667,7 @@ namespace Ixromex.nvLitUi
 				// A continuous test never ends here. Otherwise it ends once the elapsed seconds
 				// reach g_TestDuration.
 				if (!npLitSetup.pLitSetup.g_ContinuousTest && elapsTimeSec_ >= npLitSetup.pLitSetup.g_TestDuration) {
-					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.source_2230) {
+					if (npInstUi.pInstUi.g_EnableInst && npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230) {
 						EndTest_2230();
 					}
 					else {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Matrox.MatroxImagingLibrary;
-using Ixromex.npDvc;
 using Ixromex.npLitUi;
 using NationalInstruments;
 using NationalInstruments.UI;

@@ -30,7 +30,7 @@ namespace Ixromex.nvLitUi
                 // tool is selected directly.
                 if (npLitUi.pLitUi.g_NumRegions > 0)
                 {
-                    if (npMsgBox.pMsgBox.ShowformInvoke("A region already exist.\r\n" + "\nAre you sure you want to replace " + "this region with a rectangle region?", "Locate Hot Spot", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_DoNoShowReply.ok)
+                    if (npMsgBox.pMsgBox.ShowformInvoke("A region already exist.\r\n" + "\nAre you sure you want to replace " + "this region with a rectangle region?", "Locate Hot Spot", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                     {
                         SetDisplayTool(npLitUi.pLitUi.E_SelectedTool.hotSpotLoc);
                     }
@@ -271,7 +271,7 @@ namespace Ixromex.nvLitUi
                     case (npLitUi.pLitUi.E_RegionTransfer.main):
                         if (nuGraphics.uGraphics.g_NumRegions > 0)
                         {
-                            if (npMsgBox.pMsgBox.ShowformInvoke("Regions already exist on the main screen.\r\n" + "\nAre you sure you want to replace " + "those regions with the lock-in region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_DoNoShowReply.ok)
+                            if (npMsgBox.pMsgBox.ShowformInvoke("Regions already exist on the main screen.\r\n" + "\nAre you sure you want to replace " + "those regions with the lock-in region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                             {
                                 sendLockinRegionToMain();
                             }
@@ -292,7 +292,7 @@ namespace Ixromex.nvLitUi
 
                         if (npLitPhase.pLitPhase.g_NumRegions > 0)
                         {
-                            if (npMsgBox.pMsgBox.ShowformInvoke("A phase region already exists.\r\n" + "\nAre you sure you want to replace " + "the phase region with the lock-in region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_DoNoShowReply.ok)
+                            if (npMsgBox.pMsgBox.ShowformInvoke("A phase region already exists.\r\n" + "\nAre you sure you want to replace " + "the phase region with the lock-in region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                             {
                                 sendLockinRegionToPhase();
                             }
@@ -441,7 +441,7 @@ namespace Ixromex.nvLitUi
                         // here.
                         if (npLitUi.pLitUi.g_NumRegions > 0)
                         {
-                            if (npMsgBox.pMsgBox.ShowformInvoke("Do you want to replace the lock-in region " + "with the first region on the main screen?", "Get Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_DoNoShowReply.ok)
+                            if (npMsgBox.pMsgBox.ShowformInvoke("Do you want to replace the lock-in region " + "with the first region on the main screen?", "Get Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                             {
                                 getLockinRegionFromMain();
                             }
@@ -467,7 +467,7 @@ namespace Ixromex.nvLitUi
 
                         if (npLitUi.pLitUi.g_NumRegions > 0)
                         {
-                            if (npMsgBox.pMsgBox.ShowformInvoke("Do you want to replace the lock-in region with " + "the phase region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_DoNoShowReply.ok)
+                            if (npMsgBox.pMsgBox.ShowformInvoke("Do you want to replace the lock-in region with " + "the phase region?", "Send Region", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                             {
                                 getLockinRegionFromPhase();
                             }

@@ -17,12 +17,10 @@ using Ixromex.npLitOverlayPal;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.nuCal;
 using Ixromex.nuFile;
-using Ixromex.nuDisp;
 using Ixromex.nuMil;
 using Ixromex.nuExport;
 using Ixromex.nuImage;
 using Ixromex.nuINI;
-using Ixromex.npImgStats;
 using Ixromex.npProgress;
 using System.IO;
 using Ixromex.npException; 
@@ -330,7 +328,7 @@ namespace Ixromex.nvLitUi {
                 // Images are rebuilt only when every bin has at least one image, the same
                 // condition saving requires.
                 if (pLitUi.g_ImageInEachBin) {
-                    if (pLitUi.g_ImageToUpdate == pLitUi.E_UpdateImage.singlePhase) {
+                    if (pLitUi.g_ImageToUpdate == pLitUi.E_UpdateImage.single) {
                         createAndShowSinglePhase();
 
                         // Phase is also built when the phase window is loaded, even if phase

@@ -4,70 +4,19 @@ using System.Threading;
 using System.Windows.Forms;
 using Matrox.MatroxImagingLibrary;
 
-using Ixromex.npLitMeasAuto;
 using Ixromex.npLitPhase;
 using Ixromex.nuCal;
-using Ixromex.npCrossSectPro;
-using Ixromex.nuFrmTemperatureExtremes;
-using Ixromex.nuFrmFile;
 using Ixromex.nuImage;
-using Ixromex.npLitPaletteAdjust;
-using Ixromex.npLitCursor;
-using Ixromex.npLitLUT;
-using Ixromex.npLitMeasCalc;
-using Ixromex.nuLine;
-using Ixromex.npLitMergeOvr;
-using Ixromex.npLitRegion;
-using Ixromex.nuLockinStat;
 using Ixromex.npLitOverlayPal;
-using Ixromex.npLitOverTgtHiClrAdj;
-using Ixromex.npLitOverTgtLoClrAdj;
-using Ixromex.npLitOverlay;
-using Ixromex.npLitOverlayReg;
-using Ixromex.npLitPatternNuVoltOvTgtEv;
-using Ixromex.npPatternDelayTime;
-using Ixromex.nuPlanarity;
-using Ixromex.nuFrmPlot;
-using Ixromex.npLitPointMove;
 using Ixromex.npLitUi;
 using Ixromex.npLitDepth;
 using Ixromex.npOverUi;
 using Ixromex.nuSeq;
-using Ixromex.npLitSeqCycleErr;
-using Ixromex.npLitSeqSinglePhase;
-using Ixromex.nuSeqSingle;
-using Ixromex.nuSeqCycle;
-using Ixromex.nuSI;
-using Ixromex.npSI_Externals;
-using Ixromex.nuSPT;
-using Ixromex.nclsSPT_ImageAdjust;
-using Ixromex.npSPT_ExtremesCapture;
-using Ixromex.npSPT_OverlayReg;
-using Ixromex.npSPT_TempAvgOvr;
-using Ixromex.nuStatus;
-using Ixromex.npLitSequence;
-using Ixromex.nuStl;
-using Ixromex.nuTET;
-using Ixromex.nuTVA;
 
-using Ixromex.nsPenImageSeq;
-using Ixromex.nsFluxTrack;
-using Ixromex.nsCounterMeas;
 
-using Ixromex.nuMath;
-using Ixromex.nuSys;
-using Ixromex.nuIO;
-using Ixromex.npFileType;
-using Ixromex.npGlobalAlloc;
 using Ixromex.npException;
-using Ixromex.nuIni;
-using Ixromex.nuThread;
-using Ixromex.nuBits;
 using Ixromex.nuFile;
-using Ixromex.nuEnum;
 using Ixromex.npMsgBox;
-using Ixromex.npLitMergeToolbox;
-using Ixromex.nTET_Instruments;
 using Ixromex.nuUtility;
 
 namespace Ixromex.nvLitUi
@@ -200,7 +149,7 @@ namespace Ixromex.nvLitUi
 			if (uSeq.g_IsPlaying) { uUtility.ShowInfoMessage("The cycle sequence cannot be transferred while playing an image sequence.", "Transfer Cycle Sequence"); return; }
 			// Builds the sequence only when the user confirms with OK. Cancel, the default button,
 			// leaves everything unchanged.
-			if ((pMsgBox.ShowformInvoke("It may take a few seconds to transform the cycle sequence to an image sequence.\r\n\nAre you sure you want to continue?", "Transfer Cycle Sequence", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.info, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Result.ok)) createCycleSequence();
+			if ((pMsgBox.ShowformInvoke("It may take a few seconds to transform the cycle sequence to an image sequence.\r\n\nAre you sure you want to continue?", "Transfer Cycle Sequence", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.info, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)) createCycleSequence();
 		}
 
 		private void mnuTransferImage_Click(System.Object sender, System.EventArgs e)

@@ -4,30 +4,19 @@ using System.Drawing;
 using System.Windows.Forms;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
-using nIC = Ixromex.npInstConstants;
 using Matrox.MatroxImagingLibrary;
 using System.Data.OleDb;
 using Microsoft.Win32;
 using Ixromex.nuCal;
-using Ixromex.nuGraph;
-using Ixromex.nuTable;
 using Ixromex.nuUtility;
-using Ixromex.npDiagnostics;
 using Ixromex.npInstUi;
 using Ixromex.npInstSettings;
 using Ixromex.npInstChannels;
 using Ixromex.npLitSetup;
-using Ixromex.npDataset;
 using Ixromex.npException;
 using Ixromex.npLitUi;
-using Ixromex.npMark;
-using Ixromex.npMI;
 using Ixromex.npMsgBox;
-using Ixromex.npPassiveMapSetup;
-using Ixromex.npPassiveUi;
 using Ixromex.npRelay;
-using Ixromex.npScaleFactor;
-using npIni = Ixromex.npIni;
 
 namespace Ixromex.nvLitUi
 {
@@ -615,7 +604,7 @@ namespace Ixromex.nvLitUi
                 {
                     //turn on all enabled relays
                     pRelay.g_ShowWriteRelayErrMsg = true;
-                    if (!(pRelay.WriteAllRelays(pRelay.E_TestType.lit, false)))
+                    if (!(pRelay.WriteAllRelays(pRelay.E_TestType.lit, false, true)))
                     {
                         pLitUi.g_TestInProgress = false;
                         return;
@@ -746,7 +735,7 @@ namespace Ixromex.nvLitUi
                 {
                     if (relayInstError_ == false)
                     {
-                        pRelay.WriteAllRelays(pRelay.E_TestType.lit, false);
+                        pRelay.WriteAllRelays(pRelay.E_TestType.lit, false, false);
                         if (pLitUi.g_FLoaded)
                         {
                             displayHighLowState(pLitUi.E_Output.outputOff);
@@ -845,7 +834,7 @@ namespace Ixromex.nvLitUi
                 {
                     // ask user to confirm whether they want to discard all mem data
                     if (pMsgBox.ShowformInvoke("There is Lock-in Thermography test data in memory.\r\n\nAre you sure you want to clear the data from this test?", "Clear Lock-in Thermography Test Data",
-                        pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Result.vbOK)
+                        pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
                     {
                         pLitUi.SetupForNewTest();
                     }

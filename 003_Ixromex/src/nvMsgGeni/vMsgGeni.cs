@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;   // C Sharp Interop services
 using Ixromex.nuUtility;
 using Ixromex.npException;
 using Ixromex.npMsgGeni;
-using Ixromex.npLocFile;
 using Ixromex.npUserPref;
 using Ixromex.npMsgBox;
 
@@ -240,7 +239,7 @@ namespace Ixromex.nvMsgGeni
 
 
                 // Cancel is the default button, so pressing Enter does not clear the list.
-                if (pMsgBox.ShowformInvoke("Are you sure you want to clear the message list?", "Clear All Messages", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Result.ok)
+                if (pMsgBox.ShowformInvoke("Are you sure you want to clear the message list?", "Clear All Messages", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
                 {
                     // The shared list is cleared as well as the text box, so reopening the window
                     // does not bring the messages back.

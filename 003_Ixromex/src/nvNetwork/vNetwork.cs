@@ -5,7 +5,6 @@ namespace Ixromex.nvNetwork
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using Ixromex.npMainContent;
 	using Ixromex.npNetwork;
 	using Ixromex.npUserPref;
 	using Ixromex.nuUtility;

@@ -164,7 +164,7 @@ namespace Ixromex.nvOverSettings
 
 			try { 
 				//Set location and size
-				if (Ixromex.npUserPref.pUserPref.g_RemWindowLocAndSize && Ixromex.npOverSettings.pOverSettings.g_WindowTop >= 0 && Ixromex.npOverSettings.pOverSettings.g_WindowLeft >= 0 && Ixromex.npOverSettings.pOverSettings.g_WindowTop <= Ixromex.nuMain.uMain.VUi.Height - this.Height && Ixromex.npOverSettings.pOverSettings.g_WindowLeft <= Ixromex.nuMain.uMain.VUi.Width - this.Width)
+				if (Ixromex.npUserPref.pUserPref.g_RemWindowLocAndSize && Ixromex.npOverSettings.pOverSettings.g_WindowTop >= 0 && Ixromex.npOverSettings.pOverSettings.g_WindowLeft >= 0 && Ixromex.npOverSettings.pOverSettings.g_WindowTop <= Ixromex.uMain.VUi.Height - this.Height && Ixromex.npOverSettings.pOverSettings.g_WindowLeft <= Ixromex.uMain.VUi.Width - this.Width)
 				{
 					this.Top = Ixromex.npOverSettings.pOverSettings.g_WindowTop;
 					this.Left = Ixromex.npOverSettings.pOverSettings.g_WindowLeft;
@@ -174,8 +174,8 @@ namespace Ixromex.nvOverSettings
 					// The default position is just right of the slider panel, converted from VUi
 					// client coordinates to screen coordinates because Location is in screen
 					// coordinates while StartPosition is Manual.
-					v_Coordinate = new System.Drawing.Point(Ixromex.nuMain.uMain.VUi.IpanSlider_Left + Ixromex.nuMain.uMain.VUi.IpanSlider_Width, Ixromex.nuMain.uMain.VUi.IpanSlider_Top);
-					v_ClientCoordinate = Ixromex.nuMain.uMain.VUi.PointToScreen(v_Coordinate);
+					v_Coordinate = new System.Drawing.Point(Ixromex.uMain.VUi.IpanSlider_Left + Ixromex.uMain.VUi.IpanSlider_Width, Ixromex.uMain.VUi.IpanSlider_Top);
+					v_ClientCoordinate = Ixromex.uMain.VUi.PointToScreen(v_Coordinate);
 					this.Location = v_ClientCoordinate;
 				}
 			}

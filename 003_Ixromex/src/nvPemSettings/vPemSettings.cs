@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Ixromex.nuUtility;
-using Ixromex.nvMain;
 using Ixromex.npPemSettings;
 using Ixromex.nvPemSettings;
 using Ixromex.npException;
@@ -47,7 +46,7 @@ namespace Ixromex.nvPemSettings
 					 //Initializations---------------------
 					 pPemSettings.g_FLoaded = true;
 					 uMain.VUi.ImnuPemSettings_Checked = true;
-					 populateGeniComboControls();
+					 PopulateGeniComboControls();
 					 initControls();
 
 					 pPemSettings.SetIni_vPemSettings(false, false);
@@ -123,7 +122,7 @@ namespace Ixromex.nvPemSettings
 		  }
 
 		  //Control procedures
-		  private void populateGeniComboControls()
+		  public void PopulateGeniComboControls()
 		  {
 		  }
 

@@ -1916,7 +1916,7 @@ namespace Ixromex.nvRelay
 			{
 				case pRelay.E_TestType.seq:
                     if (pRelay.g_EnableAllRelays_Seq) {
-                        pRelay.WriteAllRelays(p_TestType, true);
+                        pRelay.WriteAllRelays(p_TestType, true, false);
                     }
                     else {
                         uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays On");
@@ -1924,7 +1924,7 @@ namespace Ixromex.nvRelay
 					break;
 				case pRelay.E_TestType.tmc: 
                     if (pRelay.g_EnableAllRelays_Tmc) {
-                        pRelay.WriteAllRelays(p_TestType, true);
+                        pRelay.WriteAllRelays(p_TestType, true, false);
                     }
 					else {
 						uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays On");
@@ -1932,7 +1932,7 @@ namespace Ixromex.nvRelay
 					break;
 				case pRelay.E_TestType.lit: 
                     if (pRelay.g_EnableAllRelays_Lit) {
-                        pRelay.WriteAllRelays(p_TestType, true);
+                        pRelay.WriteAllRelays(p_TestType, true, false);
                     }
 					else {
 						uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays On");
@@ -1951,7 +1951,7 @@ namespace Ixromex.nvRelay
 			{
 				case pRelay.E_TestType.seq: 
                     if (pRelay.g_EnableAllRelays_Seq) {
-                        pRelay.WriteAllRelays(p_TestType, false);
+                        pRelay.WriteAllRelays(p_TestType, false, false);
                     }
                     else {
                         uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays Off");
@@ -1959,7 +1959,7 @@ namespace Ixromex.nvRelay
 					break;
 				case pRelay.E_TestType.tmc: 
                     if (pRelay.g_EnableAllRelays_Tmc) {
-                        pRelay.WriteAllRelays(p_TestType, false);
+                        pRelay.WriteAllRelays(p_TestType, false, false);
                     }
 					else {
 						uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays Off");
@@ -1968,7 +1968,7 @@ namespace Ixromex.nvRelay
 					break;
 				case pRelay.E_TestType.lit: 
                     if (pRelay.g_EnableAllRelays_Lit) {
-                        pRelay.WriteAllRelays(p_TestType, false);
+                        pRelay.WriteAllRelays(p_TestType, false, false);
                     }
 					else {
 						uUtility.ShowInfoMessage("Relays must be enabled in order to be set.", "Turn All Relays Off");

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Ixromex.nuUtility;
-using Ixromex.npGlobal;
 using Ixromex.npShortcuts;
 using Ixromex.npException;
 using Ixromex.npUserPref;

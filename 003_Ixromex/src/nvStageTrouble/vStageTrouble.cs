@@ -10,7 +10,7 @@ using Ixromex.npUserPref;
 using static Ixromex.npStageTrouble.pStageTrouble;
 using static Ixromex.npMsgBox.pMsgBox;
 using static Ixromex.nuUtility.uUtility;
-using static uMain;
+using static Ixromex.uMain;
 
 
 namespace Ixromex.nvStageTrouble
@@ -56,7 +56,7 @@ namespace Ixromex.nvStageTrouble
 				// Size and location are set before g_FLoaded so that a failure here leaves the
 				// window marked as not loaded.
 				setFormSizeAndLocation();
-				g_FLoaded = true;
+				npStageTrouble.pStageTrouble.g_FLoaded = true;
 
 				//Update the controls on the form
 				initControls();
@@ -152,7 +152,7 @@ namespace Ixromex.nvStageTrouble
 		{
 			// Clearing the loaded flag and the notes button lets the owner know the window is
 			// gone; g_FLoaded is set only after sizing succeeds in Load.
-			g_FLoaded = false;
+			npStageTrouble.pStageTrouble.g_FLoaded = false;
             VUi.IbtnNotes_Checked = false;
 		}
 
@@ -250,7 +250,7 @@ namespace Ixromex.nvStageTrouble
             {
                 // A result of 0 is treated as confirmation; any other result leaves everything
                 // unchanged.
-                if (((int)( ShowformInvoke("Are you sure you want to clear the send and receive commands and counts ?", "Clear All", E_Buttons.okCancel, E_AlertType.question, E_Default.button2, false, E_DoNoShowType.deleteAllReg) == 0)))
+                if (((int)( ShowformInvoke("Are you sure you want to clear the send and receive commands and counts ?", "Clear All", E_Buttons.okCancel, E_AlertType.question, E_Default.button2, false, E_DoNoShowType.deleteAllReg)) == 0))
                 {
                     // Only the shared state is cleared here; the text boxes and labels are
                     // expected to be refreshed through the Interface Functions setters.

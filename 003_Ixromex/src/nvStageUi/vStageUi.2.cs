@@ -12,9 +12,7 @@ using Ixromex.npStageAdv;
 using Ixromex.npStageTrouble;
 using Ixromex.npUserPref;
 using Ixromex.npMessages;
-using Ixromex.nuStage;
 using Ixromex.nuUtility;
-using Ixromex.npStopWatch;
 
 namespace Ixromex.nvStageUi
 {

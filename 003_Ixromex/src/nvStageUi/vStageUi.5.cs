@@ -3,10 +3,8 @@ using System.Windows.Forms;
 
 using Ixromex.npStageUi;
 using Ixromex.npMsgBox;
-using Ixromex.npDllImport;
 using Ixromex.npException;
 using Ixromex.nuUtility;
-using nuUC;
 
 namespace Ixromex.nvStageUi
     //========================================================================================================================

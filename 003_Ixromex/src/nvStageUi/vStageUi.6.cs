@@ -17,7 +17,7 @@ namespace Ixromex.nvStageUi
         /// <summary>
         /// Move kinds this window uses for its home and location actions.
         /// </summary>
-        private enum e_MoveType { limitHome, setHome, goHome, setLoc, goLoc }
+        private enum e_MoveType { limitHome, setHome, goHome, setLoc, goLoc, goLocSeq }
         /// <summary>
         /// A per-entry flag and position for ordering moves.
         /// </summary>
@@ -302,11 +302,11 @@ namespace Ixromex.nvStageUi
                 {
                     case 0:
                         radLocalCont0.Checked = (pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.jog_moving || pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.jog_not_moving);
-                        radOnlineCont0.Checked = (pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.none || pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.online_ready);
+                        radOnlineCont0.Checked = (pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.online_busy || pStageUi.g_VxmStatus[0] == pStageUi.E_VxmStatus.online_ready);
                         break;
                     case 1:
                         radLocalCont1.Checked = (pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.jog_moving || pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.jog_not_moving);
-                        radOnlineCont1.Checked = (pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.none || pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.online_ready);
+                        radOnlineCont1.Checked = (pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.online_busy || pStageUi.g_VxmStatus[1] == pStageUi.E_VxmStatus.online_ready);
                         break;
                 }
             }

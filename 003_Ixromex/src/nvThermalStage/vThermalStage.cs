@@ -822,7 +822,7 @@ namespace Ixromex.nvThermalStage
 								receivedValue = receivedString.Substring(1, 8);
 								tmpDbl = System.Convert.ToDouble(int.Parse(receivedValue, System.Globalization.NumberStyles.HexNumber) / 100.0);
 
-								if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+								if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 								{
 									p_CurrentTempC = tmpDbl;
 								}
@@ -840,7 +840,7 @@ namespace Ixromex.nvThermalStage
 								receivedValue = receivedString.Substring(1, 8);
 								tmpDbl = System.Convert.ToDouble(int.Parse(receivedValue, System.Globalization.NumberStyles.HexNumber) / 100.0);
 
-								if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+								if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 								{
 									p_CurrentSetpointC = tmpDbl;
 								}
@@ -1207,7 +1207,7 @@ namespace Ixromex.nvThermalStage
                 // g_CurrHighRangeC for the new range, and the next two writes send those values.
                 DisplayCurrentHiLowRange();
 
-				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 				{
 					stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeLowRange, npThermalStage.pThermalStage.g_CurrLowRangeC);
 				}
@@ -1223,7 +1223,7 @@ namespace Ixromex.nvThermalStage
 
 				Ixromex.npProgress.pProgress.SetValueInvoke(4);
 				Ixromex.npProgress.pProgress.SetMessageInvoke("writing high range...");
-				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 				{
 					stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeHighRange, npThermalStage.pThermalStage.g_CurrHighRangeC);
 				}
@@ -1256,7 +1256,7 @@ namespace Ixromex.nvThermalStage
 						break;
 				}
 
-				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 				{
 					stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeProportionalBandwidth, tmpProportionalBandwidth);
 				}
@@ -1521,7 +1521,7 @@ namespace Ixromex.nvThermalStage
 
 				// By this point p_CurrentControllerUnits already holds the new units, so values
 				// are converted into them. For example, 37 °C is written as 98.6 °F.
-				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 				{
 					stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeSetpoint, p_CurrentSetpointC);
 				}
@@ -1557,7 +1557,7 @@ namespace Ixromex.nvThermalStage
                 // Force display refresh.
                 lblCurrentSetpoint.Text = Ixromex.nuUtility.uUtility.MetricToCurrUnits_TempNoSub(p_CurrentSetpointC).ToString("0.00");
 
-                if (p_CurrentControllerUnits == Ixromex.npUserPref.pUserPref.E_Units.Celsius)
+                if (p_CurrentControllerUnits == Ixromex.npUserPref.pUserPref.E_Units.metric)
                 {
                     stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeLowRange, Ixromex.npThermalStage.pThermalStage.g_CurrLowRangeC);
                 }
@@ -1573,7 +1573,7 @@ namespace Ixromex.nvThermalStage
 
                 Ixromex.npProgress.pProgress.SetValueInvoke(7);
                 Ixromex.npProgress.pProgress.SetMessageInvoke("writing high range...");
-                if (p_CurrentControllerUnits == Ixromex.npUserPref.pUserPref.E_Units.Celsius)
+                if (p_CurrentControllerUnits == Ixromex.npUserPref.pUserPref.E_Units.metric)
                 {
                     stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeHighRange, Ixromex.npThermalStage.pThermalStage.g_CurrHighRangeC);
                 }
@@ -1599,7 +1599,7 @@ namespace Ixromex.nvThermalStage
 						break;
 				}
 
-				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.Celsius)
+				if (p_CurrentControllerUnits == npUserPref.pUserPref.E_Units.metric)
 				{
 					stageReadWriteWasSuccessful = stageReadWrite(e_ReadWrite.writeProportionalBandwidth, tmpPropBandwidth);
 				}

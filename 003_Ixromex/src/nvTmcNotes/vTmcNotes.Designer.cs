@@ -10,7 +10,6 @@ using Ixromex.npException;
 using Ixromex.npUserPref;
 using Ixromex.npMsgBox;
 using Ixromex.nuUtility;
-using Ixromex.npSubject;
 
 namespace Ixromex.nvTmcNotes
 {

@@ -1,17 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Ixromex.nvLogon;
-using Ixromex.nvHelp;
 using System.Collections.Generic;
-using Ixromex.nvTmcData;
 using Ixromex.npTmcUi;
-using Ixromex.nvTmcPosBlocks;
 using Ixromex.nuUtility;
 using Matrox.MatroxImagingLibrary;
-using Ixromex.nvTmcTest;
 using NationalInstruments.UI.WindowsForms;
-using Ixromex.nvTmcCamera;
 using Ixromex.nvTmcUi;
 
 namespace Ixromex.nvTmcUi

@@ -28,15 +28,6 @@ namespace Ixromex.nvTmcUi
 {
     partial class vTmcUi : Form
     {
-        private ToolStripStatusLabel lblTmcFileTitle;
-        private DataGridView dgvModelGroup;
-        private ToolStripButton btnOpenProject;
-        private bool p_ProjectExists;
-        public string g_ProjectNotes;
-        public DataSet p_DataSet;
-        private string p_ProjectFilename;
-        private string p_ProjectFileDir;
-        private List<List<MIL_ID>> list_MilModelGroupU16;
 
         private void mnuSaveProjectSettings_Click(object sender, EventArgs e)
         {

@@ -6,19 +6,15 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ixromex.npArith;
 using Ixromex.npException;
-using Ixromex.npImageFile;
 using Ixromex.npInstUi;
 using Ixromex.npPosBlocks;
 using Ixromex.npProgress;
 using Ixromex.npRegSettings;
 using Ixromex.npRelay;
-using Ixromex.npTime;
 using Ixromex.npTmcModel;
 using Ixromex.npTmcNotes;
 using Ixromex.npTmcOverheat;
-using Ixromex.npTmcReport;
 using Ixromex.npTmcTime;
 using Ixromex.npTmcUi;
 using Ixromex.nuCal;
@@ -26,7 +22,6 @@ using Ixromex.nuGraphics;
 using Ixromex.nuImage;
 using Ixromex.nuMil;
 using Ixromex.nuPalette;
-using Ixromex.nuPetri;
 using Ixromex.nuSeq;
 
 namespace Ixromex.nvTmcUi
@@ -375,7 +370,7 @@ namespace Ixromex.nvTmcUi
                         MIL.MbufClear(uImage.g_milRefU16, uCal.g_16Bit0);
                         if (!uImage.g_Capturing)
                         {
-                            uImage.ProcessImage(uImage.E_CaptureType.noCapture);
+                            uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
                         }
                     }
 
@@ -628,7 +623,7 @@ namespace Ixromex.nvTmcUi
 
 
                 // configure progress form
-                pProgress.ShowformInvoke("Conducting Thermal Model Comparison", true, false, 0, numTMcImages);
+                pProgress.ShowformInvoke("Conducting Thermal Model Comparison", true, false, 0, numTMcImages, 0);
                 pProgress.SetMessageInvoke(id_);
 
                 //initialize variables

@@ -2,17 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixromex.nuMil;
-using Ixromex.nuApp;
-using Ixromex.nvAppUi;
 using CustomPanel;
 using CustomMenuStrip;
 using CustomToolStrip;
-using Ixromex.npGlib;
-using Ixromex.npCamLink;
 using Matrox.MatroxImagingLibrary;
 using Ixromex.npTmcOverheat;
 using System.Security.Cryptography;
-using Ixromex.npInstSav;
 
 namespace Ixromex.nvTmcUi
 {
@@ -508,7 +503,7 @@ namespace Ixromex.nvTmcUi
         }
         else
         {
-          if (testType_ == e_TestType.image)
+          if (testType_ == e_TestType.testHistory)
           {
             // The count of loaded test images is checked only for image-type tests.
             if (list_MilTestU16.Count != list_MilLoLimModelF32.Count || list_MilTestU16.Count != list_MilHiLimModelF32.Count)

@@ -15,7 +15,6 @@ using CustomToolStrip;
 using FTD3XX_NET;
 
 using MccDaq;
-using PCIAC5;                                                // IP-AC5 analog I/O board handler
 
 using Matrox.MatroxImagingLibrary;
 using Ivi.Visa;
@@ -39,66 +38,18 @@ using Ixromex.nuUtility;
 using Ixromex.npException;
 using Ixromex.npMsgBox;
 using Ixromex.npProgress;
-using static Ixromex.nuConnect.uConnect;
 using static Ixromex.nuGraphics.uGraphics;
 using static Ixromex.nuImage.uImage;
-using static Ixromex.nuInstSettings.uInstSettings;
-using static Ixromex.nuIo.uIo;
-using static Ixromex.nuLog.uLog;
-using static Ixromex.nuManualSignal.uManualSignal;
-using static Ixromex.nuSetting.uSetting;
-using static Ixromex.nuSpotArray.uSpotArray;
 using static Ixromex.npAtomSetup.pAtomSetup;
-using static Ixromex.npAutoRunMon.pAutoRunMon;
-using static Ixromex.npAutoRunSetup.pAutoRunSetup;
-using static Ixromex.npCmos.pCmos;
-using static Ixromex.npCompTest.pCompTest;
-using static Ixromex.npCvUi.pCvUi;
-using static Ixromex.npEeISt.pEeISt;
-using static Ixromex.npEmbeddedUi.pEmbeddedUi;
 using static Ixromex.npException.pException;
-using static Ixromex.npFaultGroupUi.pFaultGroupUi;
-using static Ixromex.npFaultIdUi.pFaultIdUi;
-using static Ixromex.npFaultSetup.pFaultSetup;
-using static Ixromex.npGsUi.pGsUi;
-using static Ixromex.npGsUnZoomUi.pGsUnZoomUi;
-using static Ixromex.npIcimSetup.pIcimSetup;
-using static Ixromex.npIcimUi.pIcimUi;
-using static Ixromex.npIr.pIr;
-using static Ixromex.npIreUi.pIreUi;
-using static Ixromex.npLensUi.pLensUi;
-using static Ixromex.npMcdModelUi.pMcdModelUi;
-using static Ixromex.npMenu.pMenu;
-using static Ixromex.npModelDb.pModelDb;
-using static Ixromex.npModelGroupUi.pModelGroupUi;
-using static Ixromex.npModelIdUi.pModelIdUi;
-using static Ixromex.npModelSetup.pModelSetup;
 using static Ixromex.npMsgBox.pMsgBox;
-using static Ixromex.npNFile.pNFile;
-using static Ixromex.npOpenModelUi.pOpenModelUi;
 using static Ixromex.npProgress.pProgress;
-using static Ixromex.npRName.pRName;
-using static Ixromex.npRcUi.pRcUi;
 using static Ixromex.npRegSettings.pRegSettings;
-using static Ixromex.npRegUi.pRegUi;
 using static Ixromex.npRelay.pRelay;
-using static Ixromex.npScanUi.pScanUi;
-using static Ixromex.npSrName.pSrName;
-using static Ixromex.npSrUi.pSrUi;
 using static Ixromex.npStageUi.pStageUi;
-using static Ixromex.npSty.pSty;
-using static Ixromex.npTmcModelUi.pTmcModelUi;
 using static Ixromex.npTmcOverheat.pTmcOverheat;
 using static Ixromex.npTmcTime.pTmcTime;
 using static Ixromex.npTmcUi.pTmcUi;
-using static Ixromex.npUut.pUut;
-using static Ixromex.npUutDb.pUutDb;
-using static Ixromex.npUutMultiple.pUutMultiple;
-using static Ixromex.npUutTest.pUutTest;
-using static Ixromex.npUutTestHist.pUutTestHist;
-using static Ixromex.npUutTestUi.pUutTestUi;
-using static Ixromex.npUutUi.pUutUi;
-using static Ixromex.npUut.pUut.E_Spot;
 using static Ixromex.npVidUi.pVidUi;
 
 #endregion
@@ -830,7 +781,7 @@ namespace Ixromex.nvTmcUi
 					}
 
 					// check for at least one channel enabled to source power, 2230-30-1 only
-					if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+					if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
 					{
 						// need at least one channel capable of sourcing power
 						if (!npInstChannels.pInstChannels.g_FLoaded)
@@ -840,14 +791,14 @@ namespace Ixromex.nvTmcUi
 							return;
 						}
 						else if (!(
-							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.chanCH1] &
-							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.chanCH1])
+							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.ch0] &
+							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.ch0])
 							||
-							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.chanCH2] &
-							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.chanCH2])
+							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.ch1] &
+							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.ch1])
 							||
-							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.chanCH3] &
-							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.chanCH3]))
+							(npInstChannels.pInstChannels.g_ChanEnable[(int)npInstChannels.pInstChannels.E_Channels.ch2] &
+							!npInstChannels.pInstChannels.g_ChanCycle[(int)npInstChannels.pInstChannels.E_Channels.ch2]))
 							)
 						{
 							uUtility.ShowInfoMessage("At least one channel must be enabled and not cycled in order to start a test.",
@@ -906,9 +857,9 @@ namespace Ixromex.nvTmcUi
 				{
 					// Only these calibration cores can run a touchup, so the check is skipped for
 					// the others.
-					case uCal.E_Core.tec1:
-					case uCal.E_Core.tec2:
-					case uCal.E_Core.icim:
+					case uCal.E_Core.Atom640:
+					case uCal.E_Core.Atom640_75:
+					case uCal.E_Core.Atom640_75_Sim:
 						if (npAtomSetup.pAtomSetup.g_ProcessActive == npAtomSetup.pAtomSetup.E_Process.touchup)
 						{
 							uUtility.ShowInfoMessage("A touchup calibration is currently in progress and a test cannot be started.  Please try again when the touchup has completed.",
@@ -954,7 +905,7 @@ namespace Ixromex.nvTmcUi
 			try
 			{
 				// show the progress bar
-				pProgress.ShowformInvoke("Conducting Thermal Model Comparison Test", true, false, 0, npTmcTime.pTmcTime.g_TestTimeSec);
+				pProgress.ShowformInvoke("Conducting Thermal Model Comparison Test", true, false, 0, npTmcTime.pTmcTime.g_TestTimeSec, 0);
 
 				// clear the comparison image list
 				clearTestList();
@@ -987,7 +938,7 @@ namespace Ixromex.nvTmcUi
 				if (npInstUi.pInstUi.g_EnableInst)
 				{
 					// if the 2230-30-1 is being used, take different steps
-					if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.series2230)
+					if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
 					{
 						// set the voltage level for all enabled channels not being cycled
 						eInstCmdReturn = npInstUi.pInstUi.SendInstCommand_2230(npInstChannels.pInstChannels.E_ChanCommand.voltageLevel,
@@ -1004,9 +955,9 @@ namespace Ixromex.nvTmcUi
 						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) return;
 
 						// if any channels are on, start timed readings if activated
-						if ((npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.chanCH1] == npInstUi.pInstUi.E_OutputState.stateOn |
-							npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.chanCH2] == npInstUi.pInstUi.E_OutputState.stateOn |
-							npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.chanCH3] == npInstUi.pInstUi.E_OutputState.stateOn)
+						if ((npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.ch0] == npInstUi.pInstUi.E_OutputState.stateOn |
+							npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.ch1] == npInstUi.pInstUi.E_OutputState.stateOn |
+							npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.ch2] == npInstUi.pInstUi.E_OutputState.stateOn)
 							&& npInstUi.pInstUi.g_TimedReadEnable)
 						{
 							npInstUi.pInstUi.g_tmrTimedReadings.Enabled = true;
@@ -1015,7 +966,7 @@ namespace Ixromex.nvTmcUi
 					else
 					{
 						// set the correct sourcing
-						if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.voltageHigh)
+						if (npInstUi.pInstUi.g_Sourcing == npInstUi.pInstUi.E_Sourcing.voltage)
 						{
 							// When sourcing is neither voltageHigh nor current, no sourcing
 							// command is sent and eInstCmdReturn keeps its initial success value.

@@ -58,7 +58,7 @@ namespace Ixromex.nvTmcUi
                     // The 2230 series takes per-channel commands, and only channels that are
                     // enabled but not cycled are addressed. Other series take one command for the
                     // whole output.
-                    if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.s2230)
+                    if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230)
                     {
                         // The output is switched off before the setpoint is zeroed, so the output
                         // never runs at a changed setpoint while still on.

@@ -119,7 +119,7 @@ namespace Ixromex.nvTmcUi
 				{
 					uUtility.ShowInfoMessage("Test ID = \"" + p_TestID + "\" has already been added to the model group.", "Model Group ID Conflict");
 				}
-				else if (pMsgBox.ShowformInvoke("Test ID = \"" + p_TestID + "\" will be added to the model group.\r\n\n" + "Are you sure you want to continue?", "Add To Model Group", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button1, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Result.button1)
+				else if (pMsgBox.ShowformInvoke("Test ID = \"" + p_TestID + "\" will be added to the model group.\r\n\n" + "Are you sure you want to continue?", "Add To Model Group", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button1, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 				{
 					markTestAsModelGroup(p_TestID);
 					populateModelGroupDataGrid();
@@ -208,7 +208,7 @@ namespace Ixromex.nvTmcUi
 				else
 				{
 					testID = dgvModelGroup.SelectedRows[0].Cells[0].Value.ToString();
-					if (pMsgBox.ShowformInvoke("Test ID = \"" + testID + "\" will be removed from the model group.\r\n\n" + "Are you sure you want to continue?", "Remove Model Group Test", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Result.button1)
+					if (pMsgBox.ShowformInvoke("Test ID = \"" + testID + "\" will be removed from the model group.\r\n\n" + "Are you sure you want to continue?", "Remove Model Group Test", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.question, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 					{
 						removeSelectedTestFromModelGroupList();
 					}
@@ -342,7 +342,7 @@ namespace Ixromex.nvTmcUi
 				}
 				else
 				{
-					if (pTmcModel.g_GroupSize == pTmcModel.E_GroupSize.Small)
+					if (pTmcModel.g_GroupSize == pTmcModel.E_GroupSize.smallGroup)
 					{
 						createSmallModel();
 						if (autoscale_)

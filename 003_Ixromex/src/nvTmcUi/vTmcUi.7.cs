@@ -8,13 +8,9 @@ using System.Data.OleDb;
 
 using Ixromex.nuUtility;
 using Ixromex.npException;
-using Ixromex.npFileTree;
-using Ixromex.npImage;
 using Ixromex.nuMil;
 using Ixromex.npProgress;
-using Ixromex.npStartup;
 using Ixromex.nuSeq;
-using Ixromex.npTmcStatus;
 
 using Matrox.MatroxImagingLibrary;
 using Ixromex.npTmcModel;

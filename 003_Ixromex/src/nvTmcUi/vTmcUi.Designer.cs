@@ -3,18 +3,6 @@ namespace Ixromex.nvTmcUi
 	partial class vTmcUi : System.Windows.Forms.Form
 	{
 
-		//Form overrides dispose to clean up the component list.
-		[System.Diagnostics.DebuggerNonUserCode()]
-		protected override void Dispose(bool disposing)
-		{
-			try {
-				if (disposing && components != null) {
-					components.Dispose();
-				}
-			} finally {
-				base.Dispose(disposing);
-			}
-		}
 
         //NOTE: The following procedure is required by the Windows Form Designer
 		//It can be modified using the Windows Form Designer.  

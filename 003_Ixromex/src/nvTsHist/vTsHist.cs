@@ -2197,7 +2197,7 @@ namespace Ixromex.nvTsHist
                         Array.Copy(pTsHist.List_Threshold.ToArray<float>(), p_RangeStartIndex, thresholdSGL, 0, tempNumItems);
                         Array.Copy(pTsHist.List_SkinTemp.ToArray<float>(), p_RangeStartIndex, skinTempSGL, 0, tempNumItems);
                         Array.Copy(pTsHist.List_SkinOffset.ToArray<float>(), p_RangeStartIndex, skinOffsetSGL, 0, tempNumItems);
-                        Array.Copy(pTsHist.List_ScreenResult.ToArray<int>(), p_RangeStartIndex, screenResultArray, 0, tempNumItems);
+                        Array.Copy(pTsHist.List_ScreenResult.ToArray(), p_RangeStartIndex, screenResultArray, 0, tempNumItems);
                         IsThereNewData = true;
                     }
                     else
@@ -2237,7 +2237,7 @@ namespace Ixromex.nvTsHist
                     Array.Copy(pTsHist.List_Threshold.ToArray<float>(), thresholdSGL, tempNumItems);
                     Array.Copy(pTsHist.List_SkinTemp.ToArray<float>(), skinTempSGL, tempNumItems);
                     Array.Copy(pTsHist.List_SkinOffset.ToArray<float>(), skinOffsetSGL, tempNumItems);
-                    Array.Copy(pTsHist.List_ScreenResult.ToArray<int>(), screenResultArray, tempNumItems);
+                    Array.Copy(pTsHist.List_ScreenResult.ToArray(), screenResultArray, tempNumItems);
                     IsThereNewData = true;
                 }
 

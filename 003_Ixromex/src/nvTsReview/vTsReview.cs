@@ -13,11 +13,7 @@ using Matrox.MatroxImagingLibrary;
 using Ixromex.npUi;
 using Ixromex.nuUtility;
 using Ixromex.npTsUi;
-using Ixromex.npUiMsg;
-using Ixromex.nvUI;
 using Ixromex.npException;
-using Ixromex.npMsg;
-using Ixromex.npCursor;
 using Ixromex.npTsViol;
 using Ixromex.npMsgBox;
 using Ixromex.nvTsViol;
@@ -1813,7 +1809,7 @@ namespace Ixromex.nvTsReview
         openFileDialog_.SupportMultiDottedExtensions = false;
         openFileDialog_.ValidateNames = true;
 
-        if ( uDisplay.g_SelectedTool != uDisplay.E_SelectedTool.none
+        if ( uDisplay.g_SelectedTool != uDisplay.E_SelectedTool.pointer
           || uDisplay.g_SelectedTool != uDisplay.E_SelectedTool.cursorTemp )
           uDisplay.Set_DisplayTool( uDisplay.E_SelectedTool.pointer );
 

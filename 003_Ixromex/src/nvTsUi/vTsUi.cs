@@ -6,8 +6,6 @@ using Ixromex.npTsUi;
 using Ixromex.nuUtility;
 using Ixromex.npTsSetup;
 using Ixromex.npTsSkin;
-using Ixromex.npProdVideo;
-using Ixromex.npTsMain;
 using Ixromex.npException;
 using Ixromex.npVidUi;
 
@@ -194,7 +192,7 @@ namespace Ixromex.nvTsUi
 
         private void initControls()
         {
-            uTs.Set_CoreEstimate();
+            uTs.Set_CoreEstimate(false);
             uTs.Set_PreviousMeasurement(true);
         }
 
@@ -235,7 +233,7 @@ namespace Ixromex.nvTsUi
                 // The skin offset is stored in metric and converted with the delta helper. The
                 // fever threshold below uses the other helper, so keep each field paired with its
                 // own conversion.
-                pTsUi.SetIni_SkinOffset(uUtility.CurrUnitsToMetric_TempDelta((double)nudSkinOffset.Value));
+                pTsUi.SetIni_SkinOffset(uUtility.CurrUnitsToMetric_TempDelta((double)nudSkinOffset.Value), true);
             }
         }
 
@@ -244,7 +242,7 @@ namespace Ixromex.nvTsUi
             if (p_nudValueChangedByCode)
                 return;
 
-            pTsUi.SetIni_FeverThreshold(uUtility.CurrUnitsToMetric_TempNoSub((double)nudFeverThreshold.Value));
+            pTsUi.SetIni_FeverThreshold(uUtility.CurrUnitsToMetric_TempNoSub((double)nudFeverThreshold.Value), true);
             
         }
 
@@ -254,7 +252,7 @@ namespace Ixromex.nvTsUi
         /// </summary>
         private void chkVidTextBackground_Click(object sender, EventArgs e)
         {
-            pTsUi.SetIni_VidTextBackground(!pTsUi.g_VidTextBackground);
+            pTsUi.SetIni_VidTextBackground(!pTsUi.g_VidTextBackground, true);
         }
 
         public decimal InudSkinOffset_Value

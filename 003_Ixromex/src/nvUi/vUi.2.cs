@@ -1,22 +1,13 @@
-using MathNet.Numerics.LinearAlgebra;
 using Matrox.MatroxImagingLibrary;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using ClosedXML.Excel;
 
 using NationalInstruments;
 using NationalInstruments.Analysis.Math;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 
-using Scichart.Charting.Visuals;
-using Scichart.Core.Helpers;
-using Scichart.Data.Model;
-using Scichart.Drawing.Common;
-using Scichart.Drawing.Rendering;
 
-using Stimulsoft.Report;
-using Stimulsoft.Report.Dictionary;
 
 using CustomMenuStrip;
 
@@ -32,63 +23,13 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using Ixromex;
-using Ixromex.npCamera;
-using Ixromex.npCameraCameraLink;
-using Ixromex.npCameraOem;
-using Ixromex.npColor;
-using Ixromex.npCommon;
-using Ixromex.npDeuxSetup;
-using Ixromex.npDiode;
-using Ixromex.npEmiss;
 using Ixromex.npException;
-using Ixromex.npEmisSetting;
-using Ixromex.npFiles;
-using Ixromex.npFixturePlate;
-using Ixromex.npFPTools;
-using Ixromex.npGeni;
-using Ixromex.npGraph;
-using Ixromex.npGraphMarkers;
-using Ixromex.npHardwareControl;
-using Ixromex.npHelp;
-using Ixromex.npImage;
-using Ixromex.npIni;
-using Ixromex.npInitialization;
 using Ixromex.npLicense;
-using Ixromex.npLit;
-using Ixromex.npLiveImage;
-using Ixromex.npMcRange;
-using Ixromex.npOneTimeMsgs;
-using Ixromex.npPanel;
-using Ixromex.npPelicanD;
-using Ixromex.npPem;
-using Ixromex.npPlot;
-using Ixromex.npPositionBlocks;
-using Ixromex.npRectangleRegion;
-using Ixromex.npRegion;
-using Ixromex.npSampleAvg;
-using Ixromex.npSerial;
-using Ixromex.npSeq;
-using Ixromex.npSettings;
-using Ixromex.npShortcut;
-using Ixromex.npStimulsoft;
-using Ixromex.npSupport;
-using Ixromex.npTECController;
-using Ixromex.npThermoscreen;
-using Ixromex.npTimer;
-using Ixromex.npTransferImage;
 using Ixromex.npUi;
-using Ixromex.npSlider;
-using Ixromex.npVideoProcessing;
-using Ixromex.npViolationReview;
 using Ixromex.nuCal;
 using Ixromex.nvUi;
 
-using Ixromex.Properties;
 
-using Utilities;
-using Utilities.nelderMead;
-using Ixromex.npLabJackU3;
-using Ixromex.npCamera.npLensID;
 
 namespace Ixromex.nvUi
 {
@@ -221,18 +162,18 @@ namespace Ixromex.nvUi
                 // main button bar
                 btnCameraHelp.Visible = !pLicense.g_Thermoscreen;
                 // CamLink Cameras
-                btnCamLinkInit.Visible = (uCal.g_Core == uCal.E_Core.Unknown) ||
+                btnCamLinkInit.Visible = (uCal.g_Core == uCal.E_Core.none_) ||
                                          (uCal.g_Core == uCal.E_Core.Atom640) ||
                                          (uCal.g_Core == uCal.E_Core.Atom640_75) ||
                                          (uCal.g_Core == uCal.E_Core.Atom640_75_Sim);
                 // Init, power and the separator are also shown while the core is still Unknown, so
                 // a camera can be brought up before it has been identified. This applies to the
                 // three Atom640 variants as well, including the simulated one.
-                btnCamLinkPower.Visible = (uCal.g_Core == uCal.E_Core.Unknown) ||
+                btnCamLinkPower.Visible = (uCal.g_Core == uCal.E_Core.none_) ||
                                           (uCal.g_Core == uCal.E_Core.Atom640) ||
                                           (uCal.g_Core == uCal.E_Core.Atom640_75) ||
                                           (uCal.g_Core == uCal.E_Core.Atom640_75_Sim);
-                sepCamCom.Visible = (uCal.g_Core == uCal.E_Core.Unknown) ||
+                sepCamCom.Visible = (uCal.g_Core == uCal.E_Core.none_) ||
                                     (uCal.g_Core == uCal.E_Core.Atom640) ||
                                     (uCal.g_Core == uCal.E_Core.Atom640_75) ||
                                     (uCal.g_Core == uCal.E_Core.Atom640_75_Sim);

@@ -709,6 +709,8 @@ namespace Ixromex.nvUi
             confirmCollapsedPanels(e_Panel.none);
         }
 
+        private enum e_Panel { none, palette, zoom, picture, subtract, sequence, region }
+
         /// <summary>
         /// Collapses every hover-opened panel except currPanel_. Passing e_Panel.none collapses
         /// them all. Each leave handler does nothing if its panel is pinned or already closed.

@@ -350,7 +350,7 @@ namespace Ixromex.nvUi
         // Show the Atom Settings form, setting the vUi form as owner
         private void btnAtomSettings_Click(object sender, EventArgs e)
         {
-            Ixromex.npAtomSettings.pAtomSettings.Showform(Ixromex.nvUi.uMain.VUi);
+            Ixromex.npAtomSettings.pAtomSettings.Showform(Ixromex.uMain.VUi);
         }
 
         private void btnTouchupEnable_Click(object sender, EventArgs e)
@@ -566,7 +566,7 @@ namespace Ixromex.nvUi
 
         private void btnPemSettings_Click(object sender, EventArgs e)
         {
-            Ixromex.npPemGeni.pPemGeni.Showform(Ixromex.nvUi.uMain.VUi);
+            Ixromex.npPemGeni.pPemGeni.Showform(Ixromex.uMain.VUi);
         }
 
         #endregion
@@ -590,7 +590,7 @@ namespace Ixromex.nvUi
         // Show the Uniformity Correction form, setting the vUi form as owner
         private void btnUnifCorrectSetup_Click(object sender, EventArgs e)
         {
-            npUniformity.pUniformity.Showform(Ixromex.nvUi.uMain.VUi);
+            npUniformity.pUniformity.Showform(Ixromex.uMain.VUi);
         }
 
         private void btnUnifCorrectEnable_Click(object sender, EventArgs e)

@@ -105,9 +105,9 @@ namespace Ixromex.nvUi
 				// Determine if at least one channel is enabled and not cycled.
 				oneChanEnabledNotCycled = (npInstChannels.pInstChannels.g_ChanEnable[0] && !npInstChannels.pInstChannels.g_ChanCycle[0]) || (npInstChannels.pInstChannels.g_ChanEnable[1] && !npInstChannels.pInstChannels.g_ChanCycle[1]) || (npInstChannels.pInstChannels.g_ChanEnable[2] && !npInstChannels.pInstChannels.g_ChanCycle[2]);
 
-				// Only CT100 series instruments need a channel that is enabled and not cycled.
+				// Only 2230 series instruments need a channel that is enabled and not cycled.
 				// Other series skip this check.
-				if ((npInstUi.E_SeriesName)npInstUi.pInstUi.g_Series == npInstUi.E_SeriesName.CT100 && !oneChanEnabledNotCycled)
+				if (npInstUi.pInstUi.g_Series == npInstUi.pInstUi.E_Series.ps_2230 && !oneChanEnabledNotCycled)
 				{
 					nuUtility.uUtility.ShowInfoMessage("At least one channel must be enabled and not cycled in order to start a test.", "Start Sequence Test");
 					return;
@@ -128,7 +128,7 @@ namespace Ixromex.nvUi
 				// If any of the relays are selected and the DIO device is not initialized alert the user of a problem.
 				if (upperLimFlag && !npRelay.pRelay.IsDeviceInitialized(npRelay.pRelay.E_TestType.seq))
 				{
-					if (npMsgBox.pMsgBox.ShowformInvoke("The relay device has not been initialized. \r\n" + "\n" + "Make sure the relay device is securely connected to the computer and then click OK to initialize the selected relay device", "Start Sequence Test", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button1, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.OK)
+					if (npMsgBox.pMsgBox.ShowformInvoke("The relay device has not been initialized. \r\n" + "\n" + "Make sure the relay device is securely connected to the computer and then click OK to initialize the selected relay device", "Start Sequence Test", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button1, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
 					{
 						// The device is initialized again and then re-checked, so a failed
 						// initialization stops recording instead of starting with no relay output.
@@ -209,7 +209,7 @@ namespace Ixromex.nvUi
 					choice = npMsgBox.pMsgBox.ShowformInvoke("Are you sure you want to remove all images from the image sequence?", "Clear Sequence", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg);
 				}
 				// If there is only one image in the sequence (highlighted image) just remove the image without asking.
-				if (nuSeq.uSeq.List_milSeqU16.Count == 1 || (Int32)choice == (Int32)npMsgBox.pMsgBox.E_Return.OK)
+				if (nuSeq.uSeq.List_milSeqU16.Count == 1 || (Int32)choice == (Int32)npMsgBox.pMsgBox.E_Return.ok)
 				{
 					nuSeq.uSeq.Set_SeqButton(nuSeq.uSeq.E_SeqButton.removeAll, false);
 				}
@@ -381,7 +381,7 @@ namespace Ixromex.nvUi
 				maxC = nuUtility.uUtility.CurrUnitsToMetric_Temp((double)nudSliderMax.Value);
 
 				// Before checking the new value, get only the appropriate Min for the current mode.
-				if ((nuImage.E_ImageMode)nuImage.uImage.g_SubMode == nuImage.E_ImageMode.absolute)
+				if (nuImage.uImage.g_SubMode == nuImage.uImage.E_SubtractMode.off)
 				{
 					minC = nuPalette.uPalette.g_AbsMinC;
 				}
@@ -478,7 +478,7 @@ namespace Ixromex.nvUi
 					minC = nuUtility.uUtility.CurrUnitsToMetric_Temp((double)nudSliderMin.Value);
 
 					// Before checking the new value, get only the appropriate Max for the current mode.
-					if ((nuImage.E_ImageMode)nuImage.uImage.g_SubMode == nuImage.E_ImageMode.absolute)
+					if (nuImage.uImage.g_SubMode == nuImage.uImage.E_SubtractMode.off)
 					{
 						maxC = nuPalette.uPalette.g_AbsMaxC;
 					}
@@ -520,7 +520,7 @@ namespace Ixromex.nvUi
 			{
                 // button2 is the default, so an accidental Enter keeps the saved defaults. The
                 // labels are refreshed only after the defaults are stored.
-                if (npMsgBox.pMsgBox.ShowformInvoke("Are you sure you want to set the palette default max and min values?", "Set Palette Defaults", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.OK)
+                if (npMsgBox.pMsgBox.ShowformInvoke("Are you sure you want to set the palette default max and min values?", "Set Palette Defaults", npMsgBox.pMsgBox.E_Buttons.okCancel, npMsgBox.pMsgBox.E_AlertType.exclamation, npMsgBox.pMsgBox.E_Default.button2, false, npMsgBox.pMsgBox.E_DoNoShowType.deleteAllReg) == npMsgBox.pMsgBox.E_Return.ok)
                 {
                     nuPalette.uPalette.Set_SetSliderDefaults();
                     nuPalette.uPalette.UpdateDefaultMaxMinLabels();
@@ -547,7 +547,7 @@ namespace Ixromex.nvUi
             {
                 // The same mode selection as the spin box handlers picks which default pair is
                 // restored.
-                if ((nuImage.E_ImageMode)nuImage.uImage.g_SubMode == nuImage.E_ImageMode.absolute)
+                if (nuImage.uImage.g_SubMode == nuImage.uImage.E_SubtractMode.off)
                 {
                     nuPalette.uPalette.CheckAndAssignSliderMinMaxValues(nuPalette.uPalette.g_AbsMinDefaultC, nuPalette.uPalette.g_AbsMaxDefaultC, nuPalette.uPalette.E_Slider.max, false);
                 }
@@ -704,7 +704,7 @@ namespace Ixromex.nvUi
             try
             {
                 // Get only the appropriate range for the current mode.
-                if ((nuImage.E_ImageMode)nuImage.uImage.g_SubMode == nuImage.E_ImageMode.absolute)
+                if (nuImage.uImage.g_SubMode == nuImage.uImage.E_SubtractMode.off)
                 {
                     range = nuPalette.uPalette.g_AbsMaxC - nuPalette.uPalette.g_AbsMinC;
                 }
@@ -731,7 +731,7 @@ namespace Ixromex.nvUi
                     sensorMaxC = 65535 / nuCal.uCal.g_16BitResolution;
                     sensorMinC = 0 / nuCal.uCal.g_16BitResolution;
                 }
-                else if ((nuImage.E_ImageMode)nuImage.uImage.g_SubMode == nuImage.E_ImageMode.absolute)
+                else if (nuImage.uImage.g_SubMode == nuImage.uImage.E_SubtractMode.off)
                 {
                     sensorMaxC = nuCal.uCal.g_CameraRangeMaxC;
                     sensorMinC = nuCal.uCal.g_CameraRangeMinC;

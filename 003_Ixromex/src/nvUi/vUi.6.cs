@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Matrox.MatroxImagingLibrary;
 using MccDaq;
 using System.Linq;
-using PCIAC5;
 using System.Drawing.Printing;
 
 namespace Ixromex.nvUi
@@ -835,7 +834,7 @@ namespace Ixromex.nvUi
                 dgvDataGrid.Rows[region_].Cells[col_].Style.SelectionBackColor = color_;
 
                 // play sound if failed
-                if (color_.ToArgb() == Color.Red.ToArgb() && npUserPref.pUserPref.g_Alarm != nuUtility.uUtility.E_Alarm.off)
+                if (color_.ToArgb() == Color.Red.ToArgb() && npUserPref.pUserPref.g_Alarm != npUserPref.pUserPref.E_Alarm.none)
                     nuUtility.uUtility.PlayAlertSound(npUserPref.pUserPref.g_Alarm);
             }
             catch (Exception ex)

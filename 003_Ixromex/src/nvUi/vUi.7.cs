@@ -4,11 +4,9 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using CustomMenu;
 using CustomToolStrip;
 using CustomPanel;
 using System.Windows.Forms.VisualStyles;
-using NationalInstruments.Analysis.Conversion;
 
 namespace Ixromex.nvUi
 {

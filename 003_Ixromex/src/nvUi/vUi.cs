@@ -3,29 +3,21 @@ using System.Windows.Forms;
 
 using System.Runtime.InteropServices; // Needed to call Win32 function
 
-using Cyotek.Windows.Forms; // Use ColorPicker control; borrowed from some user's code
 
 using NationalInstruments.UI; // dll plotting in table shows up in toolbox in VS15
 using NationalInstruments.UI.WindowsForms; // dll plotting in table shows up in toolbox in VS15
 using System.Drawing.Printing;
 using System.Resources;
 using CustomMenuStrip;
-using LargeXYGraph;
 using Matrox.MatroxImagingLibrary;
 using FTD3XX_NET;
 
-using Pab65iec1Lib;
 using System.IO.Ports;
 using MccDaq;
-using Pac5;
-using NationalInstruments.Analysis.Dsp;
 
-using Ixromex.nclsScreening;
 
 using NationalInstruments.Visa;
 
-using Ixromex.nclsCamera;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Ixromex.nvUi
 {

@@ -175,7 +175,7 @@ namespace Ixromex.nvUniformity
 			// so the user is warned.
 			if (pUniformity.g_ImageExistsHi[uCal.g_Lens, uCal.g_Range] && pUniformity.p_ImageTempCLow[uCal.g_Lens, uCal.g_Range] > pUniformity.p_SavedImageTempCHi[uCal.g_Lens, uCal.g_Range] - LOW_HI_TEMP_DIFF_MIN)
 			{
-				if (pUserPref.g_Units == pUserPref.E_Units.uCentigrade)
+				if (pUserPref.g_Units == pUserPref.E_Units.metric)
 				{
 					sMinDiff = LOW_HI_TEMP_DIFF_MIN.ToString() + System.Convert.ToString('°') + "C";
 				}
@@ -188,7 +188,7 @@ namespace Ixromex.nvUniformity
 				
 				// Button 2 is the default, so pressing Enter cancels the save. Any result other
 				// than OK stops here.
-				if (pMsgBox.ShowformInvoke("In order for accurate uniformity correction parameters to be calculated, the low image temperature should be at least " + sMinDiff + " lower than the high image temperature.\r\n\nDo you want to save the image anyway?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) != pMsgBox.E_Results.OK)
+				if (pMsgBox.ShowformInvoke("In order for accurate uniformity correction parameters to be calculated, the low image temperature should be at least " + sMinDiff + " lower than the high image temperature.\r\n\nDo you want to save the image anyway?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) != pMsgBox.E_Return.ok)
 				{
 					return ;
 				}
@@ -207,7 +207,7 @@ namespace Ixromex.nvUniformity
 			else
 			{
 				//this is a request to replace an existing image
-				if (pMsgBox.ShowformInvoke("Are you sure you want to replace the saved uniformity image?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Results.OK)
+				if (pMsgBox.ShowformInvoke("Are you sure you want to replace the saved uniformity image?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 				{
 					pUniformity.SaveImage(uCal.g_Lens, uCal.g_Range, pUniformity.E_LowHi.low_);
 				}
@@ -228,7 +228,7 @@ namespace Ixromex.nvUniformity
 			// 20.0 + 10 = 30.0, so the user is warned.
 			if (pUniformity.g_ImageExistsLow[uCal.g_Lens, uCal.g_Range] && pUniformity.p_ImageTempCHi[uCal.g_Lens, uCal.g_Range] < pUniformity.p_SavedImageTempCLow[uCal.g_Lens, uCal.g_Range] + LOW_HI_TEMP_DIFF_MIN)
             {
-				if (pUserPref.g_Units == pUserPref.E_Units.uCentigrade)
+				if (pUserPref.g_Units == pUserPref.E_Units.metric)
 				{
 					sMinDiff = LOW_HI_TEMP_DIFF_MIN.ToString() + System.Convert.ToString('°') + "C";
 				}
@@ -237,7 +237,7 @@ namespace Ixromex.nvUniformity
 					sMinDiff = 18.ToString() + System.Convert.ToString('°') + "F";
 				}
 				
-				if (pMsgBox.ShowformInvoke("In order for accurate uniformity correction parameters to be calculated, the high image temperature should be at least " + sMinDiff + " higher than the low image temperature.\r\n\nDo you want to save the image anyway?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) != pMsgBox.E_Results.OK)
+				if (pMsgBox.ShowformInvoke("In order for accurate uniformity correction parameters to be calculated, the high image temperature should be at least " + sMinDiff + " higher than the low image temperature.\r\n\nDo you want to save the image anyway?", "Save Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) != pMsgBox.E_Return.ok)
 				{
 					return ;
 				}
@@ -254,7 +254,7 @@ namespace Ixromex.nvUniformity
 			else
 			{
 				//this is a request to replace an existing image
-				if (pMsgBox.ShowformInvoke("Are you sure you want to replace the saved uniformity image?", "Set Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Results.OK)
+				if (pMsgBox.ShowformInvoke("Are you sure you want to replace the saved uniformity image?", "Set Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 				{
 					pUniformity.SaveImage(uCal.g_Lens, uCal.g_Range, pUniformity.E_LowHi.hi_);
 				}
@@ -269,7 +269,7 @@ namespace Ixromex.nvUniformity
 				return ;
 			}
 			
-			if (pMsgBox.ShowformInvoke("Are you sure you want to clear the saved uniformity image?", "Clear Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Results.OK)
+			if (pMsgBox.ShowformInvoke("Are you sure you want to clear the saved uniformity image?", "Clear Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 			{
 				// The flag is cleared before the coefficients are rebuilt, so the rebuild sees the
 				// image as gone.
@@ -286,7 +286,7 @@ namespace Ixromex.nvUniformity
 				return ;
 			}
 			
-			if (pMsgBox.ShowformInvoke("Are you sure you want to clear the saved uniformity image?", "Clear Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Results.OK)
+			if (pMsgBox.ShowformInvoke("Are you sure you want to clear the saved uniformity image?", "Clear Uniformity Correction Image", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == pMsgBox.E_Return.ok)
 			{
 				pUniformity.SetIni_ImageExistsHi(uCal.g_Lens, uCal.g_Range, false);
 				pUniformity.CreateErrorCoeffs();

@@ -157,7 +157,7 @@ namespace Ixromex.nvUserPref
 			mnuHelp.Visible = !pLicense.g_Thermoscreen;
 			
 			// The camera link group is shown only for the listed cores, including Unknown.
-			grpCameraLink.Visible = (uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 || uCal.g_Core == uCal.E_Core.Atom640_75_Sim || uCal.g_Core == uCal.E_Core.Unknown);
+			grpCameraLink.Visible = (uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 || uCal.g_Core == uCal.E_Core.Atom640_75_Sim || uCal.g_Core == uCal.E_Core.none_);
 		}
 		
 		private void radMetric_Click(System.Object sender, System.EventArgs e)
