@@ -133,13 +133,6 @@ namespace Ixromex.npSeqMovie
                     uUtility.ShowInfoMessage("A sequence movie cannot be created while the sequence is playing.", "Create Sequence Movie");
                     return;
                 }
-                // While capturing, the live image owns the display and the sequence images are
-                // not shown.
-                if (nuImage.uImage.g_Capturing)
-                {
-                    uUtility.ShowInfoMessage("A sequence movie cannot be created while capturing images.", "Create Sequence Movie");
-                    return;
-                }
 
                 g_Cancelled = false;
                 started = true;
