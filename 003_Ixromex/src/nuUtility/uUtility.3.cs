@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Ixromex.npException;
 using Ixromex.npMsgBox;
+using Ixromex.npLicense;
 using Ixromex.nuCal;
 using Ixromex.nuImage;
 using Ixromex.nuPalette;
@@ -72,10 +73,17 @@ namespace Ixromex.nuUtility
                 npHisto.pHisto.SetIni_vHisto();
                 npImageFolder.pImageFolder.SetIni_vImageFolder();
                 npTsReview.pTsReview.SetIni_vTsReview();
-                npVidUi.pVidUi.SetIni_vVidUi(false);
-                npVidSettings.pVidSettings.SetIni_vVidSettings(setCamera_, setCamera_);
-                npVidGeni.pVidGeni.SetIni_vVidGeni(setCamera_, setCamera_);
-                npPemSettings.pPemSettings.SetIni_vPemSettings(setCamera_, setCamera_);
+                // The video and photon emission cameras, like their MIL systems, exist only when licensed.
+                if (pLicense.g_Video)
+                {
+                    npVidUi.pVidUi.SetIni_vVidUi(false);
+                    npVidSettings.pVidSettings.SetIni_vVidSettings(setCamera_, setCamera_);
+                    npVidGeni.pVidGeni.SetIni_vVidGeni(setCamera_, setCamera_);
+                }
+                if (pLicense.g_Pem)
+                {
+                    npPemSettings.pPemSettings.SetIni_vPemSettings(setCamera_, setCamera_);
+                }
 
                 uSeq.SetIni_USeq();
                 npRelay.pRelay.SetIni_vRelay(npRelay.pRelay.E_TestType.seq);

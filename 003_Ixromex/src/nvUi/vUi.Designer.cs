@@ -2987,6 +2987,9 @@ namespace Ixromex.nvUi
             this.Name = "vUi";
             this.Text = "Ixromex";
             this.MouseEnter += new System.EventHandler(this.vUi_MouseEnter);
+            this.Load += new System.EventHandler(this.vUi_Load);
+            this.Shown += new System.EventHandler(this.vUi_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.vUi_FormClosing);
             this.panSlider.ResumeLayout(false);
             this.panSlider.PerformLayout();
             this.tstSliderPanel.ResumeLayout(false);
