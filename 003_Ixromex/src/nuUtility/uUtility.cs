@@ -32,10 +32,11 @@ namespace Ixromex.nuUtility
         //--------------------------------------------------------------------
 
         // Program folder and data folder. Both end with a separator, because callers append
-        // sub folders and file names directly, e.g. g_FileDir + "Images\\".
-        public static string g_AppDir = AppDomain.CurrentDomain.BaseDirectory;
-        public static string g_FileDir = AppDomain.CurrentDomain.BaseDirectory;
-        public static string g_HelpFile = AppDomain.CurrentDomain.BaseDirectory + "Ixromex.chm";
+        // sub folders and file names directly, e.g. g_FileDir + "Images\\". Both are the folder of
+        // the program file.
+        public static string g_AppDir = System.IO.Path.GetDirectoryName(typeof(uUtility).Assembly.Location) + System.IO.Path.DirectorySeparatorChar;
+        public static string g_FileDir = g_AppDir;
+        public static string g_HelpFile = g_AppDir + "Ixromex.chm";
 
         // Set by pUserPref.SetIni_Units.
         public static string g_DegreeString = "°C";

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Ixromex.npMsgBox;
+using Ixromex.npUi;
+using Ixromex.nvMsgBox;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Ixromex.Tests
+{
+    /// <summary>
+    /// Starts the program once through uMain.Main on its own UI thread, the way a user starts it,
+    /// and runs test code on that thread. The program's own message box is answered with Reply and
+    /// its text kept in Messages.
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        internal pMsgBox.E_Return Reply = pMsgBox.E_Return.ok;
+        public readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        readonly Thread ui;
+
+        public ProgramFixture()
+        {
+            Directory.SetCurrentDirectory(Dir);
+            ui = new Thread(() => uMain.Main());
+            Thread answer = new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(20);
+                    vMsgBox box = pMsgBox.g_Form;
+                    if (box == null || !box.IsHandleCreated || !box.Visible) continue;
+                    try
+                    {
+                        box.Invoke((Action)(() =>
+                        {
+                            if (!box.Visible) return;
+                            lock (Messages) Messages.Add(pMsgBox.g_Message); File.AppendAllText("/tmp/ans.log", pMsgBox.g_Message + "\n");
+                            pMsgBox.g_Return = Reply;
+                            box.Close();
+                        }));
+                    }
+                    catch (Exception) { }
+                }
+            });
+            answer.IsBackground = true;
+            answer.Start();
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            for (int i = 0; i < 1200 && !pUi.g_FormShown; i++) Thread.Sleep(50);
+            Assert.True(pUi.g_FormShown, "the main window did not show");
+        }
+
+        public void Run(Action action) { uMain.VUi.Invoke(action); }
+
+        public T Run<T>(Func<T> func) { return (T)uMain.VUi.Invoke(func); }
+
+        /// <summary>Lets the UI thread handle what is queued (paints, timers, hooks).</summary>
+        public void Pump(int ms = 100)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Run(() => Application.DoEvents()); Thread.Sleep(10); }
+        }
+
+        public List<string> TakeMessages()
+        {
+            lock (Messages) { List<string> m = new List<string>(Messages); Messages.Clear(); return m; }
+        }
+
+        public void Dispose()
+        {
+            if (uMain.VUi.IsHandleCreated) Run(() => uMain.VUi.Close());
+            ui.Join(30000);
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
+}
