@@ -40,7 +40,7 @@ namespace Ixromex.Tests
                         box.Invoke((Action)(() =>
                         {
                             if (!box.Visible) return;
-                            lock (Messages) Messages.Add(pMsgBox.g_Message); File.AppendAllText("/tmp/ans.log", pMsgBox.g_Message + "\n");
+                            lock (Messages) Messages.Add(pMsgBox.g_Message);
                             pMsgBox.g_Return = Reply;
                             box.Close();
                         }));
