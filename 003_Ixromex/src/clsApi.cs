@@ -1008,7 +1008,7 @@ namespace Ixromex
 
 
                 //save viol image
-                if (uImage.SaveImage(filename_, uImage.g_DateCaptured, uImage.g_milAbsU16, uImage.g_milRefU16, true, true, true, false, false) == false) {
+                if (uImage.SaveImage(filename_, uImage.g_DateCaptured, uImage.g_milAbsU16, uImage.g_SubMode == uImage.E_SubtractMode.on ? uImage.g_milRefU16 : MIL.M_NULL, true, true, true, false, false) == false) {
                     return IXROMEX_ERROR_ATTEMPT_FAILED;
                 }
                 //-  save viol image

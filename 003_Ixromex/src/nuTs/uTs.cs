@@ -311,7 +311,7 @@ namespace Ixromex.nuTs
                 MIL.MimStatCalculate(milStat, uImage.g_milFinalU16, milStatResult, MIL.M_DEFAULT);
 
                 MIL.MimGetResult(milStatResult, MIL.M_STAT_MAX + MIL.M_TYPE_DOUBLE, ref dMaxConv);
-                MIL.MimGetResult(milStatResult, MIL.M_STAT_MAX + MIL.M_TYPE_DOUBLE, ref dMeanConv);
+                MIL.MimGetResult(milStatResult, MIL.M_STAT_MEAN + MIL.M_TYPE_DOUBLE, ref dMeanConv);
 
                 MIL.MbufSetRegion(uImage.g_milFinalU16, MIL.M_NULL, MIL.M_DEFAULT, MIL.M_DELETE, MIL.M_DEFAULT);
 
