@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Ixromex.npException;
 using Ixromex.npInstChannels;
+using Ixromex.npInstIv;
 using Ixromex.npInstOhmsLaw;
 using Ixromex.npInstSafety;
 using Ixromex.npInstSettings;
@@ -75,6 +76,9 @@ namespace Ixromex.Tests
         public static object Call(Type t, string name, params object[] args) =>
             t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
 
+        // The boxes shown, each once (the fixture's answering thread can catch a closing box twice).
+        public static List<string> Messages(ProgramFixture p) => p.TakeMessages().Distinct().ToList();
+
         public static void WaitFor(ProgramFixture p, Func<bool> done, int ms = 5000)
         {
             for (int i = 0; i < ms / 20 && !p.Run(done); i++) p.Pump(20);
@@ -108,7 +112,7 @@ namespace Ixromex.Tests
                 pInstUi.SetIni_Resource(0);
                 pInstUi.OpenSessionWithInst();
             });
-            Assert.Equal(new[] { "A connection to the instrument was opened successfully." }, p.TakeMessages());
+            Assert.Equal(new[] { "A connection to the instrument was opened successfully." }, Priv.Messages(p));
         }
 
         void Disconnect()
@@ -235,6 +239,56 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void IvCurveStoresEachReturnedReadingAndStopsWhenTheNextStepIsRefused()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "G_iv_" + Guid.NewGuid().ToString("N") + ".txt");
+            using (Keep())
+            using (new StaticsKept(new[] { typeof(pInstIv) }))
+            {
+                Connect("USB0::0x05E6::0x2450::7::INSTR", pInstUi.E_Model._2450, pInstUi.E_Protocol.tsp);
+                try
+                {
+                    p.Run(() =>
+                    {
+                        pInstIv.List_XPts.Clear();
+                        pInstIv.List_YPts.Clear();
+                        pInstUi.SetIni_CurrentLimit(100);
+                        pInstUi.SetIni_VoltageLow(0);
+                        pInstUi.SetIni_VoltageHigh(4);
+                        pInstIv.Showform(uMain.VUi);
+                        pInstIv.SetIni_VoltSteps(2);
+                        Assert.Equal("2000.000 mV", Priv.Field<Label>(pInstIv.g_Form, "lblStepSizeLabel").Text);
+                        pInstUi.Set_SetupRequired(true);
+                        Priv.Field<Button>(pInstIv.g_Form, "btnStart").PerformClick();
+                        pInstUi.Set_SetupRequired(false);
+                        // the run starts and its first command is held by the licence check
+                        Priv.Field<Button>(pInstIv.g_Form, "btnStart").PerformClick();
+                        Assert.False(pInstIv.g_Plotting);
+                        Assert.Empty(pInstIv.List_XPts);
+                        // behind the licence check: the second step of a running curve
+                        foreach (var c in new[] { pInstUi.E_Command.setup, pInstUi.E_Command.scrReadDel, pInstUi.E_Command.scrReadLoad, pInstUi.E_Command.scrReadCmds, pInstUi.E_Command.scrEnd, pInstUi.E_Command.outputOn })
+                            Send(c);
+                        pInstIv.g_Plotting = true;
+                        Assert.Equal(pInstUi.E_CmdReturn.success, (pInstUi.E_CmdReturn)Priv.Call(typeof(pInstUi), "sendCommandString", pInstUi.E_Command.ivVoltage, true, 2.0));
+                        Assert.Equal(pInstUi.E_CmdReturn.success, (pInstUi.E_CmdReturn)Priv.Call(typeof(pInstUi), "sendCommandString", pInstUi.E_Command.readMeas, true, 0.0));
+                    });
+                    Priv.WaitFor(p, () => pInstIv.List_XPts.Count > 0 && !pInstIv.g_Plotting);
+                    p.Run(() =>
+                    {
+                        Assert.Equal(new[] { 2.0 }, pInstIv.List_XPts);
+                        Assert.Equal(new[] { 2.0 }, pInstIv.List_YPts);          // mA through the 1 kOhm load
+                        Assert.True(Priv.Field<Button>(pInstIv.g_Form, "btnStart").Enabled);
+                        pInstIv.g_Form.GetType().GetMethod("exportIvData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pInstIv.g_Form, new object[] { file });
+                        pInstIv.g_Form.Close();
+                    });
+                    Assert.Equal(new[] { "2\t2" }, File.ReadAllLines(file));
+                }
+                finally { Disconnect(); File.Delete(file); }
+                Assert.Equal(new[] { "One or more instrument settings has been changed and the Setup Instrument button must first be clicked." }, Priv.Messages(p));
+            }
+        }
+
+        [Fact]
         public void CommandsNeedTheLicenceAnInstrumentAndAnOpenSession()
         {
             using (Keep())
@@ -261,7 +315,7 @@ namespace Ixromex.Tests
                     Assert.False(pInstUi.g_SessionOpen);
                     pInstUi.g_NiVisaInst = null;
                 });
-                var m = p.TakeMessages();
+                var m = Priv.Messages(p);
                 Assert.Equal("There are no supported instruments connected to the computer.", m[0]);
                 Assert.Equal("Please select an instrument.", m[1]);
                 Assert.Contains("VISA resource not found: GPIB0::9::INSTR", m[2]);
@@ -305,7 +359,7 @@ namespace Ixromex.Tests
                     });
                 }
                 finally { Disconnect(); }
-                var m = p.TakeMessages();
+                var m = Priv.Messages(p);
                 Assert.Equal(new[]
                 {
                     "The selected instrument does not support SCPI protocol and Command Protocol must be set to TSP.",
@@ -381,7 +435,7 @@ namespace Ixromex.Tests
                     Assert.Equal("20.00000", label("lblCurrent"));
                     Assert.Equal("100,000.000", label("lblPower"));
                     p.Run(() => pInstOhmsLaw.SetIni_Power(3, true));
-                    Assert.Equal(new[] { "Overconstrained: Only two parameters can be non-zero." }, p.TakeMessages());
+                    Assert.Equal(new[] { "Overconstrained: Only two parameters can be non-zero." }, Priv.Messages(p));
                     Assert.Equal("", label("lblCurrent"));
                 }
                 finally { p.Run(() => pInstOhmsLaw.g_Form.Close()); }
@@ -408,7 +462,7 @@ namespace Ixromex.Tests
                     card.WriteRelay(3, true);
                     card.ReleaseBoard();
                 });
-                var m = p.TakeMessages();
+                var m = Priv.Messages(p);
                 Assert.Equal(3, m.Count);
                 Assert.Equal("The Opto22 PCIe-AC5 Board was detected.", m[0]);
                 Assert.Equal("The Opto22 PCIe-AC5 board relay could not be set.The PCIe-AC5 card was released.", m[1]);
@@ -438,8 +492,7 @@ namespace Ixromex.Tests
                     daq.InitDevices_UL();
                     Assert.False(pRelay.g_InitializedSs88 || pRelay.g_InitializedDio24 || pRelay.g_InitializedSsr08);
                 });
-                // (the fixture may record a box twice while the progress window closes)
-                var mm = p.TakeMessages().Distinct();
+                var mm = Priv.Messages(p);
                 Assert.Equal(new[]
                 {
                     "The following Measurement Computing relay devices were detected:\r\n\n* USB Switch and Sense 8/8\r\n\n* PCIe DIO24",
@@ -602,7 +655,7 @@ namespace Ixromex.Tests
                     });
                     Assert.Equal(63, new FileInfo(file).Length);
                     Assert.Equal(new[] { "The file format is not valid. The file may be damaged or may have been written by a newer version of the program." },
-                                 p.TakeMessages().Distinct());
+                                 Priv.Messages(p));
                 }
                 finally
                 {
