@@ -153,6 +153,7 @@ namespace Ixromex.nuMil
                 if (pLicense.g_Lit)
                 {
                     pLitUi.ArraySizeInit();
+                    pLitUi.InitArrays();
                     pLitUi.AllocateMilBuffers();
                     pLitUi.SetupGraphicsContextInteraction(MIL.M_ENABLE);
                     pLitUi.SetupGraphicsList();

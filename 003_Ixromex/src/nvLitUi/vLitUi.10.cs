@@ -176,13 +176,15 @@ namespace Ixromex.nvLitUi
 
         /// <summary>
         /// Shows the test state held in pLitUi: frequency, cycles, counts and readings. It runs
-        /// when the window opens and again after a test is opened from file.
+        /// when the window opens and again after a test is opened from file. The bins per cycle
+        /// are worked out from the loaded frequency first (the setup shows the frequency), since
+        /// loading the settings does not do it.
         /// </summary>
         private void initControls()
         {
             try
             {
-                DisplayForCycleFrequency();
+                pLitSetup.SetupForCycleFrequency();
                 DisplayCycleTimeFields();
                 UpdateTestDataFields();
                 pLitUi.Set_vLitUi();
