@@ -189,6 +189,37 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void LockInToolWindowsOpenOverTheLockInWindowAndCloseWithIt()
+        {
+            Open(pLitSetup.E_CycleFreq.Hz7_5);
+            try
+            {
+                p.Run(() =>
+                {
+                    pLitSetup.Showform(uMain.VUi);
+                    Ixromex.npLitAdvSettings.pLitAdvSettings.Showform(uMain.VUi);
+                    Ixromex.npLitAdvSaveExp.pLitAdvSaveExp.Showform(uMain.VUi);
+                    Ixromex.npLitOverlayPal.pLitOverlayPal.Showform(uMain.VUi);
+                    Ixromex.npLitDepth.pLitDepth.Showform(uMain.VUi);
+                    pLitPhase.Showform(uMain.VUi);
+                });
+                p.Pump(300);
+                Assert.Equal(new[] { true, true, true, true, true, true }, new[] { pLitSetup.g_FLoaded, pLitAdvSettings.g_FLoaded,
+                    Ixromex.npLitAdvSaveExp.pLitAdvSaveExp.g_FLoaded, Ixromex.npLitOverlayPal.pLitOverlayPal.g_FLoaded,
+                    Ixromex.npLitDepth.pLitDepth.g_FLoaded, pLitPhase.g_FLoaded });
+                Assert.Empty(p.TakeMessages());
+                Assert.Equal("", MilErrors());
+                p.Run(() => pLitUi.g_Form.Close());
+                p.Pump(200);
+                Assert.Equal(new[] { false, false, false, false, false, false }, new[] { pLitSetup.g_FLoaded, pLitAdvSettings.g_FLoaded,
+                    Ixromex.npLitAdvSaveExp.pLitAdvSaveExp.g_FLoaded, Ixromex.npLitOverlayPal.pLitOverlayPal.g_FLoaded,
+                    Ixromex.npLitDepth.pLitDepth.g_FLoaded, pLitPhase.g_FLoaded });
+                Assert.Empty(p.TakeMessages());
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
         public void PhaseOffsetIsAddedAndKeptInRangeAndWeakAreasAreBlankedByTheNoiseThreshold()
         {
             Open(pLitSetup.E_CycleFreq.Hz7_5);
@@ -302,6 +333,220 @@ namespace Ixromex.Tests
                 {
                     pLitSetup.g_CycleFrequency = f0; pLitSetup.g_CycleTimeSec = time0; pLitSetup.g_TestDuration = dur0;
                     pLitUi.g_AnyDataInMemory = any0;
+                });
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+    /// <summary>
+    /// Thermal model comparison. The window (vTmcUi) cannot be built under Mono: its field
+    /// p_DataConnection = new OleDbConnection() throws NotImplementedException, so projects, the
+    /// test history and the model/fault groups (all kept in TMC.mdb) are out of reach. The
+    /// comparison itself works on image lists held by the window; it is run here on a window
+    /// object made without its constructor (its lists given empty), which is the program's own
+    /// code minus the database.
+    /// </summary>
+    [Collection("Program")]
+    public class TmcTests
+    {
+        readonly ProgramFixture p;
+        public TmcTests(ProgramFixture p) { this.p = p; }
+
+        const int SX = 640, SY = 480;
+        static readonly BindingFlags All = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static object NewComparisonWindow()
+        {
+            object w = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Ixromex.nvTmcUi.vTmcUi));
+            GC.SuppressFinalize(w);   // never built, so never disposed
+            foreach (FieldInfo f in typeof(Ixromex.nvTmcUi.vTmcUi).GetFields(All | BindingFlags.DeclaredOnly))
+                if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                    f.SetValue(w, Activator.CreateInstance(f.FieldType));
+            return w;
+        }
+
+        static T Field<T>(object w, string name) { return (T)typeof(Ixromex.nvTmcUi.vTmcUi).GetField(name, All).GetValue(w); }
+
+        static object Call(object w, string name, params object[] args)
+        {
+            return typeof(Ixromex.nvTmcUi.vTmcUi).GetMethod(name, All).Invoke(w, args);
+        }
+
+        /// <summary>A sequence whose frame k is base + rise[k] everywhere, with optional spots.</summary>
+        static List<MIL_ID> Sequence(int[] rise, Func<int, int, int, int> spot = null)
+        {
+            List<MIL_ID> seq = new List<MIL_ID>();
+            ushort[] img = new ushort[SX * SY];
+            for (int k = 0; k < rise.Length; k++)
+            {
+                MIL_ID b = MIL.M_NULL;
+                MIL.MbufAlloc2d(Ixromex.nuMil.uMil.g_milSystem, SX, SY, 16 + MIL.M_UNSIGNED, MIL.M_IMAGE + MIL.M_PROC, ref b);
+                for (int y = 0; y < SY; y++)
+                    for (int x = 0; x < SX; x++)
+                        img[y * SX + x] = (ushort)(uCal.g_16Bit0 + 2000 + (spot == null ? rise[k] : spot(k, x, y)));
+                MIL.MbufPut(b, img);
+                seq.Add(b);
+            }
+            return seq;
+        }
+
+        [Fact]
+        public void TestSequenceComparedWithASmallGroupModelShowsOnlyTheChangeOutsideTheModelLimits()
+        {
+            p.TakeMessages();
+            var sub0 = Ixromex.nuImage.uImage.g_SubMode;
+            ushort[] ref0 = new ushort[SX * SY];
+            int sens0 = Ixromex.npTmcModel.pTmcModel.g_SmallGroupSensitivity, tol0 = Ixromex.npTmcModel.pTmcModel.g_SpatialTolerance;
+            double noise0 = Ixromex.npTmcModel.pTmcModel.g_NoiseLevel;
+            var size0 = Ixromex.npTmcModel.pTmcModel.g_GroupSize;
+            object w = NewComparisonWindow();
+            List<MIL_ID> mine = new List<MIL_ID>();
+            try
+            {
+                float[][] results = p.Run(() =>
+                {
+                    MIL.MbufGet(Ixromex.nuImage.uImage.g_milRefU16, ref0);
+                    Ixromex.npTmcModel.pTmcModel.g_GroupSize = Ixromex.npTmcModel.pTmcModel.E_GroupSize.smallGroup;
+                    Ixromex.npTmcModel.pTmcModel.g_SmallGroupSensitivity = 9;   // limits widened by 10 % of the change
+                    Ixromex.npTmcModel.pTmcModel.g_NoiseLevel = 1;              // but by at least 1 K (100 counts)
+                    Ixromex.npTmcModel.pTmcModel.g_SpatialTolerance = 0;
+
+                    // model group: two good parts warming by 0/100/200 and 0/200/2000 counts
+                    var groups = Field<List<List<MIL_ID>>>(w, "list_MilModelGroupU16");
+                    var ids = Field<List<string>>(w, "list_ModelGroupID");
+                    groups.Add(Sequence(new[] { 0, 100, 200 })); ids.Add("good 1");
+                    groups.Add(Sequence(new[] { 0, 200, 2000 })); ids.Add("good 2");
+                    foreach (var g in groups) mine.AddRange(g);
+                    Call(w, "createSmallModel");
+
+                    // part under test: warms by 0/150/1000, with a hot spot (+2800) and a cold
+                    // spot (+0) in the last frame
+                    List<MIL_ID> test = Sequence(new[] { 0, 150, 1000 }, (k, x, y) =>
+                        k == 2 && x >= 100 && x < 110 && y >= 100 && y < 110 ? 2800 :
+                        k == 2 && x >= 300 && x < 310 && y >= 100 && y < 110 ? 0 : new[] { 0, 150, 1000 }[k]);
+                    mine.AddRange(test);
+                    object[] args = { "part", test, Enum.ToObject(typeof(Ixromex.nvTmcUi.vTmcUi).GetNestedType("e_TestType", All), 0), false };
+                    Call(w, "performComparison", args);
+
+                    var res = Field<List<MIL_ID>>(w, "list_MilResultsF32");
+                    float[][] r = new float[res.Count][];
+                    for (int k = 0; k < res.Count; k++) { r[k] = new float[SX * SY]; MIL.MbufGet(res[k], r[k]); }
+                    return r;
+                });
+
+                // Frame 2 limits: high 2000 + max(10 % of 2000, 100) = 2200, low 200 - 100 = 100
+                // (as changes since the first frame, around the zero count).
+                int zero = uCal.g_16Bit0;
+                Assert.Equal(3, results.Length);
+                Assert.Equal(new float[] { zero, zero, zero }, new[] { results[0][5 * SX + 5], results[1][5 * SX + 5], results[2][5 * SX + 5] });
+                Assert.Equal(zero + (2800 - 2200), results[2][105 * SX + 105]);   // above the high limit
+                Assert.Equal(zero + (0 - 100), results[2][105 * SX + 305]);       // below the low limit
+                Assert.Empty(p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    Call(w, "clearTestResultsList");
+                    Call(w, "clearHighAndLowLimits");
+                    Call(w, "clearModelLimits");
+                    foreach (MIL_ID b in mine) MIL.MbufFree(b);
+                    Ixromex.npTmcModel.pTmcModel.g_GroupSize = size0;
+                    Ixromex.npTmcModel.pTmcModel.g_SmallGroupSensitivity = sens0;
+                    Ixromex.npTmcModel.pTmcModel.g_NoiseLevel = noise0;
+                    Ixromex.npTmcModel.pTmcModel.g_SpatialTolerance = tol0;
+                    Ixromex.nuImage.uImage.Set_SubtractMode(sub0);
+                    MIL.MbufPut(Ixromex.nuImage.uImage.g_milRefU16, ref0);
+                });
+            }
+        }
+
+        [Fact]
+        public void AnalysisRateFollowsTheCameraCoreAndOfflineOnlyTheSlowRatesRemain()
+        {
+            var core0 = uCal.g_Core;
+            try
+            {
+                double[] Rates(uCal.E_Core core)
+                {
+                    return p.Run(() =>
+                    {
+                        uCal.g_Core = core;
+                        double[] r = new double[6];
+                        for (int i = 0; i < 6; i++) r[i] = Ixromex.npTmcUi.pTmcUi.GetAnalysisRate((Ixromex.npTmcTime.pTmcTime.E_AnalRateInd)i);
+                        return r;
+                    });
+                }
+                Assert.Equal(new[] { 60, 30, 10, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.Pico640));
+                Assert.Equal(new[] { 30, 30, 10, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.L3320));
+                Assert.Equal(new[] { 8, 4, 2, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.Atom640_75));
+                Assert.Equal(new[] { 0, 0, 0, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.none_));
+            }
+            finally { p.Run(() => uCal.g_Core = core0); }
+        }
+
+        [Fact]
+        public void TimeAndOverheatSettingsLoadBackAndOutOfRangeValuesFallBackToDefaults()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ixtmc" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "tmc.ini");
+            int time0 = Ixromex.npTmcTime.pTmcTime.g_TestTimeSec;
+            var rate0 = Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex;
+            bool oh0 = Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatEnabled;
+            double th0 = Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold;
+            int ot0 = Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatTestTime;
+            try
+            {
+                p.TakeMessages();
+                p.Run(() =>
+                {
+                    Ixromex.npTmcTime.pTmcTime.SetIni_TestTime(3725);
+                    Ixromex.npTmcTime.pTmcTime.SetIni_AnalysisRateIndex(Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fpm10);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatProtectionEnabled(true);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatThreshold(40);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatTestTime(12);
+                    Ixromex.npTmcTime.pTmcTime.SaveINI(file);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SaveINI(file);
+                    Ixromex.npTmcTime.pTmcTime.SetIni_TestTime(30);
+                    Ixromex.npTmcTime.pTmcTime.SetIni_AnalysisRateIndex(Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fps1);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatProtectionEnabled(false);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatThreshold(25);
+                    Ixromex.npTmcTime.pTmcTime.LoadINI(file, false);
+                    Ixromex.npTmcOverheat.pTmcOverheat.LoadINI(file);
+                });
+                Assert.Equal(3725, Ixromex.npTmcTime.pTmcTime.g_TestTimeSec);
+                Assert.Equal(Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fpm10, Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex);
+                Assert.True(Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatEnabled);
+                Assert.Equal(40, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold);
+                Assert.Equal(12, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatTestTime);
+                Assert.Empty(p.TakeMessages());
+
+                // a test time beyond 89999 s, a rate index past fpm1 and a threshold past 100 C
+                int log0 = (pMessages.g_MessageList ?? "").Length;
+                File.WriteAllText(file, "[TmcTime]\r\nTestTime=90000\r\nAnalysisRateIndex=6\r\n[TmcOverheat]\r\nOverheatEnabled=True\r\nOverheatThreshold=150\r\nOverheatTestTime=12\r\n");
+                p.Run(() =>
+                {
+                    Ixromex.npTmcTime.pTmcTime.LoadINI(file, false);
+                    Ixromex.npTmcOverheat.pTmcOverheat.LoadINI(file);
+                });
+                Assert.Equal(30, Ixromex.npTmcTime.pTmcTime.g_TestTimeSec);
+                Assert.Equal(Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fps1, Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex);
+                Assert.Equal(25, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold);
+                string log = (pMessages.g_MessageList ?? "").Substring(log0);
+                Assert.Contains("\"Thermal Model Comparison: Test Time\" has the value \"90000\", which is not valid", log);
+                Assert.Contains("\"Thermal Model Comparison: Analysis Rate\" has the value \"6\", which is not valid", log);
+                Assert.Contains("\"Thermal Model Comparison: Overheat Protection Threshold\" has the value \"150\", which is not valid", log);
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    Ixromex.npTmcTime.pTmcTime.g_TestTimeSec = time0;
+                    Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex = rate0;
+                    Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatEnabled = oh0;
+                    Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold = th0;
+                    Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatTestTime = ot0;
                 });
                 Directory.Delete(dir, true);
             }
