@@ -552,4 +552,303 @@ namespace Ixromex.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Linear stages, the thermal stage and positioning blocks. The stages are serial-port
+    /// devices; with no port present the program's own error paths apply, and the logic that
+    /// needs no device (settings, units, move order, block layout) is tested directly.
+    /// </summary>
+    [Collection("Program")]
+    public class StageTests
+    {
+        readonly ProgramFixture p;
+        public StageTests(ProgramFixture p) { this.p = p; }
+
+        static readonly BindingFlags All = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, All).Invoke(form, args);
+        }
+
+        string dir;
+        string backup;
+
+        /// <summary>Keeps the stage settings as they are, to be put back by RestoreStageSettings.</summary>
+        void KeepStageSettings()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "ixstage" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            backup = Path.Combine(dir, "backup.ini");
+            p.Run(() => nuINI.uINI.SaveStage_All(backup, true));
+        }
+
+        void RestoreStageSettings()
+        {
+            p.Run(() =>
+            {
+                var mode = nuINI.uINI.g_INIParameterReplacement;
+                nuINI.uINI.LoadStage_All(backup);
+                nuINI.uINI.g_INIParameterReplacement = mode;
+                Ixromex.npStageSetup.pStageSetup.SetIni_vStageSetup();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void LinearStageSettingsSavedToTheStageFileComeBackWithTheirLeadScrewPitchInMillimetres()
+        {
+            p.TakeMessages();
+            KeepStageSettings();
+            try
+            {
+                string file = Path.Combine(dir, "stages.ostg");
+                p.Run(() =>
+                {
+                    Ixromex.npStageSetup.pStageSetup.SetIni_EnableLinearStage(0, 1, true);
+                    Ixromex.npStageSetup.pStageSetup.SetIni_StageName(0, 1, "Camera Z");
+                    Ixromex.npStageSetup.pStageSetup.SetIni_Pitch(0, 1, Ixromex.npStageSetup.pStageSetup.E_Pitch._200_mil);
+                    Ixromex.npStageSetup.pStageSetup.SetIni_Orientation(0, 1, Ixromex.npStageSetup.pStageSetup.E_Orientation.up_down);
+                    Ixromex.npStageUi.pStageUi.SetIni_LocName(3, "Probe card");
+                    Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 3, 12345);
+                    Ixromex.npStageUi.pStageUi.SetIni_LocSet(3, true);
+                    Ixromex.npStageUi.pStageUi.SetIni_Increment(0, 1, 2.5);
+                    Ixromex.npStageAdv.pStageAdv.SetIni_OrientPriority(Ixromex.npStageSetup.pStageSetup.E_Orientation.up_down);
+                    Ixromex.npStageAdv.pStageAdv.SetIni_LocStage(0, 1, true);
+                    nuINI.uINI.SaveStage_All(file, true);
+
+                    Ixromex.npStageSetup.pStageSetup.SetIni_EnableLinearStage(0, 1, false);
+                    Ixromex.npStageSetup.pStageSetup.SetIni_StageName(0, 1, "x");
+                    Ixromex.npStageSetup.pStageSetup.SetIni_Pitch(0, 1, Ixromex.npStageSetup.pStageSetup.E_Pitch._1_mm);
+                    Ixromex.npStageUi.pStageUi.SetIni_LocName(3, "");
+                    Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 3, 0);
+                    Ixromex.npStageUi.pStageUi.SetIni_LocSet(3, false);
+                    Ixromex.npStageUi.pStageUi.SetIni_Increment(0, 1, 1);
+                    Ixromex.npStageAdv.pStageAdv.SetIni_LocStage(0, 1, false);
+
+                    // as the program start loads the stage file; the stage window then sets up
+                    nuINI.uINI.LoadStage_All(file);
+                    Ixromex.npStageSetup.pStageSetup.SetIni_vStageSetup();
+                });
+                Assert.True(Ixromex.npStageSetup.pStageSetup.g_EnableLinearStage[0, 1]);
+                Assert.Equal("Camera Z", Ixromex.npStageSetup.pStageSetup.g_StageName[0, 1]);
+                Assert.Equal(Ixromex.npStageSetup.pStageSetup.E_Pitch._200_mil, Ixromex.npStageSetup.pStageSetup.g_Pitch[0, 1]);
+                Assert.Equal(5.08, Ixromex.npStageSetup.pStageSetup.g_PitchVal[0, 1]);   // 200 mil = 5.08 mm
+                Assert.Equal("Probe card", Ixromex.npStageUi.pStageUi.g_LocName[3]);
+                Assert.Equal(12345, Ixromex.npStageUi.pStageUi.g_LocSteps[0, 1, 3]);
+                Assert.True(Ixromex.npStageUi.pStageUi.g_LocSet[3]);
+                Assert.Equal(2.5, Ixromex.npStageUi.pStageUi.g_Increment[0, 1]);
+                Assert.True(Ixromex.npStageAdv.pStageAdv.g_LocStage[0, 1]);
+                Assert.Empty(p.TakeMessages());
+            }
+            finally { RestoreStageSettings(); }
+        }
+
+        [Fact]
+        public void GoToLocationMovesThePriorityStageTowardHomeFirstAndAwayFromHomeLast()
+        {
+            p.TakeMessages();
+            KeepStageSettings();
+            int[,] read0 = (int[,])Ixromex.npStageUi.pStageUi.g_ReadSteps.Clone();
+            try
+            {
+                p.Run(() => Ixromex.npStageUi.pStageUi.Showform(uMain.VUi));
+                p.Pump(200);
+                int[] Order(int zSteps)
+                {
+                    return p.Run(() =>
+                    {
+                        object form = Ixromex.npStageUi.pStageUi.g_Form;
+                        Type moveType = form.GetType().GetNestedType("e_MoveType", All);
+                        Call(form, "createStageMoveSeqOrder", Enum.Parse(moveType, "goLoc"), 0);
+                        Array order = (Array)form.GetType().GetField("p_MoveSeqOrder", All).GetValue(form);
+                        int[] r = new int[3];
+                        int k = 0;
+                        foreach (var cs in new[] { new[] { 0, 0 }, new[] { 0, 1 }, new[] { 1, 0 } })
+                        {
+                            object o = order.GetValue(cs[0], cs[1]);
+                            bool on = (bool)o.GetType().GetField("_enabled").GetValue(o);
+                            r[k++] = on ? (int)o.GetType().GetField("_index").GetValue(o) : -1;
+                        }
+                        return r;
+                    });
+                }
+                p.Run(() =>
+                {
+                    var S = typeof(Ixromex.npStageSetup.pStageSetup);
+                    // stage (0,0) left-right, (0,1) up-down (the priority), (1,0) forward-back;
+                    // each stands at 1000 steps and location 0 is set for all three
+                    Ixromex.npStageAdv.pStageAdv.SetIni_OrientPriority(Ixromex.npStageSetup.pStageSetup.E_Orientation.up_down);
+                    var orient = new[] { Ixromex.npStageSetup.pStageSetup.E_Orientation.left_right, Ixromex.npStageSetup.pStageSetup.E_Orientation.up_down, Ixromex.npStageSetup.pStageSetup.E_Orientation.forward_back_left };
+                    var cs = new[] { new[] { 0, 0 }, new[] { 0, 1 }, new[] { 1, 0 } };
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Ixromex.npStageSetup.pStageSetup.SetIni_EnableLinearStage(cs[i][0], cs[i][1], true);
+                        Ixromex.npStageSetup.pStageSetup.SetIni_Orientation(cs[i][0], cs[i][1], orient[i]);
+                        Ixromex.npStageSetup.pStageSetup.SetIni_InvHome(cs[i][0], cs[i][1], false);
+                        Ixromex.npStageAdv.pStageAdv.SetIni_LocStage(cs[i][0], cs[i][1], true);
+                        Ixromex.npStageUi.pStageUi.g_ReadSteps[cs[i][0], cs[i][1]] = 1000;
+                        Ixromex.npStageUi.pStageUi.SetIni_LocSteps(cs[i][0], cs[i][1], 0, 2000);
+                    }
+                    Ixromex.npStageSetup.pStageSetup.SetIni_EnableLinearStage(1, 1, false);
+                });
+
+                // the up-down stage rises toward home (fewer steps): it goes first
+                p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 500));
+                Assert.Equal(new[] { 1, 0, 2 }, Order(500));
+                // it lowers away from home: it goes last, after left-right and forward-back
+                p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 1500));
+                Assert.Equal(new[] { 0, 2, 1 }, Order(1500));
+                // with inverted homing the same move is toward home again
+                p.Run(() => Ixromex.npStageSetup.pStageSetup.SetIni_InvHome(0, 1, true));
+                Assert.Equal(new[] { 1, 0, 2 }, Order(1500));
+                // a stage already at the location does not move
+                p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 1000));
+                Assert.Equal(new[] { 0, -1, 1 }, Order(1000));
+
+                // going there needs the controller's port, which is absent
+                p.Run(() =>
+                {
+                    Ixromex.npStageUi.pStageUi.SetIni_LocSet(0, true);
+                    Call(Ixromex.npStageUi.pStageUi.g_Form, "goToLocation", 0);
+                });
+                Assert.Equal(new[] { "The controller 1 com port is currently closed." }, p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (Ixromex.npStageUi.pStageUi.g_FLoaded) Ixromex.npStageUi.pStageUi.g_Form.Close();
+                    Array.Copy(read0, Ixromex.npStageUi.pStageUi.g_ReadSteps, read0.Length);
+                });
+                RestoreStageSettings();
+            }
+        }
+
+        [Fact]
+        public void StageControllerWithoutItsSerialPortReportsTheOpenErrorAndStaysDisconnected()
+        {
+            p.TakeMessages();
+            KeepStageSettings();
+            try
+            {
+                p.Run(() =>
+                {
+                    Ixromex.npStageSetup.pStageSetup.SetIni_EnableLinearStage(0, 0, true);
+                    Ixromex.npStageUi.pStageUi.SetIni_MoveType(0, 0, Ixromex.npStageUi.pStageUi.E_MoveType.increment);
+                    Ixromex.npStageUi.pStageUi.Showform(uMain.VUi);
+                });
+                p.Pump(200);
+                // the port named in the stage settings (COM1 as shipped) does not exist here
+                string port = Ixromex.npStageSetup.pStageSetup.g_ComPortName[0];
+                Assert.NotEqual("", port);
+                p.Run(() => Call(Ixromex.npStageUi.pStageUi.g_Form, "btnConnectionCont0_Click", null, EventArgs.Empty));
+                p.Pump(200);
+                Assert.Contains(p.TakeMessages(), m => m.Contains("An error occurred while opening the linear stage controller 1 com port " + port + "."));
+                Assert.False(Ixromex.npStageUi.pStageUi.g_ComPort[0].IsOpen);
+
+                // an increment is refused before any command is sent
+                p.Run(() => Call(Ixromex.npStageUi.pStageUi.g_Form, "btnMovePosCont0Stage0_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "The controller 1 com port is currently closed." }, p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() => { if (Ixromex.npStageUi.pStageUi.g_FLoaded) Ixromex.npStageUi.pStageUi.g_Form.Close(); });
+                RestoreStageSettings();
+            }
+        }
+
+        [Fact]
+        public void ThermalStageWindowDropsAnAbsentPortAndRefusesToConnectOrSetASetpoint()
+        {
+            p.TakeMessages();
+            string port0 = Ixromex.npThermalStage.pThermalStage.g_ComPortName;
+            try
+            {
+                // the settings name COM1; opening the window keeps only ports that exist
+                Assert.NotEqual("", port0);
+                p.Run(() => Ixromex.npThermalStage.pThermalStage.Showform(uMain.VUi));
+                p.Pump(200);
+                Assert.True(Ixromex.npThermalStage.pThermalStage.g_FLoaded);
+                Assert.Equal("", Ixromex.npThermalStage.pThermalStage.g_ComPortName);
+                p.Run(() => Call(Ixromex.npThermalStage.pThermalStage.g_Form, "btnConnection_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "Please select a com port." }, p.TakeMessages());
+                p.Run(() => Call(Ixromex.npThermalStage.pThermalStage.g_Form, "btnSetSetpoint_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "The com port is currently closed." }, p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (Ixromex.npThermalStage.pThermalStage.g_FLoaded) Ixromex.npThermalStage.pThermalStage.g_Form.Close();
+                    Ixromex.npThermalStage.pThermalStage.g_ComPortName = port0;
+                });
+                p.Pump(100);
+            }
+        }
+
+        [Fact]
+        public void PositioningBlocksPlacedOnThePlatformHolesAreSavedAndOpenedAgain()
+        {
+            p.TakeMessages();
+            var P = typeof(Ixromex.npPosBlocks.pPosBlocks);
+            Array[] keep = { Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockExists, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockRotPos,
+                Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockHoleNumX, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockHoleNumY,
+                Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockExists, Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockRotPos,
+                Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumX, Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumY };
+            Array[] saved = Array.ConvertAll(keep, a => (Array)a.Clone());
+            string dir = Path.Combine(Path.GetTempPath(), "ixpos" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "layout.opos");
+            try
+            {
+                p.Run(() =>
+                {
+                    foreach (Array a in keep) Array.Clear(a, 0, a.Length);
+                    Ixromex.npPosBlocks.pPosBlocks.Showform(uMain.VUi);
+                });
+                p.Pump(200);
+                p.Run(() =>
+                {
+                    object form = Ixromex.npPosBlocks.pPosBlocks.g_Form;
+                    Call(form, "btnAddFixedBlock_Click", null, EventArgs.Empty);
+                    Call(form, "btnAddAdjBlock_Click", null, EventArgs.Empty);
+                    // the adjustable block (now active) is turned twice and dragged to hole (5, 7)
+                    Call(form, "btnRotateActiveBlock_Click", null, EventArgs.Empty);
+                    Call(form, "btnRotateActiveBlock_Click", null, EventArgs.Empty);
+                    var platform = (System.Windows.Forms.PictureBox)form.GetType().GetField("picPlatform", All).GetValue(form);
+                    var block = form.GetType().GetField("picAdjBlock0", All).GetValue(form);
+                    Call(form, "processMouseMoveOnBlock", block, 40.0 + 4 * 20, platform.Height - 40.0 - 6 * 20);
+                    // a place off the platform leaves it where it is
+                    Call(form, "processMouseMoveOnBlock", block, 40.0 + 40 * 20, platform.Height - 40.0 - 6 * 20);
+                    Call(form, "saveFile", file);
+                    foreach (Array a in keep) Array.Clear(a, 0, a.Length);
+                    Call(form, "openFile", file);
+                });
+                Assert.Equal(new[] { true, false, false, false }, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockExists);
+                Assert.Equal(new[] { true, false, false, false }, Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockExists);
+                Assert.Equal(Ixromex.npPosBlocks.pPosBlocks.E_BlockRotation.horizUp, Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockRotPos[0]);
+                Assert.Equal(new[] { 5, 7 }, new[] { Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumX[0], Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumY[0] });
+                Assert.Empty(p.TakeMessages());
+
+                // four fixed blocks at most
+                p.Run(() =>
+                {
+                    object form = Ixromex.npPosBlocks.pPosBlocks.g_Form;
+                    for (int i = 0; i < 4; i++) Call(form, "btnAddFixedBlock_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(new[] { true, true, true, true }, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockExists);
+                Assert.Equal(new[] { "No more fixed blocks can be added." }, p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (Ixromex.npPosBlocks.pPosBlocks.g_FLoaded) Ixromex.npPosBlocks.pPosBlocks.g_Form.Close();
+                    for (int i = 0; i < keep.Length; i++) Array.Copy(saved[i], keep[i], saved[i].Length);
+                });
+                Directory.Delete(dir, true);
+            }
+        }
+    }
 }
