@@ -35,6 +35,15 @@ namespace Ixromex.Tests
         double noiseThreshold;
         ushort[] liveFrame = new ushort[SX * SY];
         int milMessages;
+        readonly Dictionary<FieldInfo, object> milIds = new Dictionary<FieldInfo, object>();
+
+        /// <summary>The lock-in MIL handles (unset without a licence), to be set back after freeing.</summary>
+        void KeepMilIds()
+        {
+            foreach (Type t in new[] { typeof(pLitUi), typeof(pLitPhase) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (f.FieldType == typeof(MIL_ID)) milIds[f] = f.GetValue(null);
+        }
 
         /// <summary>Areas of the test object: left third, middle third, right third.</summary>
         static int Area(int x) { return x < SX / 3 ? 0 : x < 2 * SX / 3 ? 1 : 2; }
@@ -51,6 +60,7 @@ namespace Ixromex.Tests
                 noiseEnable = pLitPhase.g_NoiseReductionEnable; noiseThreshold = pLitPhase.g_NoiseThreshold;
                 MIL.MbufGet(uCal.g_milPreTouchFlipU16, liveFrame);
                 milMessages = (pMessages.g_MessageList ?? "").Length;
+                KeepMilIds();
 
                 uCal.g_FrameRate = 60;
                 pLitUi.ArraySizeInit();
@@ -81,6 +91,7 @@ namespace Ixromex.Tests
                 if (pLitUi.g_FLoaded) pLitUi.g_Form.Close();
                 pLitPhase.DisassociateDisplayImage(); pLitPhase.DisassociatePaletteLUT(); pLitPhase.FreeMilBuffers();
                 pLitUi.DisassociateDisplayImage(); pLitUi.DisassociatePaletteLUT(); pLitUi.FreeMilBuffers();
+                foreach (var kv in milIds) kv.Key.SetValue(null, kv.Value);
 
                 pLitSetup.g_CycleFrequency = freq; uCal.g_FrameRate = frameRate;
                 pLitUi.g_NumBinsInCycle = bins; pLitUi.g_NumImagesInBinPerCycle = perBin;
@@ -230,19 +241,20 @@ namespace Ixromex.Tests
                 Feed(2 + 2 * 8, new double[] { 100, 50, 2 }, new double[] { 135, 315, 135 });
                 p.Run(() => pLitUi.g_Form.ClickStartStopTestButton());
 
-                // offset +90: -67.5 becomes 22.5, held at 0; -247.5 becomes -157.5
-                p.Run(() =>
-                {
-                    pLitPhase.SetIni_PhaseOffsetEnable(true);
-                    pLitPhase.SetIni_PhaseOffset(90);
-                    pLitUi.g_Form.ShowPhase();
-                });
+                p.Run(() => pLitUi.g_Form.ShowPhase());
+                Action update = () => p.Run(() => pLitPhase.g_Form.GetType().GetMethod("btnUpdatePhaseOffset_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(pLitPhase.g_Form, new object[] { null, EventArgs.Empty }));
+
+                // offset +90 (phase window's Update): -67.5 becomes 22.5, held at 0; -247.5 becomes -157.5
+                p.Run(() => { pLitPhase.SetIni_PhaseOffsetEnable(true); pLitPhase.SetIni_PhaseOffset(90); });
+                update();
                 float[] phase = Image(pLitPhase.g_milRawPhaseF32);
                 Assert.Equal(0f, At(phase, 0));
                 Assert.InRange(At(phase, 1), -157.5 - 0.5, -157.5 + 0.5);
 
                 // offset -180 takes -247.5 below -360: held at -360
-                p.Run(() => { pLitPhase.SetIni_PhaseOffset(-180); pLitUi.g_Form.ShowPhase(); });
+                p.Run(() => pLitPhase.SetIni_PhaseOffset(-180));
+                update();
                 phase = Image(pLitPhase.g_milRawPhaseF32);
                 Assert.InRange(At(phase, 0), -247.5 - 0.5, -247.5 + 0.5);
                 Assert.Equal(-360f, At(phase, 1));
@@ -253,8 +265,8 @@ namespace Ixromex.Tests
                     pLitPhase.SetIni_PhaseOffsetEnable(false);
                     pLitPhase.SetIni_PhaseNoiseReductionEnable(true);
                     pLitPhase.SetIni_PhaseNoiseThreshold(5);
-                    pLitUi.g_Form.ShowPhase();
                 });
+                update();
                 phase = Image(pLitPhase.g_milRawPhaseF32);
                 Assert.InRange(At(phase, 0), -67.5 - 0.5, -67.5 + 0.5);
                 Assert.InRange(At(phase, 1), -247.5 - 0.5, -247.5 + 0.5);
@@ -654,7 +666,7 @@ namespace Ixromex.Tests
             {
                 p.Run(() => Ixromex.npStageUi.pStageUi.Showform(uMain.VUi));
                 p.Pump(200);
-                int[] Order(int zSteps)
+                int[] Order()
                 {
                     return p.Run(() =>
                     {
@@ -675,7 +687,6 @@ namespace Ixromex.Tests
                 }
                 p.Run(() =>
                 {
-                    var S = typeof(Ixromex.npStageSetup.pStageSetup);
                     // stage (0,0) left-right, (0,1) up-down (the priority), (1,0) forward-back;
                     // each stands at 1000 steps and location 0 is set for all three
                     Ixromex.npStageAdv.pStageAdv.SetIni_OrientPriority(Ixromex.npStageSetup.pStageSetup.E_Orientation.up_down);
@@ -695,16 +706,16 @@ namespace Ixromex.Tests
 
                 // the up-down stage rises toward home (fewer steps): it goes first
                 p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 500));
-                Assert.Equal(new[] { 1, 0, 2 }, Order(500));
+                Assert.Equal(new[] { 1, 0, 2 }, Order());
                 // it lowers away from home: it goes last, after left-right and forward-back
                 p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 1500));
-                Assert.Equal(new[] { 0, 2, 1 }, Order(1500));
+                Assert.Equal(new[] { 0, 2, 1 }, Order());
                 // with inverted homing the same move is toward home again
                 p.Run(() => Ixromex.npStageSetup.pStageSetup.SetIni_InvHome(0, 1, true));
-                Assert.Equal(new[] { 1, 0, 2 }, Order(1500));
+                Assert.Equal(new[] { 1, 0, 2 }, Order());
                 // a stage already at the location does not move
                 p.Run(() => Ixromex.npStageUi.pStageUi.SetIni_LocSteps(0, 1, 0, 1000));
-                Assert.Equal(new[] { 0, -1, 1 }, Order(1000));
+                Assert.Equal(new[] { 0, -1, 1 }, Order());
 
                 // going there needs the controller's port, which is absent
                 p.Run(() =>
@@ -791,7 +802,6 @@ namespace Ixromex.Tests
         public void PositioningBlocksPlacedOnThePlatformHolesAreSavedAndOpenedAgain()
         {
             p.TakeMessages();
-            var P = typeof(Ixromex.npPosBlocks.pPosBlocks);
             Array[] keep = { Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockExists, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockRotPos,
                 Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockHoleNumX, Ixromex.npPosBlocks.pPosBlocks.g_FixedBlockHoleNumY,
                 Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockExists, Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockRotPos,
