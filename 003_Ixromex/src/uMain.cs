@@ -54,6 +54,20 @@ namespace Ixromex
             {
                 return true;
             }
+            // Under Mono every other managed process is named after the runtime (mono-sgen), so a
+            // running copy there is known by the program file it has mapped (/proc/<id>/maps).
+            foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcesses())
+            {
+                try
+                {
+                    if (process.Id != System.Diagnostics.Process.GetCurrentProcess().Id && process.ProcessName.StartsWith("mono") &&
+                        System.IO.File.ReadAllText("/proc/" + process.Id + "/maps").Contains(" " + typeof(uMain).Assembly.Location + "\n"))
+                    {
+                        return true;
+                    }
+                }
+                catch (System.Exception) { }
+            }
             return false;
         }
     }

@@ -34,12 +34,15 @@ namespace Ixromex.Tests
                 {
                     Thread.Sleep(20);
                     vMsgBox box = pMsgBox.g_Form;
-                    if (box == null || !box.IsHandleCreated || !box.Visible) continue;
+                    if (box == null || !box.IsHandleCreated || !box.Visible || !pMsgBox.g_FLoaded) continue;
                     try
                     {
-                        box.Invoke((Action)(() =>
+                        // Through the main window: under Mono a box built on a worker thread (pMsgBox builds
+                        // it on the caller's thread) runs its own Invoke here, beside the UI thread still in
+                        // its Load, which ends by setting g_Return to cancel.
+                        uMain.VUi.Invoke((Action)(() =>
                         {
-                            if (!box.Visible) return;
+                            if (!box.Visible || !pMsgBox.g_FLoaded) return;
                             lock (Messages) Messages.Add(pMsgBox.g_Message);
                             pMsgBox.g_Return = Reply;
                             box.Close();
