@@ -8,26 +8,26 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Ixromex.npAbout;
+using Ixromex.npException;
 using Ixromex.npHiddenSettings;
 using Ixromex.npLicense;
-using Ixromex.npPassChange;
-using Ixromex.npPassEntry;
-using Ixromex.npUserPref;
-using Ixromex.nuCom;
-using Ixromex.nuINI;
-using Ixromex.nuPalette;
-using Ixromex.npException;
 using Ixromex.npMessages;
 using Ixromex.npMsgBox;
 using Ixromex.npMsgGeni;
 using Ixromex.npNotes;
+using Ixromex.npPassChange;
+using Ixromex.npPassEntry;
 using Ixromex.npProgress;
 using Ixromex.npShortcuts;
 using Ixromex.npSplash;
 using Ixromex.npStatus;
+using Ixromex.npUserPref;
+using Ixromex.nuCom;
 using Ixromex.nuDisplay;
+using Ixromex.nuINI;
 using Ixromex.nuImage;
 using Ixromex.nuMil;
+using Ixromex.nuPalette;
 using Ixromex.nuUtility;
 using Matrox.MatroxImagingLibrary;
 using Xunit;
@@ -135,7 +135,8 @@ namespace Ixromex.Tests
                 p.Run(() =>
                 {
                     Assert.True(pMessages.g_FLoaded);
-                    Assert.Equal("Load Lens: Lens file missing. \r\nSave Sequence: Disk full. ", pMessages.g_Form.ItxtMessage_Text);
+                    Assert.Equal(new[] { "Load Lens: Lens file missing.", "Save Sequence: Disk full." },
+                                 pMessages.g_Form.ItxtMessage_Text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(l => l.Trim()));
                     Ui.Click(pMessages.g_Form, "btnClear_Click");
                     Assert.Equal("", pMessages.g_MessageList);
                     Assert.Equal("", pMessages.g_Form.ItxtMessage_Text);
@@ -161,7 +162,7 @@ namespace Ixromex.Tests
                 pMsgGeni.SetIni_OpenWindow(false);
                 pMsgGeni.AddMessageInvoke("Camera found.");
                 Assert.False(p.Run(() => pMsgGeni.g_FLoaded));
-                p.Run(() => Ixromex.Tests.Ui.Click(uMain.VUi, "mnuShowMsgGeni_Click"));
+                p.Run(() => Ui.Click(uMain.VUi, "mnuShowMsgGeni_Click"));
                 p.Run(() => Assert.Equal("Camera found.", Ui.Get<TextBox>(pMsgGeni.g_Form, "txtMessageList").Text));
 
                 pMsgGeni.AddMessageInvoke("Stream started.");
@@ -400,6 +401,9 @@ namespace Ixromex.Tests
                     Assert.Equal(pUserPref.E_Units.english, pUserPref.g_Units);
                     Assert.True(Ui.Get<RadioButton>(pUserPref.g_Form, "radEnglish").Checked);
                     Assert.Equal("°F", uUtility.g_DegreeString);
+                    // the main window's palette limit follows the unit
+                    Assert.Equal(string.Format("{0:0.00}", uPalette.g_AbsMaxDefaultC * 1.8 + 32),
+                                 Ui.Get<Label>(uMain.VUi, "lblSliderMaxDefault").Text);
                     Assert.Equal(212.0, uUtility.MetricToCurrUnits_Temp(100.0), 9);
                     Assert.Equal(100.0, uUtility.CurrUnitsToMetric_Temp(212.0), 9);
                     Assert.Equal(-40.0, uUtility.MetricToCurrUnits_Temp(-40.0), 9);
@@ -414,6 +418,7 @@ namespace Ixromex.Tests
                     Ui.Click(pUserPref.g_Form, "radMetric_Click");
                     Assert.Equal(pUserPref.E_Units.metric, pUserPref.g_Units);
                     Assert.Equal("°C", uUtility.g_DegreeString);
+                    Assert.Equal(string.Format("{0:0.00}", uPalette.g_AbsMaxDefaultC), Ui.Get<Label>(uMain.VUi, "lblSliderMaxDefault").Text);
                     Assert.Equal(100.0, uUtility.MetricToCurrUnits_Temp(100.0), 9);
                     Assert.Equal(100.0, uUtility.CurrUnitsToMetric_Temp(100.0), 9);
                     pUserPref.g_Form.Close();
@@ -425,6 +430,36 @@ namespace Ixromex.Tests
                 uImage.g_SubMode = sub;
                 p.Run(() => pUserPref.SetIni_Units(pUserPref.E_Units.metric, false));
             }
+        }
+
+        [Fact]
+        public void CameraLinkPowerAtStartupIsRefusedUnlessTheBoardIsInitializedAtStartup()
+        {
+            p.TakeMessages();
+            p.Run(() =>
+            {
+                Ui.Click(uMain.VUi, "mnuUserPreferences_Click");
+                object f = pUserPref.g_Form;
+                Assert.False(pUserPref.g_StartupInitCL || pUserPref.g_StartupPowerCL);
+                Ui.Click(f, "chkStartupPowerCL_Click");
+                Assert.False(pUserPref.g_StartupPowerCL);
+                Ui.Click(f, "chkStartupInitCL_Click");
+                Ui.Click(f, "chkStartupPowerCL_Click");
+                Assert.True(pUserPref.g_StartupInitCL && pUserPref.g_StartupPowerCL);
+                Assert.True(Ui.Get<CheckBox>(f, "chkStartupPowerCL").Checked);
+                Ui.Click(f, "chkStartupInitCL_Click");
+                Assert.True(pUserPref.g_StartupInitCL);
+                Assert.True(Ui.Get<CheckBox>(f, "chkStartupInitCL").Checked);
+                Ui.Click(f, "chkStartupPowerCL_Click");
+                Ui.Click(f, "chkStartupInitCL_Click");
+                Assert.False(pUserPref.g_StartupInitCL || pUserPref.g_StartupPowerCL);
+                pUserPref.g_Form.Close();
+            });
+            Assert.Equal(new[]
+            {
+                "Camera Link Power at Startup cannot be enabled unless Initialize Camera Link Board at Startup is enabled.",
+                "Initialize Camera Link Board at Startup must be enabled when Camera Link Power at Startup is enabled.",
+            }, p.TakeMessages());
         }
 
         [Fact]
@@ -500,6 +535,9 @@ namespace Ixromex.Tests
                     Assert.Equal(pUserPref.E_Units.english, pUserPref.g_Units);
                     Assert.Equal(17, pHiddenSettings.g_PreventSleepIntervalMinutes);
                     Assert.Equal(sKey, pShortcuts.g_ImageSaveKey);
+                    // every setting reads back as it was written
+                    Assert.True(uINI.SaveChangeable_All(dir + "again.oset", true));
+                    Assert.Equal(File.ReadAllLines(dir + "mine.oset"), File.ReadAllLines(dir + "again.oset"));
 
                     OpenSettings(dir + "before.oset");
                     Assert.Equal(pUserPref.E_Units.metric, pUserPref.g_Units);
