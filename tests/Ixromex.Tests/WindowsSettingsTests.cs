@@ -184,7 +184,9 @@ namespace Ixromex.Tests
         public void NotesTypedInTheNotesWindowAreSavedWithTheImageAndComeBackWhenItIsOpened()
         {
             string dir = Ui.TempDir();
-            string file = dir + "board.oimg";
+            // in a folder of its own: the thumbnail goes to "<folder>\board.jpg" beside it (Image.Save
+            // under Mono takes the backslash as part of the name)
+            string file = Directory.CreateDirectory(dir + "image").FullName + Path.DirectorySeparatorChar + "board.oimg";
             try
             {
                 p.Run(() =>
