@@ -5,7 +5,7 @@
 // such as ":INST CH2; :VOLT 5; :OUTP ON", TSP assignments such as "smua.source.levelv = 5", TSP scripts)
 // and answers queries ("...?", print, printbuffer) from that state. Its outputs drive a 1 kOhm resistor:
 // a voltage source reads I = V / R, a current source V = I * R, each held to its limit; an output that
-// is off reads 0 V and 0 A.
+// is off reads 0 V and 0 A. A resource "USB0::0x1553::0x3500::..." is the L3 camera core (L3Camera.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +18,7 @@ namespace NationalInstruments.Visa
 {
     public sealed class ResourceManager : IDisposable
     {
-        static readonly Dictionary<string, Instrument> devices = new Dictionary<string, Instrument>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, IMessageBasedRawIO> devices = new Dictionary<string, IMessageBasedRawIO>(StringComparer.OrdinalIgnoreCase);
 
         static IEnumerable<string> Resources =>
             (Environment.GetEnvironmentVariable("VISA_RESOURCES") ?? "").Split(';').Select(r => r.Trim()).Where(r => r.Length > 0);
@@ -46,7 +46,8 @@ namespace NationalInstruments.Visa
             if (name == null) throw new ArgumentException("VISA resource not found: " + resourceName);
             lock (devices)
             {
-                if (!devices.TryGetValue(name, out var device)) devices[name] = device = new Instrument(name);
+                if (!devices.TryGetValue(name, out var device))
+                    devices[name] = device = name.StartsWith("USB0::0x1553::0x3500::", StringComparison.OrdinalIgnoreCase) ? new L3Camera() : (IMessageBasedRawIO)new Instrument(name);
                 return new MessageBasedSession(device);
             }
         }
@@ -56,7 +57,7 @@ namespace NationalInstruments.Visa
 
     public class MessageBasedSession : IVisaSession
     {
-        internal MessageBasedSession(Instrument device) { RawIO = device; }
+        internal MessageBasedSession(IMessageBasedRawIO device) { RawIO = device; }
         public IMessageBasedRawIO RawIO { get; }
         public void Dispose() { }
     }

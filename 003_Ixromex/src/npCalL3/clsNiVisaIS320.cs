@@ -32,7 +32,7 @@ namespace Ixromex.npCalL3 {
 					p_SessionIsOpen = true;
 				}
 				else if (!p_CameraFound) {
-					p_ResourceList = p_ResMan.Find("/USB?*");
+					p_ResourceList = p_ResMan.Find("USB?*");
 					foreach (var s in p_ResourceList) {
 						// Resource strings shorter than 22 characters make Substring throw, which
 						// the catch turns into a false return.
