@@ -1,9 +1,14 @@
 // Stand-in for the FTDI D3XX .NET wrapper (FTD3XX_NET), which no registry serves.
 // The connected USB3 FIFO bridges are the descriptions listed in the environment variable
-// FTD3XX_DEVICES (separated by ';'; none by default). An open device has two bulk OUT pipes
-// (0x02, 0x03) and two bulk IN pipes (0x82, 0x83); what is written to OUT pipe n is read back
-// from IN pipe 0x80|n (loopback FIFO). A read short of data waits the pipe timeout, returns
-// what there is and FT_TIMEOUT.
+// FTD3XX_DEVICES (separated by ';'; none by default), each with a camera behind it. An open device
+// has two bulk OUT pipes (0x02 messages, 0x03 data) and two bulk IN pipes (0x82, 0x83). The camera
+// answers each 8-byte message [start, size-1, command, data word 1, data word 2, 0] on 0x82 with
+// [start, 1, reply word]: set commands keep their data (sensor, FPGA and bias DAC registers, EEPROM,
+// test word, gain, integration time, source mux) and the matching get commands read it back; the
+// PLL reports locked once released from reset, every temperature channel reads mid-scale (25 degrees C
+// on the thermistors). While acquisition runs, 0x83 delivers frames: frame count in the first two
+// words, then a gradient that moves each frame. Data written to 0x03 is read back from 0x83. A read
+// short of data waits the pipe timeout, returns what there is and FT_TIMEOUT.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +35,10 @@ namespace FTD3XX_NET
         private static readonly byte[] OutPipes = { 0x02, 0x03 };
         private readonly Dictionary<byte, Queue<byte>> fifo = new Dictionary<byte, Queue<byte>>();
         private readonly Dictionary<byte, uint> timeoutMs = new Dictionary<byte, uint>();
+        private static readonly Dictionary<string, Dictionary<int, ushort>> cameras = new Dictionary<string, Dictionary<int, ushort>>();
+        private Dictionary<int, ushort> reg;   // the open camera: command class * 65536 + address -> value
+        private bool acquiring;
+        private uint frame;
         private uint gpioDirection, gpioEnabled, gpioData;
 
         public bool IsOpen { get; private set; }
@@ -63,6 +72,8 @@ namespace FTD3XX_NET
             if (!Listed().Contains(description)) return FT_STATUS.FT_DEVICE_NOT_FOUND;
             fifo.Clear();
             foreach (byte p in OutPipes) fifo[p] = new Queue<byte>();
+            lock (cameras) { if (!cameras.TryGetValue(description, out reg)) cameras[description] = reg = new Dictionary<int, ushort>(); }
+            acquiring = false;
             IsOpen = true;
             return FT_STATUS.FT_OK;
         }
@@ -135,6 +146,12 @@ namespace FTD3XX_NET
             FT_STATUS st = Pipe(pipeId, false, out Queue<byte> q);
             if (st != FT_STATUS.FT_OK) return st;
             if (buffer == null || bufferLength > buffer.Length) return FT_STATUS.FT_INVALID_PARAMETER;
+            if (pipeId == 0x02)
+            {
+                for (int i = 0; i + 8 <= bufferLength; i += 8) Answer(q, buffer, i);
+                bytesTransferred = bufferLength;
+                return FT_STATUS.FT_OK;
+            }
             lock (q) { for (int i = 0; i < bufferLength; i++) q.Enqueue(buffer[i]); Monitor.PulseAll(q); }
             bytesTransferred = bufferLength;
             return FT_STATUS.FT_OK;
@@ -146,6 +163,7 @@ namespace FTD3XX_NET
             FT_STATUS st = Pipe(pipeId, true, out Queue<byte> q);
             if (st != FT_STATUS.FT_OK) return st;
             if (buffer == null || bufferLength > buffer.Length) return FT_STATUS.FT_INVALID_PARAMETER;
+            if (pipeId == 0x83 && acquiring) lock (q) if (q.Count < bufferLength) Frame(q, bufferLength - (uint)q.Count);
             timeoutMs.TryGetValue(pipeId, out uint ms);
             DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
             lock (q)
@@ -154,6 +172,42 @@ namespace FTD3XX_NET
                 while (bytesTransferred < bufferLength && q.Count > 0) buffer[bytesTransferred++] = q.Dequeue();
             }
             return bytesTransferred == bufferLength ? FT_STATUS.FT_OK : FT_STATUS.FT_TIMEOUT;
+        }
+
+        // One camera message: the reply word comes from the camera registers.
+        private void Answer(Queue<byte> q, byte[] m, int i)
+        {
+            int cmd = m[i + 2], a = m[i + 3] | m[i + 4] << 8, d = m[i + 5] | m[i + 6] << 8, v;
+            lock (reg)
+                switch (cmd)
+                {
+                    case 1: v = 0x0105; break;                                  // FPGA version
+                    case 2: v = 0x0100; break;                                  // micro version
+                    case 3: case 11: case 19: case 20: case 22: v = reg[cmd << 16] = (ushort)a; break;  // test word, mux, gain, tint, align
+                    case 4: v = Get(3 << 16); break;
+                    case 5: v = 32768; break;                                   // temperature channel a
+                    case 6: case 8: case 16: case 18: v = reg[cmd << 16 | a] = (ushort)d; break;       // sensor, EEPROM, FPGA, bias DAC
+                    case 7: case 9: case 17: v = Get((cmd - 1) << 16 | a); break;
+                    case 23: v = Get(18 << 16 | a); break;
+                    case 10: acquiring = a != 0; v = a; break;                  // start/stop acquisition
+                    case 21: frame = 0; v = 0; break;                           // reset frame count
+                    default: v = a; break;
+                }
+            if (cmd == 17 && a == 15) v = Get(16 << 16 | 14);                   // PLL locked once nRST_PLL is 1
+            lock (q) { q.Enqueue(m[i]); q.Enqueue(1); q.Enqueue((byte)v); q.Enqueue((byte)(v >> 8)); Monitor.PulseAll(q); }
+        }
+
+        private ushort Get(int key) { ushort v; return reg.TryGetValue(key, out v) ? v : (ushort)0; }
+
+        private void Frame(Queue<byte> q, uint n)
+        {
+            uint f = frame++;
+            for (uint i = 0; i < n; i += 2)
+            {
+                uint w = i == 0 ? f & 0xffff : i == 2 ? f >> 16 : i < 2048 ? 0 : (i / 2 + f * 64) & 0x3fff;
+                q.Enqueue((byte)w);
+                if (i + 1 < n) q.Enqueue((byte)(w >> 8));
+            }
         }
     }
 }

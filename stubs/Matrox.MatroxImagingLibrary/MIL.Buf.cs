@@ -252,11 +252,14 @@ namespace Matrox.MatroxImagingLibrary
             int es = et == typeof(MIL_INT) || et == typeof(MIL_ID) ? 8 : Marshal.SizeOf(et);
             bool fl = et == typeof(float) || et == typeof(double);
             long n = count >= 0 ? Math.Min(count, a.Length) : a.Length;
+            // A byte array is the buffer's memory as it is (e.g. 2 bytes a pixel of a 16-bit buffer).
+            bool bytes = et == typeof(byte) && b.Esz > 1 && b.Bits != 1;
+            if (bytes) { es = b.Esz; n = count >= 0 ? Math.Min(count, a.Length / es) : a.Length / es; }
             GCHandle gh = GCHandle.Alloc(a, GCHandleType.Pinned);
             try
             {
                 byte* p = (byte*)gh.AddrOfPinnedObject();
-                bool raw = es == b.Esz && fl == b.Flt && b.Bits != 1;
+                bool raw = bytes || es == b.Esz && fl == b.Flt && b.Bits != 1;
                 double[] row = new double[w];
                 long i = 0;
                 for (int k = 0; k < b.NB && i < n; k++)

@@ -92,6 +92,7 @@ namespace Ixromex.nvUi
                     case uCal.E_Core.Atto1280:
                         pCalibration.LoadFactoryBprMask();
                         pCalibration.LoadNucImages();
+                        pCalibration.CreateNucErrorCoeffs();
                         break;
                 }
                 pLensCal.LoadAllImages(uUtility.g_FileDir + "Lens Calibration\\", false);

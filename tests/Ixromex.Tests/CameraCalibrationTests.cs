@@ -1,0 +1,362 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Ixromex.npCalL3;
+using Ixromex.nuCal;
+using Ixromex.nuCom;
+using Ixromex.nuDisplay;
+using Ixromex.nuImage;
+using Ixromex.nuMatrox;
+using Ixromex.nuMil;
+using Ixromex.nuUtility;
+using Matrox.MatroxImagingLibrary;
+using Xunit;
+
+namespace Ixromex.Tests
+{
+    [Collection("Program")]
+    public class CameraTests
+    {
+        readonly ProgramFixture p;
+        public CameraTests(ProgramFixture p) { this.p = p; }
+
+        const string L3Camera = "USB0::0x1553::0x3500::L3SIM01::INSTR";
+
+        static ushort[] Pixels(MIL_ID buf)
+        {
+            var a = new ushort[uCal.g_ImageSizeX * uCal.g_ImageSizeY];
+            MIL.MbufGet(buf, a);
+            return a;
+        }
+
+        static string TempIni(string text)
+        {
+            string f = Path.Combine(Path.GetTempPath(), "ixr_cam_" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(f, text);
+            return f;
+        }
+
+        // The L3 core as the camera-link start sets it up, on the frame grabber and VISA stand-ins;
+        // everything is put back afterwards.
+        void WithL3Core(Action body)
+        {
+            string visa = Environment.GetEnvironmentVariable("VISA_RESOURCES");
+            string cal = TempIni("[Fixed_L3Calibration]\r\nL0CalTemp0=20\r\nL0CalTemp1=30\r\nL0Norm0Coeff1=100\r\nL0Norm1Coeff1=100\r\nL0EIModeSwitchTemp=500\r\n");
+            MIL_ID host = MIL.M_NULL, grabber = MIL.M_NULL;
+            double detTemp = 0, background = 0;
+            int range = 0;
+            Environment.SetEnvironmentVariable("VISA_RESOURCES", L3Camera);
+            try
+            {
+                p.Run(() =>
+                {
+                    host = uMil.g_milSystem;
+                    detTemp = uCal.g_DetTempAvgC; range = uCal.g_Range; background = Ixromex.npESettings.pESettings.g_BackgroundTempC;
+                    MIL.MsysAlloc(MIL.M_DEFAULT, "M_SYSTEM_SOLIOS", MIL.M_DEFAULT, MIL.M_DEFAULT, ref grabber);
+                    uMil.g_milSystem = grabber;
+                    uMil.g_MatroxSystemAllocated = true;
+                    uCal.g_Core = uCal.E_Core.L3320;
+                    uCal.g_FrameRate = 30;
+                    uImage.ResetProcessRate();
+                    pCalL3.InstantiateNiVisa();
+                    pCalL3.LoadINIFixed_CalL3(cal);
+                    pCalL3.AllocateMilBuffers();
+                    uMatrox.AllocateMilBuffers();
+                });
+                body();
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (uImage.g_Capturing) uImage.Set_Capturing(uImage.E_CaptureType.thermal, false, true, true);
+                    if (uCom.g_CamLinkInit) uCom.Set_CamLinkInit(false, false);
+                });
+                p.Pump(500);
+                p.Run(() =>
+                {
+                    pCalL3.g_tmrShutter.Enabled = false;
+                    uMatrox.FreeMILBuffers();
+                    pCalL3.FreeMILBuffers();
+                    pCalL3.g_milCalLookupTableL3 = pCalL3.g_milGrabS16 = pCalL3.g_milGrabU16 = MIL.M_NULL;
+                    pCalL3.LoadINIFixed_CalL3(uINI_Fixed());
+                    pCalL3.g_NiVisaIS320 = null;
+                    uCal.g_Core = uCal.E_Core.none_;
+                    uCal.g_FrameRate = 0;
+                    uImage.ResetProcessRate();
+                    uCal.g_DetTempAvgC = detTemp; uCal.g_Range = range; Ixromex.npESettings.pESettings.g_BackgroundTempC = background;
+                    uMil.g_MatroxSystemAllocated = false;
+                    uMil.g_milSystem = host;
+                    MIL.MsysFree(grabber);
+                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
+                });
+                Environment.SetEnvironmentVariable("VISA_RESOURCES", visa);
+                File.Delete(cal);
+            }
+        }
+
+        static string uINI_Fixed() { return Ixromex.nuINI.uINI.g_FixedSettingsFilename; }
+
+        [Fact]
+        public void LiveCaptureOnTheL3CoreShowsChangingFramesFromTheFrameGrabber()
+        {
+            WithL3Core(() =>
+            {
+                p.Run(() => uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true));
+                Assert.True(p.Run(() => uImage.g_Capturing && uCom.g_CamLinkInit && uCom.g_CamLinkPower && uCom.g_ComOn));
+                long grabs = p.Run(() => uCom.g_GrabCount);
+                p.Pump(700);
+                ushort[] first = p.Run(() => Pixels(uDisplay.g_milDispImageU16));
+                p.Pump(700);
+                ushort[] second = p.Run(() => Pixels(uDisplay.g_milDispImageU16));
+                Assert.True(p.Run(() => uCom.g_GrabCount) > grabs + 5);
+                Assert.True(first.Distinct().Count() > 100, "the frame is a picture, not a flat field");
+                Assert.True(first.Zip(second, (a, b) => a != b).Count(d => d) > first.Length / 10, "the next frame differs");
+                // the camera's substrate temperature is the detector temperature (25 C on the stand-in)
+                Assert.Equal(25.0, p.Run(() => uCal.g_DetTempAvgC), 3);
+
+                p.Run(() => uImage.Set_Capturing(uImage.E_CaptureType.thermal, false, true, true));
+                p.Pump(500);
+                Assert.False(p.Run(() => uImage.g_Capturing));
+                long stopped = p.Run(() => uCom.g_GrabCount);
+                p.Pump(400);
+                Assert.Equal(stopped, p.Run(() => uCom.g_GrabCount));
+            });
+            Assert.Empty(p.TakeMessages());
+        }
+    }
+
+    [Collection("Program")]
+    public class CalibrationTests
+    {
+        readonly ProgramFixture p;
+        public CalibrationTests(ProgramFixture p) { this.p = p; }
+
+        static int Size { get { return uCal.g_ImageSizeX * uCal.g_ImageSizeY; } }
+
+        static ushort[] Get(MIL_ID buf) { var a = new ushort[Size]; MIL.MbufGet(buf, a); return a; }
+
+        static void Put(MIL_ID buf, Func<int, double> pixel)
+        {
+            var a = new ushort[Size];
+            for (int i = 0; i < a.Length; i++) a[i] = (ushort)Math.Round(pixel(i));
+            MIL.MbufPut(buf, a);
+        }
+
+        static byte[] Bytes(Func<int, double> pixel)
+        {
+            var b = new byte[Size * 2];
+            for (int i = 0; i < Size; i++) { ushort v = (ushort)Math.Round(pixel(i)); b[2 * i] = (byte)v; b[2 * i + 1] = (byte)(v >> 8); }
+            return b;
+        }
+
+        // Per-pixel gain and offset of a detector that is not uniform: pixel i reads gain(i) * level + offset(i).
+        static double Gain(int i) { return 0.8 + 0.4 * ((i * 7919) % 101) / 100.0; }
+        static double Offset(int i) { return ((i * 104729) % 61) * 10 - 300; }
+
+        static string TempIni(string text)
+        {
+            string f = Path.Combine(Path.GetTempPath(), "ixr_cal_" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(f, text);
+            return f;
+        }
+
+        [Fact]
+        public void NucFromTwoFlatFieldsCorrectsEveryPixelToTheSceneLevel()
+        {
+            string dir = Path.Combine(uUtility.g_AppDir, "Calibration");
+            bool dirExisted = Directory.Exists(dir);
+            string ini = TempIni("[Fixed_Calibration]\r\nNucNumDetTempsLens0Range0=2\r\n" +
+                "NucLowBBtempLens0Range0DetTemp0=20\r\nNucHiBBtempLens0Range0DetTemp0=60\r\nNucDetTempLens0Range0DetTemp0=20\r\n" +
+                "NucLowBBtempLens0Range0DetTemp1=20\r\nNucHiBBtempLens0Range0DetTemp1=60\r\nNucDetTempLens0Range0DetTemp1=40\r\n" +
+                "NumLookupsLens0Range0=1\r\nLookupMaxLens0Range0Lookup0=550\r\n");
+            ushort[] image = null;
+            int detTemps = 0;
+            try
+            {
+                p.Run(() =>
+                {
+                    Assert.Equal(1, uCal.g_NumLenses);
+                    double lo = 20 * uCal.g_16BitResNuc[0, 0] + uCal.g_16Bit0, hi = 60 * uCal.g_16BitResNuc[0, 0] + uCal.g_16Bit0;
+                    // the flat fields of the two blackbodies, taken at detector temperatures 20 and 40 C;
+                    // at 40 C the detector reads 50 counts higher everywhere
+                    for (int t = 0; t < 2; t++)
+                    {
+                        string d = Path.Combine(dir, "NUC", "Lens0", "Range0", "DetTemp" + t);
+                        Directory.CreateDirectory(d);
+                        File.WriteAllBytes(Path.Combine(d, "NucLowBBtemp.imb"), Bytes(i => Gain(i) * lo + Offset(i) + 50 * t));
+                        File.WriteAllBytes(Path.Combine(d, "NucHiBBtemp.imb"), Bytes(i => Gain(i) * hi + Offset(i) + 50 * t));
+                    }
+                    detTemps = npCalibration.pCalibration.g_NucNumDetTemps[0, 0];
+                    image = Get(uImage.g_milProcessU16);
+
+                    npCalibration.pCalibration.LoadINIFixed_Cal(ini);
+                    npCalibration.pCalibration.AllocateMilBuffersNuc();
+                    npCalibration.pCalibration.LoadNucImages();
+                    Assert.Equal(4, uUtility.g_NucImageLoads);
+                    npCalibration.pCalibration.CreateNucErrorCoeffs();
+                    // halfway between the two detector temperatures the detector reads 25 counts higher
+                    npCalibration.pCalibration.InterpolateNuc_Task(0, 0, 30).Wait();
+
+                    double scene = 35 * uCal.g_16BitResNuc[0, 0] + uCal.g_16Bit0;
+                    Put(uImage.g_milProcessU16, i => Gain(i) * scene + Offset(i) + 25);
+                    npCalibration.pCalibration.Nuc_Apply_Threadlock(0, 0);
+                    ushort[] corrected = Get(uImage.g_milProcessU16);
+                    Assert.All(new[] { 0, 1, 641, 100000, 200001, Size - 1 }, i => Assert.InRange(corrected[i], scene - 1, scene + 1));
+                    Assert.True(corrected.All(v => Math.Abs(v - scene) <= 1.01));
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npCalibration.pCalibration.FreeMILBuffersNuc();
+                    npCalibration.pCalibration.g_NucNumDetTemps[0, 0] = detTemps;
+                    if (image != null) MIL.MbufPut(uImage.g_milProcessU16, image);
+                });
+                if (dirExisted) Directory.Delete(Path.Combine(dir, "NUC", "Lens0"), true); else Directory.Delete(dir, true);
+                File.Delete(ini);
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void PlanckRadianceAt10MicronsAndTheTemperatureBackFromIt()
+        {
+            p.Run(() => npPlanck.pPlanck.Showform(uMain.VUi));
+            try
+            {
+                p.Run(() =>
+                {
+                    var f = npPlanck.pPlanck.g_Form;
+                    Func<string, System.Windows.Forms.Control> c = n => f.Controls.Find(n, true)[0];
+                    Func<double, double> planck = k => 1.1911e8 / (1e5 * (Math.Exp(14388 / (10 * k)) - 1));
+                    ((System.Windows.Forms.NumericUpDown)c("nudEmiss")).Value = 1;
+                    ((System.Windows.Forms.NumericUpDown)c("nudTempC")).Value = 25;
+                    Assert.Equal(planck(298.15), double.Parse(c("lblRadiance").Text), 2);
+                    // a grey body of emissivity 0.5 sends half its own radiance and reflects half the ambient's
+                    ((System.Windows.Forms.NumericUpDown)c("nudAmbC")).Value = 100;
+                    ((System.Windows.Forms.NumericUpDown)c("nudEmiss")).Value = 0.5m;
+                    Assert.Equal((planck(298.15) + planck(373.15)) / 2, double.Parse(c("lblRadiance").Text), 2);
+                    // back from radiance to temperature: the grey body at 150 C
+                    double r = 0.5 * planck(423.15) + 0.5 * planck(373.15);
+                    ((System.Windows.Forms.NumericUpDown)c("nudRadiance")).Value = (decimal)Math.Round(r, 4);
+                    Assert.Equal(150, double.Parse(c("lblTemperature").Text), 1);
+                });
+            }
+            finally { p.Run(() => npPlanck.pPlanck.g_Form.Close()); }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void UniformityFromALowAndAHighReferenceImageFlattensTheScene()
+        {
+            ushort[] disp = null, proc = null;
+            double lowC = 0, hiC = 0, savedLow = 0, savedHi = 0;
+            string dir = Path.Combine(uUtility.g_FileDir, "Uniformity");
+            bool dirExisted = Directory.Exists(dir);
+            try
+            {
+                p.Run(() =>
+                {
+                    var u = npUniformity.pUniformity.p_ImageTempCLow;
+                    disp = Get(uDisplay.g_milDispImageU16); proc = Get(uImage.g_milProcessU16);
+                    lowC = u[0, 0]; hiC = npUniformity.pUniformity.p_ImageTempCHi[0, 0];
+                    savedLow = npUniformity.pUniformity.p_SavedImageTempCLow[0, 0]; savedHi = npUniformity.pUniformity.p_SavedImageTempCHi[0, 0];
+                    Func<double, double> level = c => c * uCal.g_16BitResolution + uCal.g_16Bit0;
+
+                    npUniformity.pUniformity.p_ImageTempCLow[0, 0] = 20;
+                    Put(uDisplay.g_milDispImageU16, i => Gain(i) * level(20) + Offset(i));
+                    Assert.True(npUniformity.pUniformity.SaveImage(0, 0, npUniformity.pUniformity.E_LowHi.low_));
+                    npUniformity.pUniformity.p_ImageTempCHi[0, 0] = 80;
+                    Put(uDisplay.g_milDispImageU16, i => Gain(i) * level(80) + Offset(i));
+                    Assert.True(npUniformity.pUniformity.SaveImage(0, 0, npUniformity.pUniformity.E_LowHi.hi_));
+                    Assert.True(File.Exists(Path.Combine(dir, "UniImageLowLens0Range0.imb")) && File.Exists(Path.Combine(dir, "UniImageHiLens0Range0.imb")));
+
+                    Put(uImage.g_milProcessU16, i => Gain(i) * level(45) + Offset(i));
+                    npUniformity.pUniformity.Uniformity_Apply(0, 0);
+                    Assert.True(Get(uImage.g_milProcessU16).All(v => Math.Abs(v - level(45)) <= 1.01));
+
+                    // with only the low reference, the offset at 20 C is taken away and the gain stays
+                    npUniformity.pUniformity.g_ImageExistsHi[0, 0] = false;
+                    npUniformity.pUniformity.CreateErrorCoeffs();
+                    Put(uImage.g_milProcessU16, i => Gain(i) * level(20) + Offset(i) + 7);
+                    npUniformity.pUniformity.Uniformity_Apply(0, 0);
+                    Assert.True(Get(uImage.g_milProcessU16).All(v => Math.Abs(v - level(20) - 7) <= 1.01));
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npUniformity.pUniformity.SetIni_ImageExistsLow(0, 0, false);
+                    npUniformity.pUniformity.SetIni_ImageExistsHi(0, 0, false);
+                    npUniformity.pUniformity.p_ImageTempCLow[0, 0] = lowC; npUniformity.pUniformity.p_ImageTempCHi[0, 0] = hiC;
+                    npUniformity.pUniformity.SetIni_SavedImageTempLow(0, 0, savedLow); npUniformity.pUniformity.SetIni_SavedImageTempHi(0, 0, savedHi);
+                    if (disp != null) MIL.MbufPut(uDisplay.g_milDispImageU16, disp);
+                    if (proc != null) MIL.MbufPut(uImage.g_milProcessU16, proc);
+                });
+                if (dirExisted) { File.Delete(Path.Combine(dir, "UniImageLowLens0Range0.imb")); File.Delete(Path.Combine(dir, "UniImageHiLens0Range0.imb")); }
+                else if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void LensCurveCoefficientsFitTheCalibrationPointsOrAreRefusedWithTooFewPoints()
+        {
+            var saved = new npLensCoef.pLensCoef.S_CalPt[npLensCoef.pLensCoef.NUM_CAL_PTS_MAX];
+            int order = 0;
+            string log = "";
+            p.Run(() =>
+            {
+                for (int k = 0; k < saved.Length; k++) saved[k] = npLensCoef.pLensCoef.g_CalPtsC[uCal.g_Lens, uCal.g_Range, k];
+                order = npLensCoef.pLensCoef.g_Order[uCal.g_Lens, uCal.g_Range];
+            });
+            try
+            {
+                p.Run(() =>
+                {
+                    int l = uCal.g_Lens, r = uCal.g_Range;
+                    var pts = npLensCoef.pLensCoef.g_CalPtsC;
+                    for (int k = 0; k < saved.Length; k++) pts[l, r, k] = new npLensCoef.pLensCoef.S_CalPt();
+                    // target = 2 + 0.9 reading + 0.001 reading^2, points in slots 0, 3, 7, 8 (gaps are skipped)
+                    foreach (int k in new[] { 0, 3, 7, 8 })
+                    {
+                        double x = 10 * k + 5;
+                        pts[l, r, k].Exists_ = true; pts[l, r, k].Reading_ = x; pts[l, r, k].Target_ = 2 + 0.9 * x + 0.001 * x * x;
+                    }
+                    npLensCoef.pLensCoef.g_Order[l, r] = 2;
+                    npLensCoef.pLensCoef.g_CalCurveCoef3[l, r] = 99;
+                    Assert.Equal(4, npLensCoef.pLensCoef.CalcNumDataPts());
+                    npLensCoef.pLensCoef.CalcCurveCoefficients();
+                    Assert.True(npLensCoef.pLensCoef.g_CoefficientsCalculated[l, r]);
+                    Assert.Equal(2, npLensCoef.pLensCoef.g_CalCurveCoef0[l, r], 6);
+                    Assert.Equal(0.9, npLensCoef.pLensCoef.g_CalCurveCoef1[l, r], 6);
+                    Assert.Equal(0.001, npLensCoef.pLensCoef.g_CalCurveCoef2[l, r], 8);
+                    Assert.Equal(0, npLensCoef.pLensCoef.g_CalCurveCoef3[l, r]);
+
+                    // an order-3 fit needs more than 3 points
+                    log = npMessages.pMessages.g_MessageList ?? "";
+                    pts[l, r, 8].Exists_ = false;
+                    npLensCoef.pLensCoef.g_Order[l, r] = 3;
+                    npLensCoef.pLensCoef.CalcCurveCoefficients();
+                    Assert.False(npLensCoef.pLensCoef.g_CoefficientsCalculated[l, r]);
+                });
+                Assert.Contains("not enough lens temperature calibration points", p.Run(() => npMessages.pMessages.g_MessageList).Substring(log.Length));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    for (int k = 0; k < saved.Length; k++) npLensCoef.pLensCoef.g_CalPtsC[uCal.g_Lens, uCal.g_Range, k] = saved[k];
+                    npLensCoef.pLensCoef.g_Order[uCal.g_Lens, uCal.g_Range] = order;
+                    npLensCoef.pLensCoef.g_CoefficientsCalculated[uCal.g_Lens, uCal.g_Range] = false;
+                    foreach (var c in new[] { npLensCoef.pLensCoef.g_CalCurveCoef0, npLensCoef.pLensCoef.g_CalCurveCoef1, npLensCoef.pLensCoef.g_CalCurveCoef2, npLensCoef.pLensCoef.g_CalCurveCoef3 })
+                        c[uCal.g_Lens, uCal.g_Range] = 0;
+                });
+            }
+        }
+    }
+}
