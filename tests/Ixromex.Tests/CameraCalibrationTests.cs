@@ -10,6 +10,7 @@ using Ixromex.nuImage;
 using Ixromex.nuMatrox;
 using Ixromex.nuMil;
 using Ixromex.nuUtility;
+using Ixromex.npUi;
 using Matrox.MatroxImagingLibrary;
 using Xunit;
 
@@ -124,6 +125,244 @@ namespace Ixromex.Tests
                 Assert.Equal(stopped, p.Run(() => uCom.g_GrabCount));
             });
             Assert.Empty(p.TakeMessages());
+        }
+
+        // a status-bar label or tool-strip box of the main window
+        static System.Windows.Forms.ToolStripItem Ui(string name)
+        {
+            return (System.Windows.Forms.ToolStripItem)typeof(Ixromex.nvUi.vUi).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(uMain.VUi);
+        }
+
+        [Fact]
+        public void CaptureAndCommunicationAreRefusedWithoutACameraCoreOrALicensedFrameRate()
+        {
+            p.TakeMessages();
+            p.Run(() =>
+            {
+                uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true);
+                uCom.Set_CoreCom(true);
+            });
+            Assert.Equal(new[] { "No camera was identified and therefore images cannot be captured.",
+                                 "No camera was identified and therefore camera communication cannot be started." }, p.TakeMessages().Distinct());
+            try
+            {
+                // the USB3 cores capture only at a licensed frame rate; the camera-link board needs the MIL frame grabber system
+                p.Run(() =>
+                {
+                    uCal.g_Core = uCal.E_Core.Atto320;
+                    uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true);
+                    uCal.g_Core = uCal.E_Core.Atom640;
+                    uCom.Set_CamLinkInit(true, false);
+                });
+                Assert.Equal(new[] { "This license does not support image capture.",
+                                     "A camera link board was not detected and therefore cannot be initialized." }, p.TakeMessages().Distinct());
+                Assert.False(p.Run(() => uImage.g_Capturing || uCom.g_ComOn || uCom.g_CamLinkInit));
+            }
+            finally { p.Run(() => uCal.g_Core = uCal.E_Core.none_); }
+        }
+
+        [Fact]
+        public void Usb3CameraCommunicationOpensOnlyTheListedBridgeAndKeepsSerialNumberAndFrameRateInTheCamera()
+        {
+            string bridge = "FTDI SuperSpeed-FIFO Bridge " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string devices = Environment.GetEnvironmentVariable("FTD3XX_DEVICES"), desc = null;
+            uint timeout = 0;
+            int detTemps = 0;
+            p.TakeMessages();
+            try
+            {
+                p.Run(() =>
+                {
+                    desc = npCamSetup.pCamSetup.g_DeviceDescription; timeout = npCamSetup.pCamSetup.g_PipeTimeoutMs;
+                    detTemps = npCalibration.pCalibration.g_NucNumDetTemps[0, 0];
+                    uCal.g_Core = uCal.E_Core.Pico640;
+                    npCamSetup.pCamSetup.SetIni_DeviceDescription(bridge);
+                    npCamSetup.pCamSetup.SetIni_PipeTimeoutMs(200);
+                    // the NUC buffers of a USB3 core, as its start allocates them
+                    npCalibration.pCalibration.g_NucNumDetTemps[0, 0] = 1;
+                    npCalibration.pCalibration.AllocateMilBuffers();
+                    npCalibration.pCalibration.AllocateMilBuffersNuc();
+                });
+                Environment.SetEnvironmentVariable("FTD3XX_DEVICES", "another bridge");
+                p.Run(() => uCom.Set_CoreCom(true));
+                Assert.False(p.Run(() => uCom.g_ComOn));
+                var refused = p.TakeMessages().Distinct().ToList();
+                Assert.Equal(3, refused.Count);
+                Assert.Equal("A USB3 camera is not connected to the computer.\r\n\n" + bridge, refused[0]);
+                Assert.StartsWith("An error occurred while opening the USB3 camera.", refused[1]);
+                Assert.Equal("Camera communication could not be started.", refused[2]);
+
+                Environment.SetEnvironmentVariable("FTD3XX_DEVICES", "another bridge;" + bridge);
+                p.Run(() => uCom.Set_CoreCom(true));
+                p.Pump(300);
+                Assert.True(p.Run(() => uCom.g_ComOn && npCamSetup.pCamSetup.g_SensorInitialized));
+                Assert.Empty(p.TakeMessages());
+
+                p.Run(() =>
+                {
+                    string sn = "";
+                    var rate = npCamSetup.pCamSetup.E_FrameRate.offline_;
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.serNumLength_, npCamSetup.pCamSetup.GetCamSerNum(ref sn));
+                    Assert.Equal(npCamSetup.pCamSetup.E_SerNumStatus.wrongLength_, npCamSetup.pCamSetup.g_CamSerNumStatus);
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.noErr_, npCamSetup.pCamSetup.SetCamSerNum("PICO640-0042"));
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.noErr_, npCamSetup.pCamSetup.GetCamSerNum(ref sn));
+                    Assert.Equal("PICO640-0042", sn);
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.serNumLength_, npCamSetup.pCamSetup.SetCamSerNum("P"));
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.noErr_, npCamSetup.pCamSetup.SetFrameRate(npCamSetup.pCamSetup.E_FrameRate.Hz30_));
+                    Assert.Equal(npCamSetup.pCamSetup.E_Error.noErr_, npCamSetup.pCamSetup.GetFrameRate(false, ref rate));
+                    Assert.Equal(npCamSetup.pCamSetup.E_FrameRate.Hz30_, rate);
+                });
+                Assert.Equal(new[] { "The camera serial number length is not valid.\r\n\n0", "The camera serial number is not valid.\r\n\n1" }, p.TakeMessages().Distinct());
+
+                p.Run(() => uCom.Set_CoreCom(false));
+                bool open = true;
+                p.Run(() => npCamSetup.pCamSetup.IsDeviceOpen(ref open));
+                Assert.False(open || p.Run(() => uCom.g_ComOn));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (uCom.g_ComOn) uCom.Set_CoreCom(false);
+                    npCalibration.pCalibration.FreeMILBuffers();
+                    npCalibration.pCalibration.FreeMILBuffersNuc();
+                    npCalibration.pCalibration.g_NucNumDetTemps[0, 0] = detTemps;
+                    npCamSetup.pCamSetup.SetIni_DeviceDescription(desc);
+                    npCamSetup.pCamSetup.SetIni_PipeTimeoutMs(timeout);
+                    npCamSetup.pCamSetup.g_SensorInitialized = false;
+                    uCal.g_Core = uCal.E_Core.none_;
+                });
+                Environment.SetEnvironmentVariable("FTD3XX_DEVICES", devices);
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void CameraThermistorCountsBecomeDegreesAndOutOfRangeReadingsAreFlagged()
+        {
+            p.Run(() =>
+            {
+                Func<npCamSetup.pCamSetup.E_AdcIndex, ushort, double> temp = (ch, v) => { double t = 0; Assert.True(npCamSetup.pCamSetup.CalcTemperature(ch, v, ref t)); return t; };
+                var th = npCamSetup.pCamSetup.E_AdcIndex.therm1_j3;
+                // mid-scale of the divider is R = R25: 25 C; the thermistor is an NTC, so a higher resistance reads colder
+                Assert.Equal(25.0, temp(th, 32768), 2);
+                Assert.True(temp(th, 40000) < 20 && temp(th, 25000) > 30);
+                Assert.Equal(-100, temp(th, 65535));
+                Assert.Equal(-200, temp(th, 5000));   // ratio outside the fit
+                uCal.g_Core = uCal.E_Core.Atto320;
+                try { Assert.Equal(10.0, temp(npCamSetup.pCamSetup.E_AdcIndex.vtemp, 10833), 2); }
+                finally { uCal.g_Core = uCal.E_Core.none_; }
+            });
+        }
+
+        [Fact]
+        public void DetectorTemperatureIsAveragedItsTrendColoursTheLensBoxAndAJumpRestartsTheAverage()
+        {
+            var A = typeof(Ixromex.npAtomSetup.pAtomSetup);
+            double fpa = 0, maxChange = 0, interval = 0, changeK = 0, stabMod = 0, stabHigh = 0, avg = 0;
+            int readings = 0, maxReadings = 0;
+            bool averaging = false, touchup = false;
+            string live = "", slope = "", detAvg = "";
+            System.Drawing.Color lensColour = System.Drawing.Color.Empty;
+            p.Run(() =>
+            {
+                fpa = npAtomSetup.pAtomSetup.g_FpaTempC; maxChange = npAtomSetup.pAtomSetup.g_DetTempMaxChange; interval = npAtomSetup.pAtomSetup.g_DetTempIntervalSec;
+                averaging = npAtomSetup.pAtomSetup.g_DetTempAveraging; maxReadings = npAtomSetup.pAtomSetup.g_DetTempMaxReadings;
+                readings = npCamOperation.pCamOperation.g_DetAvgReadings; changeK = npCamOperation.pCamOperation.g_DetProcessChangeK;
+                stabMod = npCamOperation.pCamOperation.g_DetStabMod; stabHigh = npCamOperation.pCamOperation.g_DetStabHigh;
+                touchup = uCal.g_TouchupEnable; avg = uCal.g_DetTempAvgC;
+                live = Ui("lblDetLive").Text; slope = Ui("lblDetSlope").Text; detAvg = Ui("lblDetAvg").Text; lensColour = Ui("cboLens").BackColor;
+            });
+            try
+            {
+                p.Run(() =>
+                {
+                    uCal.g_Core = uCal.E_Core.Atom640;
+                    uCal.g_TouchupEnable = false;
+                    npAtomSetup.pAtomSetup.g_DetTempAveraging = true;
+                    npAtomSetup.pAtomSetup.g_DetTempIntervalSec = 0.5;
+                    npAtomSetup.pAtomSetup.g_DetTempMaxChange = 2;
+                    npAtomSetup.pAtomSetup.g_DetTempMaxReadings = 2;
+                    npCamOperation.pCamOperation.g_DetAvgReadings = 5;
+                    npCamOperation.pCamOperation.g_DetProcessChangeK = 1000;
+                    npCamOperation.pCamOperation.g_DetStabMod = 0.5;
+                    npCamOperation.pCamOperation.g_DetStabHigh = 0.1;
+                    uCom.Que_FpaTempHistory.Clear();
+                    uCal.g_DetTempAvgC = 30;
+
+                    // readings rising 0.1 K each half second: the average of the last five, +0.2 K/s
+                    foreach (double t in new[] { 30.0, 30.1, 30.2, 30.3, 30.4, 30.5 }) { npAtomSetup.pAtomSetup.g_FpaTempC = t; uCom.ProcessDetectorTemp(); }
+                    Assert.Equal(30.3, uCal.g_DetTempAvgC, 6);
+                    Assert.Equal("+0.20000", Ui("lblDetSlope").Text);
+                    Assert.Equal(System.Drawing.Color.Yellow, Ui("cboLens").BackColor);
+                    Assert.Equal("30.500", Ui("lblDetLive").Text);
+
+                    // steady readings turn the box green
+                    for (int k = 0; k < 5; k++) { npAtomSetup.pAtomSetup.g_FpaTempC = 31; uCom.ProcessDetectorTemp(); }
+                    Assert.Equal(31, uCal.g_DetTempAvgC, 6);
+                    Assert.Equal(System.Drawing.Color.LightGreen, Ui("cboLens").BackColor);
+
+                    // a jump further than 2 K from the average keeps only the last two readings
+                    npAtomSetup.pAtomSetup.g_FpaTempC = 40; uCom.ProcessDetectorTemp();
+                    Assert.Equal(35.5, uCal.g_DetTempAvgC, 6);
+                    Assert.Equal(2, uCom.Que_FpaTempHistory.Count);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    uCal.g_Core = uCal.E_Core.none_;
+                    npAtomSetup.pAtomSetup.g_FpaTempC = fpa; npAtomSetup.pAtomSetup.g_DetTempMaxChange = maxChange; npAtomSetup.pAtomSetup.g_DetTempIntervalSec = interval;
+                    npAtomSetup.pAtomSetup.g_DetTempAveraging = averaging; npAtomSetup.pAtomSetup.g_DetTempMaxReadings = maxReadings;
+                    npCamOperation.pCamOperation.g_DetAvgReadings = readings; npCamOperation.pCamOperation.g_DetProcessChangeK = changeK;
+                    npCamOperation.pCamOperation.g_DetStabMod = stabMod; npCamOperation.pCamOperation.g_DetStabHigh = stabHigh;
+                    uCal.g_TouchupEnable = touchup; uCal.g_DetTempAvgC = avg;
+                    uCom.Que_FpaTempHistory.Clear();
+                    uMain.VUi.IlblDetLive_Text = live; uMain.VUi.IlblDetSlope_Text = slope; uMain.VUi.IlblDetAvg_Text = detAvg; uMain.VUi.IcboLens_BackColor = lensColour;
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void AtomSdkReachesTheCameraOnlyOnItsPortAtItsBaudRate()
+        {
+            string port = Environment.GetEnvironmentVariable("ATOM_CAMERA_PORT"), name = null, log = "";
+            var baud = npAtomSDK.pAtomSDK.E_SDKBaud.B_115200;
+            p.Run(() => { name = npAtomSettings.pAtomSettings.g_ComPortName; baud = npAtomSDK.pAtomSDK.g_BaudRate; log = npMessages.pMessages.g_MessageList ?? ""; });
+            Environment.SetEnvironmentVariable("ATOM_CAMERA_PORT", "COM7");
+            try
+            {
+                p.Run(() =>
+                {
+                    npAtomSettings.pAtomSettings.g_ComPortName = "COM3";
+                    Assert.True(npAtomSDK.pAtomSDK.ACConfigSetPort());
+                    Assert.False(npAtomSDK.pAtomSDK.ACConfigCheckCam());
+                    npAtomSettings.pAtomSettings.g_ComPortName = "COM7";
+                    npAtomSDK.pAtomSDK.SetIni_BaudRate(npAtomSDK.pAtomSDK.E_SDKBaud.B_9600);
+                    Assert.True(npAtomSDK.pAtomSDK.ACConfigSetPort());
+                    Assert.False(npAtomSDK.pAtomSDK.ACConfigCheckCam());
+                    npAtomSDK.pAtomSDK.SetIni_BaudRate(npAtomSDK.pAtomSDK.E_SDKBaud.B_115200);
+                    Assert.True(npAtomSDK.pAtomSDK.ACConfigCheckCam());
+                    Assert.True(npAtomSDK.pAtomSDK.ACConfigGetSerialNumber());
+                    // the shutter pulse width is a factory setting
+                    Assert.False(npAtomSDK.pAtomSDK.ACConfigSetShutterPulseWidth(70));
+                    Assert.True(npAtomSDK.pAtomSDK.ACConfigCloseCam());
+                    Assert.False(npAtomSDK.pAtomSDK.ACConfigGetFPATemp());
+                });
+                string added = p.Run(() => npMessages.pMessages.g_MessageList).Substring(log.Length);
+                Assert.Contains("the camera does not answer on COM3 at 115200 baud", added);
+                Assert.Contains("the camera does not answer on COM7 at 9600 baud", added);
+                Assert.Contains("Atom SDK CConfigGetSerialNumber: SIM000001", added);
+                Assert.Contains("Atom SDK CConfigSetShutterPulseWidth failed: the camera is not in factory mode.", added);
+                Assert.Contains("Atom SDK CConfigGetFPATemp failed: the camera is not connected (CConfigCheckCam).", added);
+            }
+            finally
+            {
+                p.Run(() => { npAtomSettings.pAtomSettings.g_ComPortName = name; npAtomSDK.pAtomSDK.SetIni_BaudRate(baud); });
+                Environment.SetEnvironmentVariable("ATOM_CAMERA_PORT", port);
+            }
         }
     }
 
