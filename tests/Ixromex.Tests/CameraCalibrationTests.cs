@@ -364,6 +364,67 @@ namespace Ixromex.Tests
                 Environment.SetEnvironmentVariable("ATOM_CAMERA_PORT", port);
             }
         }
+
+        [Fact]
+        public void VideoCameraOnUsb3IsListedCapturesChangingFramesAndKeepsExposureInItsLimits()
+        {
+            var type = npVidUi.pVidUi.g_GeniType;
+            int index = 0;
+            double exposure = 0;
+            p.Run(() =>
+            {
+                index = npVidUi.pVidUi.g_GeniIndex; exposure = npVidGeni.pVidGeni.g_ExposureTime;
+                nuGenicam.uGenicam.AllocateMilSystem(nuGenicam.uGenicam.E_GeniType.Usb3, ref nuGenicam.uGenicam.g_milSystem_Usb3);
+                npVidUi.pVidUi.g_GeniType = nuGenicam.uGenicam.E_GeniType.Usb3;
+                npVidUi.pVidUi.g_GeniIndex = 0;
+                npVidUi.pVidUi.Showform(uMain.VUi);
+            });
+            try
+            {
+                p.Pump(300);
+                p.Run(() =>
+                {
+                    Assert.Single(nuGenicam.uGenicam.g_DigitizerList_Vid);
+                    Assert.True(nuGenicam.uGenicam.IsDigitizerAllocated_Vid());
+                    nuGenicam.uGenicam.Set_GeniGrabbing_Vid(true);
+                    Assert.True(nuGenicam.uGenicam.IsGrabbing_Vid());
+                });
+                p.Pump(600);
+                int n = 0;
+                byte[] first = p.Run(() => { MIL_INT sx = 0, sy = 0, nb = 0; MIL.MbufInquire(npVidUi.pVidUi.g_milDispImage, MIL.M_SIZE_X, ref sx); MIL.MbufInquire(npVidUi.pVidUi.g_milDispImage, MIL.M_SIZE_Y, ref sy);
+                    MIL.MbufInquire(npVidUi.pVidUi.g_milDispImage, MIL.M_SIZE_BAND, ref nb); n = (int)(sx * sy * nb); var a = new byte[n]; MIL.MbufGet(npVidUi.pVidUi.g_milDispImage, a); return a; });
+                p.Pump(600);
+                byte[] second = p.Run(() => { var a = new byte[n]; MIL.MbufGet(npVidUi.pVidUi.g_milDispImage, a); return a; });
+                Assert.True(first.Distinct().Count() > 20);
+                Assert.True(first.Zip(second, (a, b) => a != b).Count(d => d) > n / 10);
+
+                p.Run(() =>
+                {
+                    npVidGeni.pVidGeni.SetIni_ExposureTime(2000, true, false);
+                    Assert.Equal(2000, npVidGeni.pVidGeni.g_ExposureTime, 3);
+                    npVidGeni.pVidGeni.SetIni_ExposureTime(1e12, true, false);
+                    Assert.Equal(npVidGeni.pVidGeni.g_ExposureTimeMax, npVidGeni.pVidGeni.g_ExposureTime, 3);
+                    nuGenicam.uGenicam.Set_GeniGrabbing_Vid(false);
+                });
+                p.Pump(300);
+                Assert.False(p.Run(() => nuGenicam.uGenicam.IsGrabbing_Vid()));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (npVidUi.pVidUi.g_FLoaded) npVidUi.pVidUi.g_Form.Close();
+                    npVidUi.pVidUi.DeallocateDisplay();
+                    nuGenicam.uGenicam.DeallocateImageGrabBuffers_Vid();
+                    nuGenicam.uGenicam.DeallocateDigitizer_Vid();
+                    nuGenicam.uGenicam.FreeMilSystem(ref nuGenicam.uGenicam.g_milSystem_Usb3);
+                    nuGenicam.uGenicam.g_SystemAllocated_USB3 = false;
+                    nuGenicam.uGenicam.g_DigitizerList_Vid = null;
+                    npVidUi.pVidUi.g_GeniType = type; npVidUi.pVidUi.g_GeniIndex = index; npVidGeni.pVidGeni.g_ExposureTime = exposure;
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
     }
 
     [Collection("Program")]
