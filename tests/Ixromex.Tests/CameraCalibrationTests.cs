@@ -46,14 +46,14 @@ namespace Ixromex.Tests
             string cal = TempIni("[Fixed_L3Calibration]\r\nL0CalTemp0=20\r\nL0CalTemp1=30\r\nL0Norm0Coeff1=100\r\nL0Norm1Coeff1=100\r\nL0EIModeSwitchTemp=500\r\n");
             MIL_ID host = MIL.M_NULL, grabber = MIL.M_NULL;
             double detTemp = 0, background = 0;
-            int range = 0;
+            int range = 0, rate = 0;
             Environment.SetEnvironmentVariable("VISA_RESOURCES", L3Camera);
             try
             {
                 p.Run(() =>
                 {
                     host = uMil.g_milSystem;
-                    detTemp = uCal.g_DetTempAvgC; range = uCal.g_Range; background = Ixromex.npESettings.pESettings.g_BackgroundTempC;
+                    detTemp = uCal.g_DetTempAvgC; range = uCal.g_Range; rate = uCal.g_FrameRate; background = Ixromex.npESettings.pESettings.g_BackgroundTempC;
                     MIL.MsysAlloc(MIL.M_DEFAULT, "M_SYSTEM_SOLIOS", MIL.M_DEFAULT, MIL.M_DEFAULT, ref grabber);
                     uMil.g_milSystem = grabber;
                     uMil.g_MatroxSystemAllocated = true;
@@ -84,7 +84,7 @@ namespace Ixromex.Tests
                     pCalL3.LoadINIFixed_CalL3(uINI_Fixed());
                     pCalL3.g_NiVisaIS320 = null;
                     uCal.g_Core = uCal.E_Core.none_;
-                    uCal.g_FrameRate = 0;
+                    uCal.g_FrameRate = rate;
                     uImage.ResetProcessRate();
                     uCal.g_DetTempAvgC = detTemp; uCal.g_Range = range; Ixromex.npESettings.pESettings.g_BackgroundTempC = background;
                     uMil.g_MatroxSystemAllocated = false;
@@ -657,6 +657,254 @@ namespace Ixromex.Tests
                         c[uCal.g_Lens, uCal.g_Range] = 0;
                 });
             }
+        }
+
+        [Fact]
+        public void BadPixelsAreFoundAgainstTheirNeighboursAndReplacedByTheNearestGoodPixel()
+        {
+            int W = 0;
+            byte[] factory = null, user = null;
+            ushort[] proc = null;
+            double meanDev = 0;
+            p.Run(() =>
+            {
+                W = uCal.g_ImageSizeX;
+                factory = new byte[Size]; MIL.MbufGet(npCalibration.pCalibration.g_milFactoryBprMaskU8, factory);
+                user = new byte[Size]; MIL.MbufGet(npBpr.pBpr.g_milUserBprMaskU8, user);
+                proc = Get(uImage.g_milProcessU16);
+                meanDev = npCalibration.pCalibration.g_BprMeanDevK;
+            });
+            MIL_ID image = MIL.M_NULL;
+            try
+            {
+                p.Run(() =>
+                {
+                    // a smooth scene with a hot pixel, a cold pixel and one 0.5 K off, which is within the 1 K tolerance
+                    MIL.MbufAlloc2d(uMil.g_milSystem, uCal.g_ImageSizeX, uCal.g_ImageSizeY, 16 + MIL.M_UNSIGNED, MIL.M_IMAGE + MIL.M_PROC, ref image);
+                    Put(image, i => 12000 + i % W + 2 * (i / W) + (i == 100 * W + 200 ? 500 : i == 300 * W + 50 ? -400 : i == 10 * W + 10 ? 50 : 0));
+                    npCalibration.pCalibration.g_BprMeanDevK = 1;
+                    Assert.Equal(2, npCalibration.pCalibration.CreateFactoryBprMask(image));
+                    var mask = new byte[Size];
+                    MIL.MbufGet(npCalibration.pCalibration.g_milFactoryBprMaskU8, mask);
+                    Assert.Equal(new[] { 100 * W + 200, 300 * W + 50 }, Enumerable.Range(0, Size).Where(i => mask[i] != 0));
+
+                    // the user's bad pixels take the value of the nearest good pixel: left, else right, ...
+                    MIL.MbufClear(npBpr.pBpr.g_milUserBprMaskU8, 0);
+                    npBpr.pBpr.AddBadPixelToUserBprMask(100, 200);
+                    npBpr.pBpr.AddBadPixelToUserBprMask(50, 0);
+                    npBpr.pBpr.AddBadPixelToUserBprMask(60, 5);
+                    npBpr.pBpr.AddBadPixelToUserBprMask(60, 6);
+                    Put(uImage.g_milProcessU16, i => i % 50000);
+                    npCalibration.pCalibration.Bpr_ApplyLookup_Threadlock();
+                    ushort[] fixedImage = Get(uImage.g_milProcessU16);
+                    Assert.Equal((100 * W + 199) % 50000, fixedImage[100 * W + 200]);
+                    Assert.Equal((50 * W + 1) % 50000, fixedImage[50 * W]);
+                    Assert.Equal((60 * W + 4) % 50000, fixedImage[60 * W + 5]);
+                    Assert.Equal((60 * W + 7) % 50000, fixedImage[60 * W + 6]);
+                    Assert.Equal(Size - 4, Enumerable.Range(0, Size).Count(i => fixedImage[i] == i % 50000));
+
+                    // a pixel taken off the list is left alone again
+                    npBpr.pBpr.RemoveBadPixelFromUserBprMask(100, 200);
+                    Put(uImage.g_milProcessU16, i => i % 50000);
+                    npCalibration.pCalibration.Bpr_ApplyLookup_Threadlock();
+                    Assert.Equal((100 * W + 200) % 50000, Get(uImage.g_milProcessU16)[100 * W + 200]);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (image != MIL.M_NULL) MIL.MbufFree(image);
+                    npCalibration.pCalibration.g_BprMeanDevK = meanDev;
+                    MIL.MbufPut(npCalibration.pCalibration.g_milFactoryBprMaskU8, factory);
+                    MIL.MbufPut(npBpr.pBpr.g_milUserBprMaskU8, user);
+                    npCalibration.pCalibration.BprContext_Assign_Threadlock();
+                    MIL.MbufPut(uImage.g_milProcessU16, proc);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void ColumnNoiseIsTheSpreadLeftAfterTheLocalTrendIsTakenOut()
+        {
+            ushort[] final = null;
+            bool enable = false;
+            int norm = 0, num = 0;
+            var units = npNoise.pNoise.E_Units.bits;
+            p.Run(() =>
+            {
+                final = Get(uImage.g_milFinalU16);
+                enable = npNoise.pNoise.g_SpatialColumnEnable; norm = npNoise.pNoise.g_SpatialColumnNorm; num = npNoise.pNoise.g_StdDevNum; units = npNoise.pNoise.g_Units;
+                npNoise.pNoise.Showform(uMain.VUi);
+            });
+            try
+            {
+                p.Run(() =>
+                {
+                    int W = uCal.g_ImageSizeX, N = 5;
+                    npNoise.pNoise.SetIni_SpatialColumnEnable(true);
+                    npNoise.pNoise.SetIni_SpatialColumnNorm(N);
+                    npNoise.pNoise.SetIni_StdDevNum(1);
+                    npNoise.pNoise.SetIni_Units(npNoise.pNoise.E_Units.bits);
+                    var label = npNoise.pNoise.g_Form.Controls.Find("lblSpatialColumnNoise", true)[0];
+
+                    // a steep gradient across the columns is no noise
+                    Put(uImage.g_milFinalU16, i => 10000 + 7 * (i % W));
+                    npNoise.pNoise.g_Form.CalcDisplayNoise();
+                    Assert.Equal(0, double.Parse(label.Text), 2);
+
+                    // columns alternating +-10 counts about the gradient: a line fit over the 2k+1 columns centred on a
+                    // column passes through their mean, which is off by 10/(2k+1) with the sign of the k-th neighbour, so
+                    // 10 (1 - (-1)^k/(2k+1)) is left (k = 5 inside, fewer at the edges; an end column reads the
+                    // neighbour's 3-column fit: 2/3 of 10)
+                    Put(uImage.g_milFinalU16, i => 10000 + 7 * (i % W) + (i % 2 == 0 ? 10 : -10));
+                    var r = Enumerable.Range(0, W).Select(c =>
+                    {
+                        int k = Math.Min(N, Math.Min(c, W - 1 - c));
+                        return (c % 2 == 0 ? 10.0 : -10.0) * (k == 0 ? 2.0 / 3 : 1 - (k % 2 == 0 ? 1.0 : -1.0) / (2 * k + 1));
+                    }).ToArray();
+                    double mean = r.Average(), sd = Math.Sqrt(r.Sum(v => (v - mean) * (v - mean)) / W);
+                    npNoise.pNoise.g_Form.CalcDisplayNoise();
+                    Assert.Equal(sd, double.Parse(label.Text), 1);
+
+                    // 3 standard deviations in mK: 1000 mK per degree over 100 counts per degree
+                    npNoise.pNoise.SetIni_StdDevNum(3);
+                    npNoise.pNoise.SetIni_Units(npNoise.pNoise.E_Units.mK);
+                    npNoise.pNoise.g_Form.CalcDisplayNoise();
+                    Assert.Equal(3 * sd * 1000 / uCal.g_16BitResolution, double.Parse(label.Text), 0);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npNoise.pNoise.g_Form.Close();
+                    npNoise.pNoise.SetIni_SpatialColumnEnable(enable); npNoise.pNoise.SetIni_SpatialColumnNorm(norm);
+                    npNoise.pNoise.SetIni_StdDevNum(num); npNoise.pNoise.SetIni_Units(units);
+                    MIL.MbufPut(uImage.g_milFinalU16, final);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void L3LookupTableInvertsTheCalibrationCurveInterpolatedAtTheDetectorTemperature()
+        {
+            string ini = TempIni("[Fixed_L3Calibration]\r\nL0CalTemp0=20\r\nL0CalTemp1=30\r\nL0Norm0Coeff1=100\r\nL0Norm1Coeff1=200\r\n" +
+                                 "L0NormCurveSwitchTemp=100\r\nL0EIModeSwitchTemp=100\r\n");
+            int cycles = 0;
+            double det = 0;
+            try
+            {
+                p.Run(() =>
+                {
+                    cycles = pCalL3.g_CurrentSceneTransferCycles; det = uCal.g_DetTempAvgC;
+                    pCalL3.LoadINIFixed_CalL3(ini);
+                    pCalL3.AllocateMilBuffers();
+                    pCalL3.g_CurrentSceneTransferCycles = pCalL3.g_SceneTransferCyclesNorm;
+                    var lut = new ushort[65536];
+                    // counts of a scene temperature k (k = T * 100 - 18000) read 1 k at 20 C and 2 k at 30 C;
+                    // at 25 C 1.5 k, so the raw count -15000 is the scene k = -10000: 80 C with 0 C at 10000
+                    uCal.g_DetTempAvgC = 25;
+                    Assert.True(pCalL3.CreateCalLookupTable());
+                    MIL.MbufGet(pCalL3.g_milCalLookupTableL3, lut);
+                    Assert.Equal(18000, lut[-15000 + 32768]);
+                    Assert.Equal(8000, lut[-30000 + 32768]);
+                    // raw counts beyond the curve's end (80 C scene at the EI switch) keep the end value
+                    Assert.Equal(20000, lut[-5000 + 32768]);
+                    uCal.g_DetTempAvgC = 20;
+                    pCalL3.CreateCalLookupTable();
+                    MIL.MbufGet(pCalL3.g_milCalLookupTableL3, lut);
+                    Assert.Equal(13000, lut[-15000 + 32768]);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    pCalL3.FreeMILBuffers();
+                    pCalL3.g_milCalLookupTableL3 = pCalL3.g_milGrabS16 = pCalL3.g_milGrabU16 = MIL.M_NULL;
+                    pCalL3.LoadINIFixed_CalL3(Ixromex.nuINI.uINI.g_FixedSettingsFilename);
+                    pCalL3.g_CurrentSceneTransferCycles = cycles; uCal.g_DetTempAvgC = det;
+                });
+                File.Delete(ini);
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void LensCorrectionRampsFromTheCentreAndIsAddedToTheCalibratedImage()
+        {
+            ushort[] cal = null;
+            p.Run(() => cal = Get(uCal.g_milCalU16));
+            try
+            {
+                p.Run(() =>
+                {
+                    int W = uCal.g_ImageSizeX;
+                    npLensCorrect.pLensCorrect.AllocateMilBuffers();
+                    npLensCorrect.pLensCorrect.g_CenterRadiusEnd = 200;
+                    npLensCorrect.pLensCorrect.g_CenterCorrection = 1;      // 1 K at the centre circle's edge
+                    npLensCorrect.pLensCorrect.g_RadialCorrection = 0;
+                    npLensCorrect.pLensCorrect.g_EdgeWidth = 40; npLensCorrect.pLensCorrect.g_EdgeHeight = 40;
+                    npLensCorrect.pLensCorrect.g_EdgeCorrection = 0.001;     // too small to show, and no lens roll-off term
+                    npLensCorrect.pLensCorrect.g_CornerRadiusStart = 360; npLensCorrect.pLensCorrect.g_CornerCorrection = 0;
+                    npLensCorrect.pLensCorrect.CalcCorrection();
+                    MIL.MbufClear(uCal.g_milCalU16, 10000);
+                    npLensCorrect.pLensCorrect.ApplyCorrection();
+                    ushort[] c = Get(uCal.g_milCalU16);
+                    // centre 0, 99.5 pixels out half of 1 K (50 counts), outside the circle and in the corner the full 100
+                    Assert.Equal(new ushort[] { 10000, 10050, 10100, 10100 }, new[] { c[239 * W + 319], c[239 * W + 419], c[239 * W + 539], c[0] });
+                    npLensCorrect.pLensCorrect.ClearCorrection();
+                    MIL.MbufClear(uCal.g_milCalU16, 10000);
+                    npLensCorrect.pLensCorrect.ApplyCorrection();
+                    Assert.True(Get(uCal.g_milCalU16).All(v => v == 10000));
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npLensCorrect.pLensCorrect.FreeMILBuffers();
+                    npLensCorrect.pLensCorrect.g_milCorrectionS16 = MIL.M_NULL;
+                    MIL.MbufPut(uCal.g_milCalU16, cal);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void PerformanceWindowShowsTheImageProcessingTimeUntilFrozen()
+        {
+            p.Run(() => npPerformance.pPerformance.Showform(uMain.VUi));
+            try
+            {
+                p.Run(() =>
+                {
+                    var label = npPerformance.pPerformance.g_Form.Controls.Find("lblProcessImage", true)[0];
+                    npPerformance.pPerformance.EnableAll(true);
+                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
+                    double ms = double.Parse(label.Text);
+                    Assert.True(ms > 0 && ms < 10000);
+                    Assert.Equal(npPerformance.pPerformance.g_ProcessImage.ToString("0.000"), label.Text);
+                    npPerformance.pPerformance.g_FreezeUpdates = true;
+                    label.Text = "frozen";
+                    uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
+                    Assert.Equal("frozen", label.Text);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npPerformance.pPerformance.g_FreezeUpdates = false;
+                    npPerformance.pPerformance.EnableAll(false);
+                    npPerformance.pPerformance.ClearInfo();
+                    npPerformance.pPerformance.g_Form.Close();
+                });
+            }
+            Assert.Empty(p.TakeMessages());
         }
     }
 }
