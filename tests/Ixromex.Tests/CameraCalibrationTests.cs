@@ -425,6 +425,49 @@ namespace Ixromex.Tests
             }
             Assert.Empty(p.TakeMessages());
         }
+
+        [Fact]
+        public void NetworkAddressesTypedInTheWindowAreKeptAsTwelveDigitsAndMalformedOnesAreRefused()
+        {
+            long camera = 0, gateway = 0;
+            string log = "";
+            p.Run(() => { camera = npNetwork.pNetwork.g_Network_CameraIPAddress; gateway = npNetwork.pNetwork.g_Network_Gateway; npNetwork.pNetwork.Showform(uMain.VUi); });
+            string ini = Path.Combine(Path.GetTempPath(), "ixr_net_" + Guid.NewGuid().ToString("N") + ".ini");
+            try
+            {
+                p.Run(() =>
+                {
+                    var f = npNetwork.pNetwork.g_Form;
+                    var box = (System.Windows.Forms.MaskedTextBox)f.Controls.Find("mtbCameraIpAddress", true)[0];
+                    var gate = (System.Windows.Forms.MaskedTextBox)f.Controls.Find("mtbGateway", true)[0];
+                    var lostFocus = typeof(System.Windows.Forms.Control).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    box.Text = "192.168.001.020";
+                    lostFocus.Invoke(box, new object[] { EventArgs.Empty });
+                    Assert.Equal(192168001020L, npNetwork.pNetwork.g_Network_CameraIPAddress);
+                    // a small address is shown with its leading zeros
+                    npNetwork.pNetwork.SetIni_CameraGateway(10000001);
+                    Assert.Equal("000.010.000.001", gate.Text);
+                    // saved and read back through the settings file
+                    npNetwork.pNetwork.SaveINI(ini);
+                    npNetwork.pNetwork.SetIni_CameraIPAddress(1);
+                    npNetwork.pNetwork.LoadINI(ini);
+                    Assert.Equal(192168001020L, npNetwork.pNetwork.g_Network_CameraIPAddress);
+                    box.Text = "10.1.2";
+                    lostFocus.Invoke(box, new object[] { EventArgs.Empty });
+                    Assert.Equal(192168001020L, npNetwork.pNetwork.g_Network_CameraIPAddress);
+                });
+                Assert.Contains(p.TakeMessages(), m => m.StartsWith("The Camera IP Address:") && m.Contains("is not in the correct format."));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npNetwork.pNetwork.g_Form.Close();
+                    npNetwork.pNetwork.SetIni_CameraIPAddress(camera); npNetwork.pNetwork.SetIni_CameraGateway(gateway);
+                });
+                File.Delete(ini);
+            }
+        }
     }
 
     [Collection("Program")]
