@@ -168,12 +168,15 @@ namespace Ixromex.Tests
             string devices = Environment.GetEnvironmentVariable("FTD3XX_DEVICES"), desc = null;
             uint timeout = 0;
             int detTemps = 0;
+            string serNum = "";
+            var serNumStatus = npCamSetup.pCamSetup.E_SerNumStatus.notRead_;
             p.TakeMessages();
             try
             {
                 p.Run(() =>
                 {
                     desc = npCamSetup.pCamSetup.g_DeviceDescription; timeout = npCamSetup.pCamSetup.g_PipeTimeoutMs;
+                    serNum = npCamSetup.pCamSetup.g_CamCamSerNum; serNumStatus = npCamSetup.pCamSetup.g_CamSerNumStatus;
                     detTemps = npCalibration.pCalibration.g_NucNumDetTemps[0, 0];
                     uCal.g_Core = uCal.E_Core.Pico640;
                     npCamSetup.pCamSetup.SetIni_DeviceDescription(bridge);
@@ -230,6 +233,7 @@ namespace Ixromex.Tests
                     npCamSetup.pCamSetup.SetIni_DeviceDescription(desc);
                     npCamSetup.pCamSetup.SetIni_PipeTimeoutMs(timeout);
                     npCamSetup.pCamSetup.g_SensorInitialized = false;
+                    npCamSetup.pCamSetup.g_CamCamSerNum = serNum; npCamSetup.pCamSetup.g_CamSerNumStatus = serNumStatus;
                     uCal.g_Core = uCal.E_Core.none_;
                 });
                 Environment.SetEnvironmentVariable("FTD3XX_DEVICES", devices);
@@ -369,6 +373,7 @@ namespace Ixromex.Tests
         public void VideoCameraOnUsb3IsListedCapturesChangingFramesAndKeepsExposureInItsLimits()
         {
             var type = npVidUi.pVidUi.g_GeniType;
+            var geniSettings = new StaticsKept(new[] { typeof(npVidGeni.pVidGeni) });
             int index = 0;
             double exposure = 0;
             p.Run(() =>
@@ -421,6 +426,7 @@ namespace Ixromex.Tests
                     nuGenicam.uGenicam.g_SystemAllocated_USB3 = false;
                     nuGenicam.uGenicam.g_DigitizerList_Vid = null;
                     npVidUi.pVidUi.g_GeniType = type; npVidUi.pVidUi.g_GeniIndex = index; npVidGeni.pVidGeni.g_ExposureTime = exposure;
+                    geniSettings.Dispose();
                 });
             }
             Assert.Empty(p.TakeMessages());
