@@ -252,6 +252,8 @@ namespace Matrox.MatroxImagingLibrary
             int es = et == typeof(MIL_INT) || et == typeof(MIL_ID) ? 8 : Marshal.SizeOf(et);
             bool fl = et == typeof(float) || et == typeof(double);
             long n = count >= 0 ? Math.Min(count, a.Length) : a.Length;
+            // A byte array on a wider buffer holds the pixels' own bytes (files, raw images).
+            if (es == 1 && b.Esz > 1) { es = b.Esz; fl = b.Flt; n = Math.Min(n, a.Length / es); }
             GCHandle gh = GCHandle.Alloc(a, GCHandleType.Pinned);
             try
             {

@@ -2524,7 +2524,7 @@ namespace Ixromex.nuImage
         /// <summary>
         /// Writes the final image as temperatures in degrees, (v - g_16Bit0) / g_16BitResolution.
         /// The .txt form is tab-separated with two decimal places, one row per line and no trailing
-        /// newline. An existing file is deleted first.
+        /// newline; the .imb form has one float per pixel. An existing file is deleted first.
         /// </summary>
         public static bool ExportTempArray(string filename_)
         {
@@ -2597,7 +2597,7 @@ namespace Ixromex.nuImage
                         for (iCol = 0; iCol < (int)sizeX; iCol++)
                         {
                             metricTemp = unchecked((data[iRow, iCol] - nuCal.uCal.g_16Bit0) / (double)nuCal.uCal.g_16BitResolution);
-                            bw.Write(Convert.ToUInt16(20000)); //byte array for activescreen - 200deg
+                            bw.Write(Convert.ToSingle(metricTemp));
                         }
                     }
                     bw.Close();
@@ -2702,7 +2702,7 @@ namespace Ixromex.nuImage
         public static bool ExportEmittanceArray(string filename_)
         {
             Cursor oldCursor = null;
-            short[,] data = null;
+            ushort[,] data = null;
             FileStream f = null;
             TextWriter w = null;
             BinaryWriter bw = null;
@@ -2735,7 +2735,7 @@ namespace Ixromex.nuImage
 
                 MIL.MbufInquire(g_milFinalU16, MIL.M_SIZE_X, ref sizeX);
                 MIL.MbufInquire(g_milFinalU16, MIL.M_SIZE_Y, ref sizeY);
-                data = new short[(long)sizeY, (long)sizeX];
+                data = new ushort[(long)sizeY, (long)sizeX];
                 MIL.MbufGet(g_milFinalU16, data);
 
                 string imbExt = Path.GetExtension(filename_);

@@ -203,7 +203,9 @@ namespace Ixromex.nvImageFolder
 						// The index of each image in imlThumbnails, in list_ThumbnailFilenames and
 						// in the list item's image index must stay the same. btnOpen_Click looks
 						// up the file by the selected item's index.
-						imlThumbnails.Images.Add(Bitmap.FromFile(fi));
+						// Read through a stream, so the picture is found by the same file name as the
+						// program's other files and the file is not held open.
+						imlThumbnails.Images.Add(Image.FromStream(new MemoryStream(File.ReadAllBytes(fi))));
 
 						list_ThumbnailFilenames.Add(fi);
 
