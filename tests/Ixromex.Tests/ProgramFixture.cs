@@ -35,6 +35,7 @@ namespace Ixromex.Tests
                     Thread.Sleep(20);
                     vMsgBox box = pMsgBox.g_Form;
                     if (box == null || !box.IsHandleCreated || !box.Visible) continue;
+                    bool answered = false;
                     try
                     {
                         box.Invoke((Action)(() =>
@@ -43,9 +44,12 @@ namespace Ixromex.Tests
                             lock (Messages) Messages.Add(pMsgBox.g_Message);
                             pMsgBox.g_Return = Reply;
                             box.Close();
+                            answered = true;
                         }));
                     }
                     catch (Exception) { }
+                    // the box stays visible until its modal loop ends: answer it once
+                    for (int i = 0; answered && i < 100 && box.Visible; i++) Thread.Sleep(20);
                 }
             });
             answer.IsBackground = true;

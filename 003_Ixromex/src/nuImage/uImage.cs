@@ -1585,12 +1585,13 @@ namespace Ixromex.nuImage
         /// <summary>
         /// Sizes the rate history to ProcessRateAveraging × FrameRate samples. For example, 2 × 30
         /// = 60 samples, about two seconds of frames. Call this again after either value changes.
+        /// Without a camera (frame rate 0) one sample is kept, so a played sequence shows its rate.
         /// </summary>
         public static void ResetProcessRate()
         {
             try
             {
-                g_ProcRateHistory = new double[npCamOperation.pCamOperation.g_ProcessRateAveraging * nuCal.uCal.g_FrameRate];
+                g_ProcRateHistory = new double[Math.Max(1, npCamOperation.pCamOperation.g_ProcessRateAveraging * nuCal.uCal.g_FrameRate)];
                 p_ProcRatePopulated = false;
             }
             catch (Exception ex)

@@ -458,7 +458,7 @@ namespace Ixromex.nvSeqMovie
             try //--------------------------------- try ---------------------------------------
             {
                 // AddExtension appends this when the user types no extension.
-                extension = "mp4";
+                extension = "avi";
 
                 //no image files have been recorded ->
                 if (uSeq.List_milSeqU16.Count == 0)
@@ -516,7 +516,7 @@ namespace Ixromex.nvSeqMovie
 
                 if (sveSaveDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) //user hit OK ->
                 {
-                    // The comparison ignores case, so ".MP4" is accepted. Any other extension is
+                    // The comparison ignores case, so ".AVI" is accepted. Any other extension is
                     // rejected, and the earlier file name is kept.
                     if (string.Equals(Path.GetExtension(sveSaveDlg.FileName), 
                                       "." + extension, 
