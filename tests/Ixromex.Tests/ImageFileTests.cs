@@ -10,6 +10,7 @@ using Ixromex.npImageFolder;
 using Ixromex.npUserPref;
 using Ixromex.nuCal;
 using Ixromex.nuExport;
+using Ixromex.nuGraphics;
 using Ixromex.nuImage;
 using Ixromex.nuPalette;
 using Ixromex.nuUtility;
@@ -116,6 +117,41 @@ namespace Ixromex.Tests
             string[] xy = label.Substring(label.IndexOf('(') + 1).TrimEnd(')').Split(',');
             ushort v = pic[int.Parse(xy[1]), int.Parse(xy[0])];
             Assert.StartsWith(p.Run(() => Temp(v)) + " (", label);
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void RegionDrawnOnAnOpenedImageShowsTheAreaMaxMinAndMeanOfItsPixels()
+        {
+            string file = Path.Combine(dir, "reg.oimg");
+            ushort[,] pic = p.Run(() => Pattern(0));
+            pic[85, 104] = 40000;   // 300 C
+            pic[97, 117] = 10500;   // 5 C
+            Show(pic);
+            Assert.Equal(0, p.Run(() => uGraphics.g_NumRegions));
+            try
+            {
+                string[] row = p.Run(() =>
+                {
+                    Save(file);
+                    MIL.MbufClear(uImage.g_milAbsU16, 0);
+                    Open(file, false);
+                    // a 20 x 20 rectangle around (110, 90), as the API and the drawing tool make it
+                    uGraphics.CreateRegion(3, 110, 90, 20, 20);
+                    DataGridView grid = (DataGridView)Find(uMain.VUi, "dgvDataGrid");
+                    return grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText + "=" + grid.Rows[0].Cells[c.Index].Value).ToArray();
+                });
+                double sum = 0;
+                for (int y = 80; y <= 100; y++) for (int x = 100; x <= 120; x++) sum += pic[y, x];
+                Assert.Contains("Area=441", row);
+                Assert.Contains("Max=300.00", row);
+                Assert.Contains("Min=5.00", row);
+                Assert.Contains("Mean=" + ((sum / 441 - 10000) / 100).ToString("0.00"), row);
+            }
+            finally
+            {
+                p.Run(() => uGraphics.DeleteAllRegions(true));
+            }
             Assert.Empty(p.TakeMessages());
         }
 
@@ -253,8 +289,7 @@ namespace Ixromex.Tests
                 p.Run(() =>
                 {
                     pImageFolder.g_Form.PopulateThumbnails();
-                    list.Items[1].Selected = true;
-                    list.Items[0].Selected = false;
+                    foreach (ListViewItem item in list.Items) item.Selected = item.Text == "c.jpg";
                     ((Button)Find(pImageFolder.g_Form, "btnOpen")).PerformClick();
                 });
                 Assert.Contains("not associated", Assert.Single(p.TakeMessages()));
