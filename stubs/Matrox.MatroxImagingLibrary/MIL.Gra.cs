@@ -75,7 +75,8 @@ namespace Matrox.MatroxImagingLibrary
         public int DragHandle = -1;
         public double DX0, DY0;
         public bool Moved;
-        public long State { get { return Draft != null || Pend != 0 ? MIL.M_INTERACTIVE_MODE_BAND : Drag != null ? MIL.M_INTERACTIVE_DRAG : MIL.M_IDLE; } }
+        // A list armed by MgraInteractive is not idle, but it is banding only once the drawing has begun.
+        public long State { get { return Draft != null ? MIL.M_INTERACTIVE_MODE_BAND : Pend != 0 ? MIL.M_PREPARING : Drag != null ? MIL.M_INTERACTIVE_DRAG : MIL.M_IDLE; } }
         public double C(long k, double def) { double v; return Ctl.TryGetValue(k, out v) ? v : def; }
     }
 
@@ -300,8 +301,11 @@ namespace Matrox.MatroxImagingLibrary
             if (!(o is GraList) && !(o is Buf)) { Err("MgraCopy", "Invalid destination identifier."); return; }
             bool move = (op & M_MOVE) != 0;
             List<Gr> gs = new List<Gr>();
+            int at0 = insert >= M_GRAPHIC_INDEX(0) && insert < M_GRAPHIC_INDEX(0) + 0x1000000 ? (int)(insert - M_GRAPHIC_INDEX(0)) : -1;
+            Gr anchor = null;
             lock (s)
             {
+                if (o == s && at0 >= 0 && at0 < s.G.Count) anchor = s.G[at0];
                 Array a = srcIdx as Array;
                 if (a != null)
                     for (int i = 0; i < a.Length && (n == M_ALL || i < n); i++)
@@ -317,7 +321,10 @@ namespace Matrox.MatroxImagingLibrary
             GraList d = (GraList)o;
             lock (d)
             {
-                int at = insert >= M_GRAPHIC_INDEX(0) && insert < M_GRAPHIC_INDEX(0) + 0x1000000 ? (int)(insert - M_GRAPHIC_INDEX(0)) : d.G.Count;
+                // Within a list the graphics go before the graphic that was at index n before the
+                // move; from another list they go before graphic n, and at the end for index 0 (the
+                // program appends whole lists and pastes that way) or past the end.
+                int at = d == s ? (anchor == null ? d.G.Count : gs.Contains(anchor) ? at0 : d.G.IndexOf(anchor)) : at0 > 0 ? at0 : d.G.Count;
                 at = Math.Max(0, Math.Min(d.G.Count, at));
                 foreach (Gr g in gs) { if (!move || d != s) { g.Label = d.NextLabel++; g.Sel = false; } }
                 d.G.InsertRange(at, gs);
@@ -378,16 +385,42 @@ namespace Matrox.MatroxImagingLibrary
             return bm;
         }
 
-        internal static unsafe bool[] Rasterize(GraList l, int w, int h)
+        // A region holds the pixels of each outline, drawn from vertex to vertex, and the pixels
+        // whose centres lie inside each closed shape; pixel centres sit on integer coordinates.
+        internal static bool[] Rasterize(GraList l, int w, int h)
         {
             List<Gr> gs;
             lock (l) gs = new List<Gr>(l.G);
             bool[] m = new bool[w * h];
-            using (Bitmap bm = Mask(gs, w, h, true))
+            Action<double, double> set = (x, y) =>
             {
-                BitmapData bd = bm.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-                for (int y = 0; y < h; y++) { byte* row = (byte*)bd.Scan0 + y * bd.Stride; for (int x = 0; x < w; x++) m[y * w + x] = row[4 * x + 3] > 127; }
-                bm.UnlockBits(bd);
+                int ix = (int)Math.Floor(x + 0.5), iy = (int)Math.Floor(y + 0.5);
+                if (ix >= 0 && iy >= 0 && ix < w && iy < h) m[iy * w + ix] = true;
+            };
+            foreach (Gr g in gs)
+            {
+                if (g.Type == Gr.TEXT) continue;
+                List<PointD> p = g.Pts();
+                bool closed = g.Closed && p.Count > 2;
+                set(p[0].X, p[0].Y);
+                for (int i = 0; i < (closed ? p.Count : p.Count - 1); i++)
+                {
+                    PointD a = p[i], b = p[(i + 1) % p.Count];
+                    int n = Math.Max(1, (int)Math.Ceiling(Math.Max(Math.Abs(b.X - a.X), Math.Abs(b.Y - a.Y))));
+                    for (int t = 1; t <= n; t++) set(a.X + (b.X - a.X) * t / n, a.Y + (b.Y - a.Y) * t / n);
+                }
+                if (!closed) continue;
+                double y0 = double.MaxValue, y1 = double.MinValue;
+                foreach (PointD q in p) { y0 = Math.Min(y0, q.Y); y1 = Math.Max(y1, q.Y); }
+                for (int y = Math.Max(0, (int)Math.Ceiling(y0)); y <= Math.Min(h - 1, (int)Math.Floor(y1)); y++)
+                {
+                    List<double> xs = new List<double>();
+                    for (int i = 0, j = p.Count - 1; i < p.Count; j = i++)
+                        if ((p[i].Y > y) != (p[j].Y > y)) xs.Add((p[j].X - p[i].X) * (y - p[i].Y) / (p[j].Y - p[i].Y) + p[i].X);
+                    xs.Sort();
+                    for (int k = 0; k + 1 < xs.Count; k += 2)
+                        for (int x = Math.Max(0, (int)Math.Ceiling(xs[k])); x <= Math.Min(w - 1, (int)Math.Floor(xs[k + 1])); x++) m[y * w + x] = true;
+                }
             }
             return m;
         }

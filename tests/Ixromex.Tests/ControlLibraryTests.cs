@@ -8,6 +8,9 @@ using Xunit;
 
 namespace Ixromex.Tests
 {
+    // In the program's collection, so that the program's window thread is the first to use Windows
+    // Forms: under Mono the first thread to do so receives every later await continuation.
+    [Collection("Program")]
     public class ControlLibraryTests
     {
         class MenuStripProbe : cusMenuStrip

@@ -653,8 +653,9 @@ namespace Ixromex.nvUi
 
 				if (eventArgs.Button == MouseButtons.Left)
 				{
-                    // Get the current top position of the min slider image.
-                    Top = picSliderLow.Top + (eventArgs.Y - p_SliderLowMouseDownY);
+                    // The min slider's top edge sits one pixel above its value's position (see
+                    // MoveSliderLowValue), so that pixel is added back.
+                    Top = picSliderLow.Top + 1 + (eventArgs.Y - p_SliderLowMouseDownY);
 
                     // Calculate temperature from pixel location.
                     newTempC = nuUtility.uUtility.CurrUnitsToMetric_Temp(p_SliderScale.CalcScaleValueAtContainerLocY(picSliderScale, Top));
