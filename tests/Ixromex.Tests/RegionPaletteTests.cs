@@ -342,6 +342,19 @@ namespace Ixromex.Tests
             // the other region keeps its own settings
             Assert.Equal(new[] { pRegSettings.g_DefName, pRegSettings.g_DefHighLimAbs.ToString("0.0") }, p.Run(() => new[] { Convert.ToString(grid.Rows[1].Cells[1].Value), Convert.ToString(grid.Rows[1].Cells[2].Value) }));
             Assert.Equal(pRegSettings.E_StatResult.none, pRegSettings.g_TestResult[1]);
+
+            // in Fahrenheit a subtraction limit is a difference: 9 F is 5 C, and shows as 9 again
+            NumericUpDown highSub = Field<NumericUpDown>(form, "nudHighLimitSub");
+            try
+            {
+                p.Run(() => { npUserPref.pUserPref.SetIni_Units(npUserPref.pUserPref.E_Units.english, false); highSub.Value = 9m; });
+                Assert.Equal(5.0, pRegSettings.g_HighLimSubC[0], 6);
+                p.Run(() => { pRegSettings.SetIni_vRegionSettings(); Assert.Equal(9m, highSub.Value); });
+            }
+            finally
+            {
+                p.Run(() => npUserPref.pUserPref.SetIni_Units(npUserPref.pUserPref.E_Units.metric, false));
+            }
             Assert.Empty(p.TakeMessages());
         }
 
@@ -483,6 +496,17 @@ namespace Ixromex.Tests
             // 10 pixels down lowers the low slider by 10 pixels' worth, 10 up raises the high one
             Assert.Equal(held[0] - 10 * perPixel, drag(low, 10)[0], 1);
             Assert.Equal(held[1] + 10 * perPixel, drag(high, -10)[1], 1);
+
+            // a wheel step over the upper half of the image moves the high slider, over the lower
+            // half the low one, by 2% of the 100 C scale
+            double[] before = { uPalette.g_AbsMinC, uPalette.g_AbsMaxC };
+            p.Run(() =>
+            {
+                Panel d = Ui<Panel>("panDisplay");
+                uMain.VUi.PanDisplay_MouseWheel(null, new MouseEventArgs(MouseButtons.None, 0, d.Left + 50, d.Top + 50, 120));
+                uMain.VUi.PanDisplay_MouseWheel(null, new MouseEventArgs(MouseButtons.None, 0, d.Left + 50, d.Bottom - 50, -120));
+            });
+            Assert.Equal(new[] { before[0] - 2, before[1] + 2 }, new[] { Math.Round(uPalette.g_AbsMinC, 2), Math.Round(uPalette.g_AbsMaxC, 2) });
             Assert.Empty(p.TakeMessages());
         }
 

@@ -1674,11 +1674,11 @@ namespace Ixromex.npRegSettings
                     g_Form.InudHighLimitSub_Maximum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMaxTempC);
                     if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
-                        g_Form.InudHighLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_HighLimSubC[uGraphics.g_RegSelected]);
+                        g_Form.InudHighLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempDelta(g_HighLimSubC[uGraphics.g_RegSelected]);
                     }
                     else
                     {
-                        g_Form.InudHighLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_DefHighLimSub);
+                        g_Form.InudHighLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempDelta(g_DefHighLimSub);
                     }
                     g_Form.IlblDegreeLimHiSub_Text = uUtility.g_DegreeString;
                 }
@@ -1729,11 +1729,11 @@ namespace Ixromex.npRegSettings
                     g_Form.InudLowLimitSub_Maximum = (decimal)uUtility.MetricToCurrUnits_TempDelta(uCal.g_16BitMaxTempC);
                     if (uGraphics.g_RegSelected > uGraphics.GL_REGION_ID_NONE)
                     {
-                        g_Form.InudLowLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_LowLimSubC[uGraphics.g_RegSelected]);
+                        g_Form.InudLowLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempDelta(g_LowLimSubC[uGraphics.g_RegSelected]);
                     }
                     else
                     {
-                        g_Form.InudLowLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempNoSub(g_DefLowLimSub);
+                        g_Form.InudLowLimitSub_Value = (decimal)uUtility.MetricToCurrUnits_TempDelta(g_DefLowLimSub);
                     }
                     g_Form.IlblDegreeLimLoSub_Text = uUtility.g_DegreeString;
                 }

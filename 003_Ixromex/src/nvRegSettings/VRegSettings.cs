@@ -800,7 +800,7 @@ namespace Ixromex.nvRegSettings
 			}
 
 			// This passes false where the absolute limits pass true.
-			pRegSettings.SetIni_HighLimitSub(uUtility.MetricToCurrUnits_TempDelta(Convert.ToDouble(this.nudHighLimitSub.Value)), false);
+			pRegSettings.SetIni_HighLimitSub(uUtility.CurrUnitsToMetric_TempDelta(Convert.ToDouble(this.nudHighLimitSub.Value)), false);
 		}
 
 
@@ -839,7 +839,7 @@ namespace Ixromex.nvRegSettings
 				return;
 			}
 
-			pRegSettings.SetIni_LowLimitSub(uUtility.MetricToCurrUnits_TempDelta(Convert.ToDouble(this.nudLowLimitSub.Value)), false);
+			pRegSettings.SetIni_LowLimitSub(uUtility.CurrUnitsToMetric_TempDelta(Convert.ToDouble(this.nudLowLimitSub.Value)), false);
 		}
 
 
