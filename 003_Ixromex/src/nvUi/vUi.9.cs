@@ -102,6 +102,9 @@ namespace Ixromex.nvUi
                 SetupButtonVisibility();
                 SetupPanelVisibility();
                 SetupLabelVisibility();
+                // The Atom setup window works on the settings that only the Atom cores load.
+                mnuAtomSetup.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
+                                       uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
 
                 uPalette.SetMinMaxInputBoxRanges();
                 uPalette.CheckAndExpandSliderScaleRange();

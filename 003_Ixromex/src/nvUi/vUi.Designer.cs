@@ -132,6 +132,24 @@ namespace Ixromex.nvUi
             this.mnuHistogram = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStripChart = new System.Windows.Forms.ToolStripMenuItem();
             this.mnu3DView = new System.Windows.Forms.ToolStripMenuItem();
+            this.sepCamSetup = new System.Windows.Forms.ToolStripSeparator();
+            this.mnuCamSetup = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCamOperation = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuAtomSetup = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCalL3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCalibration = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCalStation = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPlanck = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuChangeLens = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLensCoef = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLensCorrect = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHiddenSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuNoise = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPerformance = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuJunction = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPemUi = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTestCode = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLicense = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEmiss = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEmissSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEmissTables = new System.Windows.Forms.ToolStripMenuItem();
@@ -1091,7 +1109,7 @@ namespace Ixromex.nvUi
             this.mnuOpenSettings, this.mnuSaveSettings, this.sepSaveStartupSettings, this.mnuSaveStartupSettings, this.sepUserPref,
             this.mnuUserPreferences, this.mnuPasswordProtection, this.mnuShortcuts, this.mnuLargeImageSize, this.mnuNetwork,
             this.sepShowMessages, this.mnuShowMessages, this.mnuShowMsgGeni, this.mnuStatus, this.sepBpr,
-            this.mnuBpr, this.mnuLensCal});
+            this.mnuBpr, this.mnuLensCal, this.sepCamSetup, this.mnuCamSetup, this.mnuCamOperation, this.mnuAtomSetup, this.mnuCalL3, this.mnuCalibration, this.mnuCalStation, this.mnuPlanck, this.mnuChangeLens, this.mnuLensCoef, this.mnuLensCorrect, this.mnuHiddenSettings});
             this.mnuSetup.Name = "mnuSetup";
             this.mnuSetup.Text = "Set&up";
             // 
@@ -1398,7 +1416,7 @@ namespace Ixromex.nvUi
             // mnuGraphs
             // 
             this.mnuGraphs.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuLineProfile, this.mnuHistogram, this.mnuStripChart, this.mnu3DView});
+            this.mnuLineProfile, this.mnuHistogram, this.mnuStripChart, this.mnu3DView, this.mnuNoise, this.mnuPerformance});
             this.mnuGraphs.Name = "mnuGraphs";
             this.mnuGraphs.Text = "&Graphs";
             // 
@@ -1509,7 +1527,7 @@ namespace Ixromex.nvUi
             // mnuTestTools
             // 
             this.mnuTestTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuOverlay, this.mnuImageMean});
+            this.mnuOverlay, this.mnuImageMean, this.mnuJunction, this.mnuPemUi, this.mnuTestCode});
             this.mnuTestTools.Name = "mnuTestTools";
             this.mnuTestTools.Text = "Test T&ools";
             // 
@@ -1598,11 +1616,117 @@ namespace Ixromex.nvUi
             this.mnuPrintPreviewViolation.Name = "mnuPrintPreviewViolation";
             this.mnuPrintPreviewViolation.Text = "Print Preview Violation";
             // 
+            // sepCamSetup
+            // 
+            this.sepCamSetup.Name = "sepCamSetup";
+            // 
+            // mnuCamSetup
+            // 
+            this.mnuCamSetup.Name = "mnuCamSetup";
+            this.mnuCamSetup.Text = "Camera Setup";
+            this.mnuCamSetup.Click += new System.EventHandler(this.mnuCamSetup_Click);
+            // 
+            // mnuCamOperation
+            // 
+            this.mnuCamOperation.Name = "mnuCamOperation";
+            this.mnuCamOperation.Text = "Camera Operation";
+            this.mnuCamOperation.Click += new System.EventHandler(this.mnuCamOperation_Click);
+            // 
+            // mnuAtomSetup
+            // 
+            this.mnuAtomSetup.Name = "mnuAtomSetup";
+            this.mnuAtomSetup.Text = "Atom Setup";
+            this.mnuAtomSetup.Click += new System.EventHandler(this.mnuAtomSetup_Click);
+            // 
+            // mnuCalL3
+            // 
+            this.mnuCalL3.Name = "mnuCalL3";
+            this.mnuCalL3.Text = "L3 Calibration";
+            this.mnuCalL3.Click += new System.EventHandler(this.mnuCalL3_Click);
+            // 
+            // mnuCalibration
+            // 
+            this.mnuCalibration.Name = "mnuCalibration";
+            this.mnuCalibration.Text = "Calibration";
+            this.mnuCalibration.Click += new System.EventHandler(this.mnuCalibration_Click);
+            // 
+            // mnuCalStation
+            // 
+            this.mnuCalStation.Name = "mnuCalStation";
+            this.mnuCalStation.Text = "Calibration Station";
+            this.mnuCalStation.Click += new System.EventHandler(this.mnuCalStation_Click);
+            // 
+            // mnuPlanck
+            // 
+            this.mnuPlanck.Name = "mnuPlanck";
+            this.mnuPlanck.Text = "Planck";
+            this.mnuPlanck.Click += new System.EventHandler(this.mnuPlanck_Click);
+            // 
+            // mnuChangeLens
+            // 
+            this.mnuChangeLens.Name = "mnuChangeLens";
+            this.mnuChangeLens.Text = "Change Lens";
+            this.mnuChangeLens.Click += new System.EventHandler(this.mnuChangeLens_Click);
+            // 
+            // mnuLensCoef
+            // 
+            this.mnuLensCoef.Name = "mnuLensCoef";
+            this.mnuLensCoef.Text = "Lens Coefficients";
+            this.mnuLensCoef.Click += new System.EventHandler(this.mnuLensCoef_Click);
+            // 
+            // mnuLensCorrect
+            // 
+            this.mnuLensCorrect.Name = "mnuLensCorrect";
+            this.mnuLensCorrect.Text = "Lens Correction";
+            this.mnuLensCorrect.Click += new System.EventHandler(this.mnuLensCorrect_Click);
+            // 
+            // mnuHiddenSettings
+            // 
+            this.mnuHiddenSettings.Name = "mnuHiddenSettings";
+            this.mnuHiddenSettings.Text = "Hidden Settings";
+            this.mnuHiddenSettings.Click += new System.EventHandler(this.mnuHiddenSettings_Click);
+            // 
+            // mnuNoise
+            // 
+            this.mnuNoise.Name = "mnuNoise";
+            this.mnuNoise.Text = "Noise";
+            this.mnuNoise.Click += new System.EventHandler(this.mnuNoise_Click);
+            // 
+            // mnuPerformance
+            // 
+            this.mnuPerformance.Name = "mnuPerformance";
+            this.mnuPerformance.Text = "Performance";
+            this.mnuPerformance.Click += new System.EventHandler(this.mnuPerformance_Click);
+            // 
+            // mnuJunction
+            // 
+            this.mnuJunction.Name = "mnuJunction";
+            this.mnuJunction.Text = "Junction";
+            this.mnuJunction.Click += new System.EventHandler(this.mnuJunction_Click);
+            // 
+            // mnuPemUi
+            // 
+            this.mnuPemUi.Name = "mnuPemUi";
+            this.mnuPemUi.Text = "Photon Emission";
+            this.mnuPemUi.Click += new System.EventHandler(this.mnuPemUi_Click);
+            // 
+            // mnuTestCode
+            // 
+            this.mnuTestCode.Name = "mnuTestCode";
+            this.mnuTestCode.Text = "Test Code";
+            this.mnuTestCode.Click += new System.EventHandler(this.mnuTestCode_Click);
+            // 
+            // mnuLicense
+            // 
+            this.mnuLicense.Name = "mnuLicense";
+            this.mnuLicense.Text = "License";
+            this.mnuLicense.Click += new System.EventHandler(this.mnuLicense_Click);
+            // 
             // mnuHelp
             // 
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuHelpContents, this.mnuHelpSearch, this.sepHelpSDK, this.mnuHelpApi, this.sepHelpAbout,
-            this.mnuAbout});
+            this.mnuAbout, this.mnuLicense});
             this.mnuHelp.Name = "mnuHelp";
             this.mnuHelp.Text = "&Help";
             // 
@@ -3042,6 +3166,24 @@ namespace Ixromex.nvUi
         }
 
         private System.Windows.Forms.ToolStripMenuItem mnu3DView;
+        private System.Windows.Forms.ToolStripSeparator sepCamSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuCamSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuCamOperation;
+        private System.Windows.Forms.ToolStripMenuItem mnuAtomSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuCalL3;
+        private System.Windows.Forms.ToolStripMenuItem mnuCalibration;
+        private System.Windows.Forms.ToolStripMenuItem mnuCalStation;
+        private System.Windows.Forms.ToolStripMenuItem mnuPlanck;
+        private System.Windows.Forms.ToolStripMenuItem mnuChangeLens;
+        private System.Windows.Forms.ToolStripMenuItem mnuLensCoef;
+        private System.Windows.Forms.ToolStripMenuItem mnuLensCorrect;
+        private System.Windows.Forms.ToolStripMenuItem mnuHiddenSettings;
+        private System.Windows.Forms.ToolStripMenuItem mnuNoise;
+        private System.Windows.Forms.ToolStripMenuItem mnuPerformance;
+        private System.Windows.Forms.ToolStripMenuItem mnuJunction;
+        private System.Windows.Forms.ToolStripMenuItem mnuPemUi;
+        private System.Windows.Forms.ToolStripMenuItem mnuTestCode;
+        private System.Windows.Forms.ToolStripMenuItem mnuLicense;
         private System.Windows.Forms.ToolStripButton btn3DView;
         private System.Windows.Forms.ToolStripButton btnCloseShutter;
         private System.Windows.Forms.ToolStripMenuItem cmsQuickCapture;
