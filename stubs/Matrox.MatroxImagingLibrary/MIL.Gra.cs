@@ -300,6 +300,10 @@ namespace Matrox.MatroxImagingLibrary
             if (!(o is GraList) && !(o is Buf)) { Err("MgraCopy", "Invalid destination identifier."); return; }
             bool move = (op & M_MOVE) != 0;
             List<Gr> gs = new List<Gr>();
+            GraList d0 = o as GraList;
+            // The insert position counts in the destination as it was before the copy; index 0
+            // appends (callers pass it to add after the regions or to move to the end).
+            int at = insert > M_GRAPHIC_INDEX(0) && insert < M_GRAPHIC_INDEX(0) + 0x1000000 ? (int)(insert - M_GRAPHIC_INDEX(0)) : int.MaxValue;
             lock (s)
             {
                 Array a = srcIdx as Array;
@@ -310,14 +314,13 @@ namespace Matrox.MatroxImagingLibrary
                         if (k >= 0 && k < s.G.Count) gs.Add(s.G[k]);
                     }
                 else gs.AddRange(n == M_ALL ? s.G : s.G.GetRange(0, (int)Math.Max(0, Math.Min(n, s.G.Count))));
-                if (move) foreach (Gr g in gs) s.G.Remove(g);
+                if (move) foreach (Gr g in gs) { if (d0 == s && s.G.IndexOf(g) < at) at--; s.G.Remove(g); }
                 else gs = gs.ConvertAll(g => g.Clone());
             }
             if (o is Buf) { Burn((Buf)o, gs); if (move) Changed(s); return; }
             GraList d = (GraList)o;
             lock (d)
             {
-                int at = insert >= M_GRAPHIC_INDEX(0) && insert < M_GRAPHIC_INDEX(0) + 0x1000000 ? (int)(insert - M_GRAPHIC_INDEX(0)) : d.G.Count;
                 at = Math.Max(0, Math.Min(d.G.Count, at));
                 foreach (Gr g in gs) { if (!move || d != s) { g.Label = d.NextLabel++; g.Sel = false; } }
                 d.G.InsertRange(at, gs);
