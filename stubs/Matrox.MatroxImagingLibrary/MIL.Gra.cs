@@ -235,7 +235,7 @@ namespace Matrox.MatroxImagingLibrary
                     case M_POSITION_Y: return g.Y[p];
                     case M_RECTANGLE_WIDTH: return g.W;
                     case M_RECTANGLE_HEIGHT: return g.H;
-                    case M_ANGLE: return g.Ang;
+                    case M_ANGLE: return g.Type == M_GRAPHIC_TYPE_LINE ? Math.Atan2(g.Y[0] - g.Y[g.Y.Length - 1], g.X[g.X.Length - 1] - g.X[0]) * 180 / Math.PI : g.Ang;
                     case M_RADIUS_X: return g.RX;
                     case M_RADIUS_Y: return g.RY;
                     case M_START_ANGLE: return g.SA;
