@@ -254,5 +254,210 @@ namespace Ixromex.Tests
             finally { p.Run(() => npMeasure.pMeasure.SetIni_PixelSize(savedSize)); }
             Assert.Empty(p.TakeMessages());
         }
+        [Fact]
+        public void StripChartPlotsTheChosenRegionStatisticAtThePlotRate()
+        {
+            var st = npStripChart.pStripChart.g_Form;
+            bool[] show = (bool[])npStripChart.pStripChart.g_ShowPlot.Clone();
+            int[] reg = (int[])npStripChart.pStripChart.g_Region.Clone();
+            var stat = (npStripChart.pStripChart.E_StripTestStat[])npStripChart.pStripChart.g_TestStat.Clone();
+            double rate = npStripChart.pStripChart.g_PlotRateHz;
+            try
+            {
+                p.Run(() =>
+                {
+                    Img.Load((x, y) => x >= 98 && x < 103 && y >= 98 && y < 102 ? 40.0 : x < 300 ? 25.0 : 20.0);
+                    uGraphics.CreateRegion(3, 100, 100, 20, 10);
+                    uGraphics.CreateRegion(3, 400, 300, 20, 10);
+                    npStripChart.pStripChart.SetStripPlotRate(Ixromex.nuSeq.uSeq.E_RecRateInd.fps1);
+                    var S = npStripChart.pStripChart.E_StripTestStat.max;
+                    npStripChart.pStripChart.SetIni_StripShowPlot(true, 0); npStripChart.pStripChart.SetIni_StripRegion(0, 0); npStripChart.pStripChart.SetIni_StripTestStat(S, 0);
+                    npStripChart.pStripChart.SetIni_StripShowPlot(true, 1); npStripChart.pStripChart.SetIni_StripRegion(1, 1); npStripChart.pStripChart.SetIni_StripTestStat(npStripChart.pStripChart.E_StripTestStat.mean, 1);
+                    npStripChart.pStripChart.SetIni_StripShowPlot(true, 2); npStripChart.pStripChart.SetIni_StripRegion(5, 2);
+                    npStripChart.pStripChart.SetIni_StripShowPlot(false, 3); npStripChart.pStripChart.SetIni_StripRegion(0, 3);
+                    npStripChart.pStripChart.Showform(uMain.VUi);
+                    Img.Call(npStripChart.pStripChart.g_Form, "btnPlot_Click", null, EventArgs.Empty);
+                    // what uImage does with each new frame while capturing
+                    npStripChart.pStripChart.g_Form.CalcAndGraphStripChart();
+                    npStripChart.pStripChart.g_Form.CalcAndGraphStripChart();   // too soon for 1/sec
+                });
+                Assert.True(npStripChart.pStripChart.g_Plotting);
+                Assert.Single(npStripChart.pStripChart.List_PlotXPts);
+                System.Threading.Thread.Sleep(1100);
+                p.Run(() =>
+                {
+                    Img.Load((x, y) => x >= 98 && x < 103 && y >= 98 && y < 102 ? 45.0 : x < 300 ? 25.0 : 22.0);
+                    npStripChart.pStripChart.g_Form.CalcAndGraphStripChart();
+                });
+                var P = npStripChart.pStripChart.List_PlotXPts;
+                Assert.Equal(2, P.Count);
+                Assert.InRange(P[1] - P[0], 1.0, 1.6);
+                Assert.Equal(new[] { 40.0, 45.0 }, npStripChart.pStripChart.List_PlotYPts0.Select(v => Math.Round(v, 6)));
+                Assert.Equal(new[] { 20.0, 22.0 }, npStripChart.pStripChart.List_PlotYPts1.Select(v => Math.Round(v, 6)));
+                Assert.Equal(new[] { 0.0, 0.0 }, npStripChart.pStripChart.List_PlotYPts2);
+                Assert.Equal(new[] { 0.0, 0.0 }, npStripChart.pStripChart.List_PlotYPts3);
+                var graph = p.Run(() => Img.Control<NationalInstruments.UI.WindowsForms.ScatterGraph>(npStripChart.pStripChart.g_Form, "scgStrip"));
+                Assert.Equal(new[] { 40.0, 45.0 }, p.Run(() => Img.Ys(graph.Plots[0])).Select(v => Math.Round(v, 6)));
+                Assert.Equal(P, p.Run(() => Img.Xs(graph.Plots[0])));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (npStripChart.pStripChart.g_Plotting) Img.Call(npStripChart.pStripChart.g_Form, "btnPlot_Click", null, EventArgs.Empty);
+                    Img.Call(npStripChart.pStripChart.g_Form, "clearStripChartLists");
+                    for (int i = 0; i < 4; i++)
+                    {
+                        npStripChart.pStripChart.SetIni_StripShowPlot(show[i], i);
+                        npStripChart.pStripChart.SetIni_StripRegion(reg[i], i);
+                        npStripChart.pStripChart.SetIni_StripTestStat(stat[i], i);
+                    }
+                    npStripChart.pStripChart.g_PlotRateHz = rate;
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void ImageMeanAveragesTheFramesAddedAndShowsTheMean()
+        {
+            try
+            {
+                p.Run(() =>
+                {
+                    npMean.pMean.Showform(uMain.VUi);
+                    Img.Call(npMean.pMean.g_Form, "btnShowAverage_Click", null, EventArgs.Empty);   // nothing added yet
+                    Img.Call(npMean.pMean.g_Form, "btnMean_Click", null, EventArgs.Empty);
+                    npMean.pMean.Reset();
+                });
+                Assert.Contains(p.TakeMessages(), m => m.Contains("No thermal images have been accumulated"));
+                Assert.True(npMean.pMean.g_MeanEnable);
+
+                // three frames as the capture pipeline hands them on, the second shown in real time
+                double[] t = { 20.0, 30.0, 31.0 };
+                for (int k = 0; k < 3; k++)
+                    p.Run(() =>
+                    {
+                        ushort[,] px = new ushort[uCal.g_ImageSizeY, uCal.g_ImageSizeX];
+                        for (int y = 0; y < uCal.g_ImageSizeY; y++)
+                            for (int x = 0; x < uCal.g_ImageSizeX; x++) px[y, x] = Img.Raw(t[k] + (x == 10 ? 3 * k : 0));
+                        MIL.MbufPut(uCal.g_milPostFlipU16, px);
+                        npMean.pMean.AddCapturedImageAndCalcMeanImage(k == 1, npMean.pMean.g_NumImages);
+                        if (k == 1) Assert.Equal(25.0, Img.TempC(Img.Get(uImage.g_milCaptureU16)[5, 5]), 6);
+                        npMean.pMean.g_Form.DisplayImageCount();
+                    });
+                Assert.Equal("3", p.Run(() => Img.Control<Label>(npMean.pMean.g_Form, "lblImageCount").Text));
+
+                p.Run(() => Img.Call(npMean.pMean.g_Form, "btnShowAverage_Click", null, EventArgs.Empty));
+                ushort[,] fin = p.Run(() => Img.Get(uImage.g_milFinalU16));
+                Assert.Equal(27.0, Img.TempC(fin[200, 200]), 6);
+                Assert.Equal(30.0, Img.TempC(fin[200, 10]), 6);
+
+                // reset asks first; cancel keeps the frames
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.cancel;
+                p.Run(() => Img.Call(npMean.pMean.g_Form, "btnReset_Click", null, EventArgs.Empty));
+                Assert.Equal(3, npMean.pMean.g_NumImages);
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok;
+                p.Run(() => Img.Call(npMean.pMean.g_Form, "btnReset_Click", null, EventArgs.Empty));
+                Assert.Equal(0, npMean.pMean.g_NumImages);
+                Assert.Equal("0", p.Run(() => Img.Control<Label>(npMean.pMean.g_Form, "lblImageCount").Text));
+            }
+            finally
+            {
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok;
+                p.Run(() => { if (npMean.pMean.g_MeanEnable) Img.Call(npMean.pMean.g_Form, "btnMean_Click", null, EventArgs.Empty); npMean.pMean.Reset(); });
+            }
+            p.TakeMessages();
+        }
+
+        [Fact]
+        public void ImageProcessingRemovesASinglePixelAndSmoothsAsItsKernelSays()
+        {
+            var nr = npImageProc.pImageProc.g_NoiseReduction;
+            bool sm = npImageProc.pImageProc.g_SmoothEnable;
+            var size = npImageProc.pImageProc.g_SmoothSize;
+            int strength = npImageProc.pImageProc.g_SmoothStrength;
+            try
+            {
+                p.Run(() =>
+                {
+                    npImageProc.pImageProc.SetIni_SmoothEnable(false);
+                    npImageProc.pImageProc.SetIni_NoiseReduction(npImageProc.pImageProc.E_NoiseReduction.none);
+                    Img.Load((x, y) => x == 200 && y == 200 ? 30.0 : 20.0);
+                    npImageProc.pImageProc.Showform(uMain.VUi);
+                    Img.Call(npImageProc.pImageProc.g_Form, "radNoise3x3Rect_Click", null, EventArgs.Empty);
+                });
+                ushort[,] fin = p.Run(() => Img.Get(uImage.g_milFinalU16));
+                Assert.Equal(Img.Raw(20.0), fin[200, 200]);
+
+                // median off, a 3 x 3 Gaussian of strength 1: sigma = 1 * 1 / 3
+                p.Run(() =>
+                {
+                    Img.Call(npImageProc.pImageProc.g_Form, "radNoiseNone_Click", null, EventArgs.Empty);
+                    var f = npImageProc.pImageProc.g_Form;
+                    Img.Control<ComboBox>(f, "cboSmoothSize").SelectedIndex = 0;
+                    Img.Call(f, "cboSmoothSize_SelectionChangeCommitted", null, EventArgs.Empty);
+                    Img.Control<NumericUpDown>(f, "nudSmoothStrength").Value = 1;
+                    Img.Call(f, "chkSmoothEnable_Click", null, EventArgs.Empty);
+                });
+                Assert.True(npImageProc.pImageProc.g_SmoothEnable);
+                fin = p.Run(() => Img.Get(uImage.g_milFinalU16));
+                double sigma = 1.0 / 3.0, sum = 0;
+                double[,] w = new double[3, 3];
+                for (int j = 0; j < 3; j++)
+                    for (int i = 0; i < 3; i++)
+                        sum += w[j, i] = Math.Max(1, Math.Round(255 * Math.Exp(-((i - 1) * (i - 1) + (j - 1) * (j - 1)) / (2 * sigma * sigma))));
+                double excess = 0, peak = Img.Raw(30.0) - Img.Raw(20.0);
+                for (int j = 0; j < 3; j++)
+                    for (int i = 0; i < 3; i++)
+                    {
+                        double got = fin[199 + j, 199 + i] - Img.Raw(20.0);
+                        Assert.InRange(got, Math.Floor(peak * w[j, i] / sum) - 1, Math.Ceiling(peak * w[j, i] / sum) + 1);
+                        excess += got;
+                    }
+                Assert.InRange(excess, peak - 9, peak);     // the kernel keeps the heat it spreads
+                Assert.Equal(Img.Raw(20.0), fin[200, 203]);
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npImageProc.pImageProc.SetIni_NoiseReduction(nr);
+                    npImageProc.pImageProc.SetIni_SmoothSize(size);
+                    npImageProc.pImageProc.SetIni_SmoothStrength(strength);
+                    npImageProc.pImageProc.SetIni_SmoothEnable(sm);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void ThreeDViewShadesTheSurfaceByTemperatureBetweenThePaletteLimits()
+        {
+            double lo = 0, hi = 0;
+            p.Run(() =>
+            {
+                lo = Ixromex.nuPalette.uPalette.g_AbsMinC; hi = Ixromex.nuPalette.uPalette.g_AbsMaxC;
+                double l = lo, h = hi;
+                Img.Load((x, y) => x < uCal.g_ImageSizeX / 2 ? h + 5 : l + (h - l) / 2);
+                np3D.p3D.Showform(uMain.VUi);
+            });
+            Assert.True(hi > lo);
+            System.Drawing.Bitmap bmp = p.Run(() => (System.Drawing.Bitmap)Img.Control<PictureBox>(np3D.p3D.g_Form, "picDisplay").Image.Clone());
+            var grays = new Dictionary<int, int>();
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                {
+                    var c = bmp.GetPixel(x, y);
+                    Assert.True(c.R == c.G && c.G == c.B);
+                    grays[c.R] = grays.TryGetValue(c.R, out int n) ? n + 1 : 1;
+                }
+            // the hot half is white (above the palette maximum), the other half mid-grey
+            int white = grays.TryGetValue(255, out int wn) ? wn : 0, mid = grays.TryGetValue(127, out int mn) ? mn : 0;
+            Assert.True(white > 1000 && mid > 1000, string.Join(" ", grays.OrderByDescending(k => k.Value).Take(6)));
+            Assert.InRange(white / (double)mid, 0.5, 2.0);
+            Assert.True(grays.Where(k => k.Key != 0 && k.Key != 255 && k.Key != 127).Sum(k => k.Value) < (white + mid) / 10);
+            Assert.Empty(p.TakeMessages());
+        }
     }
 }
