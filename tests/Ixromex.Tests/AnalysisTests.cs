@@ -459,5 +459,122 @@ namespace Ixromex.Tests
             Assert.True(grays.Where(k => k.Key != 0 && k.Key != 255 && k.Key != 127).Sum(k => k.Value) < (white + mid) / 10);
             Assert.Empty(p.TakeMessages());
         }
+        [Fact]
+        public void LensCoefficientsAreThePolynomialThroughTheCalibrationPoints()
+        {
+            var P = typeof(Ixromex.npLensCoef.pLensCoef);
+            int L = uCal.g_Lens, R = uCal.g_Range;
+            var pts = Ixromex.npLensCoef.pLensCoef.g_CalPtsC;
+            var savedPts = Enumerable.Range(0, Ixromex.npLensCoef.pLensCoef.NUM_CAL_PTS_MAX).Select(i => pts[L, R, i]).ToArray();
+            string[] coefNames = { "g_CalCurveCoef0", "g_CalCurveCoef1", "g_CalCurveCoef2", "g_CalCurveCoef3", "g_CalCurveCoef4", "g_CalCurveCoef5" };
+            Func<double[]> coefs = () => coefNames.Select(n => ((double[,])Img.Field(P, n))[L, R]).ToArray();
+            double[] savedCoefs = coefs();
+            int savedOrder = Ixromex.npLensCoef.pLensCoef.g_Order[L, R];
+            bool savedDone = Ixromex.npLensCoef.pLensCoef.g_CoefficientsCalculated[L, R];
+            try
+            {
+                p.Run(() =>
+                {
+                    for (int i = 0; i < savedPts.Length; i++) pts[L, R, i] = new Ixromex.npLensCoef.pLensCoef.S_CalPt(0, 0, false);
+                    // five points of target = 1.5 - 0.2 r + 0.004 r², in scattered slots
+                    int[] slot = { 0, 2, 5, 7, 9 };
+                    for (int k = 0; k < 5; k++)
+                    {
+                        double r = 20 + 10 * k;
+                        pts[L, R, slot[k]] = new Ixromex.npLensCoef.pLensCoef.S_CalPt(r, 1.5 - 0.2 * r + 0.004 * r * r, true);
+                    }
+                    foreach (string n in coefNames) ((double[,])Img.Field(P, n))[L, R] = 9;
+                    Ixromex.npLensCoef.pLensCoef.g_Order[L, R] = 2;
+                    Ixromex.npLensCoef.pLensCoef.CalcCurveCoefficients();
+                });
+                double[] c = coefs();
+                Assert.True(Ixromex.npLensCoef.pLensCoef.g_CoefficientsCalculated[L, R]);
+                Assert.Equal(1.5, c[0], 9);
+                Assert.Equal(-0.2, c[1], 9);
+                Assert.Equal(0.004, c[2], 9);
+                Assert.Equal(new double[] { 0, 0, 0 }, c.Skip(3));     // higher terms of an earlier fit are cleared
+
+                // an order the points cannot carry: no coefficients
+                p.Run(() => { Ixromex.npLensCoef.pLensCoef.g_Order[L, R] = 5; Ixromex.npLensCoef.pLensCoef.CalcCurveCoefficients(); });
+                Assert.False(Ixromex.npLensCoef.pLensCoef.g_CoefficientsCalculated[L, R]);
+                Assert.Equal(c, coefs());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    for (int i = 0; i < savedPts.Length; i++) pts[L, R, i] = savedPts[i];
+                    for (int k = 0; k < coefNames.Length; k++) ((double[,])Img.Field(P, coefNames[k]))[L, R] = savedCoefs[k];
+                    Ixromex.npLensCoef.pLensCoef.g_Order[L, R] = savedOrder;
+                    Ixromex.npLensCoef.pLensCoef.g_CoefficientsCalculated[L, R] = savedDone;
+                });
+            }
+        }
+
+        [Fact]
+        public void DetectorTemperatureTrendIsTheSlopeOfTheLineThroughTheReadings()
+        {
+            string slope = null, avg = null;
+            double mean = 0;
+            p.Run(() =>
+            {
+                var core = uCal.g_Core;
+                var q = Ixromex.nuCom.uCom.Que_FpaTempHistory.ToArray();
+                int readings = Ixromex.npCamOperation.pCamOperation.g_DetAvgReadings;
+                double changeK = Ixromex.npCamOperation.pCamOperation.g_DetProcessChangeK;
+                double interval = Ixromex.npAtomSetup.pAtomSetup.g_DetTempIntervalSec, maxChange = Ixromex.npAtomSetup.pAtomSetup.g_DetTempMaxChange, fpa = Ixromex.npAtomSetup.pAtomSetup.g_FpaTempC;
+                bool averaging = Ixromex.npAtomSetup.pAtomSetup.g_DetTempAveraging, touchup = uCal.g_TouchupEnable;
+                double prevNuc = uCal.g_PrevNucDetTempC, detAvg = uCal.g_DetTempAvgC;
+                System.Drawing.Color lensColor = uMain.VUi.IcboLens_BackColor, avgColor = uMain.VUi.IlblDetAvg_BackColor;
+                string[] labels = { "lblDetLive", "lblDetAvg", "lblDetSlope" };
+                string[] texts = labels.Select(n => Img.Control<ToolStripStatusLabel>(uMain.VUi, n).Text).ToArray();
+                try
+                {
+                    // a camera core that reports its detector temperature; no NUC change, no touchup
+                    uCal.g_Core = uCal.E_Core.Atom640_75_Sim;
+                    Ixromex.nuCom.uCom.Que_FpaTempHistory.Clear();
+                    Ixromex.npCamOperation.pCamOperation.g_DetAvgReadings = 10;
+                    Ixromex.npCamOperation.pCamOperation.g_DetProcessChangeK = 100;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempIntervalSec = 0.5;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempMaxChange = 100;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempAveraging = true;
+                    uCal.g_TouchupEnable = false;
+                    uCal.g_PrevNucDetTempC = 30;
+                    // readings every 0.5 s rising 0.002 °C each, with noise that the fit averages out
+                    double[] noise = { 0.0005, -0.001, 0.0005, 0.0005, -0.001, 0.0005 };
+                    for (int i = 0; i < 6; i++)
+                    {
+                        Ixromex.npAtomSetup.pAtomSetup.g_FpaTempC = 30 + 0.002 * i + noise[i];
+                        Ixromex.nuCom.uCom.ProcessDetectorTemp();
+                    }
+                    slope = Img.Control<ToolStripStatusLabel>(uMain.VUi, "lblDetSlope").Text;
+                    avg = Img.Control<ToolStripStatusLabel>(uMain.VUi, "lblDetAvg").Text;
+                    mean = uCal.g_DetTempAvgC;
+                }
+                finally
+                {
+                    uCal.g_Core = core;
+                    Ixromex.nuCom.uCom.Que_FpaTempHistory.Clear();
+                    foreach (double v in q) Ixromex.nuCom.uCom.Que_FpaTempHistory.Enqueue(v);
+                    Ixromex.npCamOperation.pCamOperation.g_DetAvgReadings = readings;
+                    Ixromex.npCamOperation.pCamOperation.g_DetProcessChangeK = changeK;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempIntervalSec = interval;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempMaxChange = maxChange;
+                    Ixromex.npAtomSetup.pAtomSetup.g_FpaTempC = fpa;
+                    Ixromex.npAtomSetup.pAtomSetup.g_DetTempAveraging = averaging;
+                    uCal.g_TouchupEnable = touchup;
+                    uCal.g_PrevNucDetTempC = prevNuc;
+                    uCal.g_DetTempAvgC = detAvg;
+                    uMain.VUi.IcboLens_BackColor = lensColor;
+                    uMain.VUi.IlblDetAvg_BackColor = avgColor;
+                    for (int k = 0; k < labels.Length; k++) Img.Control<ToolStripStatusLabel>(uMain.VUi, labels[k]).Text = texts[k];
+                }
+            });
+            // the noise has no trend, so the least-squares line rises 0.002 per reading: 0.004 per second
+            Assert.Equal("+0.00400", slope);
+            Assert.Equal(30.005, mean, 9);
+            Assert.StartsWith("30.0050", avg);
+            Assert.Empty(p.TakeMessages());
+        }
     }
 }
