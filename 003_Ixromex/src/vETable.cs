@@ -2524,8 +2524,8 @@ namespace Ixromex
 				//ignore if the code is changing the value
 				if (p_nudValueChangedByCode == true) return;
 
-				//save the new value to the inifile
-				npETable.pETable.SetIni_ControlTemp((double)nudControlTemp.Value);
+				//save the new value to the inifile, in metric like the value it shows
+				npETable.pETable.SetIni_ControlTemp(nuUtility.uUtility.CurrUnitsToMetric_TempNoSub((double)nudControlTemp.Value));
 			}
 			private void nudThreshold_MouseWheel(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 			{

@@ -71,20 +71,22 @@ namespace Ixromex.Tests
         public static double[] Ys(Plot plot) { lock (Field(plot, "Sync")) return ((List<double>)Field(plot, "Ys")).ToArray(); }
     }
 
-    [Collection("Program")]
-    public class AnalysisTests : IDisposable
+    /// <summary>
+    /// Keeps the program's image and closes the windows and regions a test opened.
+    /// </summary>
+    public abstract class ImageTests : IDisposable
     {
-        readonly ProgramFixture p;
+        protected readonly ProgramFixture p;
         readonly ushort[,] savedAbs;
 
-        public AnalysisTests(ProgramFixture p)
+        protected ImageTests(ProgramFixture p)
         {
             this.p = p;
             savedAbs = p.Run(() => Img.Get(uImage.g_milAbsU16));
             p.TakeMessages();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             p.Run(() =>
             {
@@ -97,12 +99,18 @@ namespace Ixromex.Tests
             p.TakeMessages();
         }
 
-        T Wait<T>(Func<T> get, Func<T, bool> done)
+        protected T Wait<T>(Func<T> get, Func<T, bool> done)
         {
             T v = default(T);
             for (int i = 0; i < 100; i++) { v = p.Run(get); if (done(v)) return v; p.Pump(50); }
             return v;
         }
+    }
+
+    [Collection("Program")]
+    public class AnalysisTests : ImageTests
+    {
+        public AnalysisTests(ProgramFixture p) : base(p) { }
 
         [Fact]
         public void HistogramOfARegionCountsItsPixelsAtTheirTemperatures()
@@ -575,6 +583,226 @@ namespace Ixromex.Tests
             Assert.Equal(30.005, mean, 9);
             Assert.StartsWith("30.0050", avg);
             Assert.Empty(p.TakeMessages());
+        }
+    }
+}
+
+namespace Ixromex.Tests
+{
+    using Ixromex.npESettings;
+    using Ixromex.npETable;
+
+    [Collection("Program")]
+    public class EmissivityTests : ImageTests
+    {
+        readonly double bkg, control, threshold;
+        readonly bool useCam;
+
+        public EmissivityTests(ProgramFixture p) : base(p)
+        {
+            bkg = pESettings.g_BackgroundTempC; useCam = pESettings.g_UseCameraTempForBackground;
+            control = pETable.g_ControlTemp; threshold = pETable.g_Threshold;
+        }
+
+        public override void Dispose()
+        {
+            p.Run(() =>
+            {
+                if (pETable.g_FLoaded) pETable.g_Form.Close();
+                pETable.g_Single1Exists = pETable.g_Single2Exists = pETable.g_DoubleExists = false;
+                pETable.g_ActiveTable = pETable.E_ActiveTable.none;
+                pETable.SetIni_ControlTemp(control);
+                pETable.SetIni_Threshold(threshold);
+                pESettings.SetIni_UseCameraTempForBackground(useCam);
+                pESettings.SetIni_BackgroundTemp(bkg);
+            });
+            base.Dispose();
+        }
+
+        // The radiance of a black body at tC, and the temperature of a radiance, as the tables use them.
+        static double Rad(double tC) { return 1.1911e8 / (Math.Pow(9.6, 5) * (Math.Exp(14388.0 / (9.6 * (tC + 273.16))) - 1)); }
+        static double TempOf(double r) { return 14388.0 / (9.6 * Math.Log(1.1911e8 / (Math.Pow(9.6, 5) * r) + 1)) - 273.16; }
+
+        // The temperature a body of emissivity e at tC seems to have in front of a background at bC.
+        static double Seen(double tC, double e, double bC) { return TempOf(e * Rad(tC) + (1 - e) * Rad(bC)); }
+
+        [Fact]
+        public void BackgroundTemperatureSetInTheWindowIsKeptSavedAndLoadedBack()
+        {
+            string ini = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_esettings_" + Guid.NewGuid().ToString("N") + ".ini");
+            try
+            {
+                p.Run(() =>
+                {
+                    pESettings.SetIni_UseCameraTempForBackground(false);
+                    pESettings.Showform(uMain.VUi);
+                    Img.Control<NumericUpDown>(pESettings.g_Form, "nudBackgroundTemp").Value = 30.5M;
+                    Img.Call(pESettings.g_Form, "chkUseCameraTemp_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(30.5, pESettings.g_BackgroundTempC);
+                Assert.True(pESettings.g_UseCameraTempForBackground);
+                Assert.True(p.Run(() => Img.Control<CheckBox>(pESettings.g_Form, "chkUseCameraTemp").Checked));
+
+                p.Run(() =>
+                {
+                    pESettings.SaveINI(ini);
+                    pESettings.g_Form.Close();
+                    pESettings.SetIni_BackgroundTemp(20);
+                    pESettings.SetIni_UseCameraTempForBackground(false);
+                    pESettings.LoadINI(ini);
+                    pESettings.Showform(uMain.VUi);
+                });
+                Assert.Equal(30.5, pESettings.g_BackgroundTempC);
+                Assert.True(pESettings.g_UseCameraTempForBackground);
+                Assert.Equal(30.5M, p.Run(() => Img.Control<NumericUpDown>(pESettings.g_Form, "nudBackgroundTemp").Value));
+
+                // held to -100 .. 2000 °C
+                p.Run(() => pESettings.SetIni_BackgroundTemp(2500));
+                Assert.Equal(2000, pESettings.g_BackgroundTempC);
+                p.Run(() => pESettings.SetIni_BackgroundTemp(-300));
+                Assert.Equal(-100, pESettings.g_BackgroundTempC);
+            }
+            finally { System.IO.File.Delete(ini); }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void BackgroundTemperatureCorrectsTheTemperatureOfARegionOfLowEmissivity()
+        {
+            double e = 0;
+            try
+            {
+                p.Run(() =>
+                {
+                    pESettings.SetIni_BackgroundTemp(25);
+                    uGraphics.CreateRegion(3, 100, 100, 20, 10);
+                    e = npRegSettings.pRegSettings.g_Emissivity[0];
+                    npRegSettings.pRegSettings.g_Emissivity[0] = 0.6;
+                    npRegSettings.pRegSettings.CalcAssignEmissLookup(0, 0.6, pESettings.g_BackgroundTempC);
+                    Img.Load((x, y) => Seen(60, 0.6, 25));
+                });
+                Assert.Equal(60, npRegSettings.pRegSettings.g_MaxC[0], 1);
+                // the same scene in front of a hotter background: the window's setting redoes the correction
+                p.Run(() =>
+                {
+                    pESettings.Showform(uMain.VUi);
+                    Img.Control<NumericUpDown>(pESettings.g_Form, "nudBackgroundTemp").Value = 40M;
+                    Img.Load((x, y) => Seen(60, 0.6, 40));
+                });
+                Assert.Equal(60, npRegSettings.pRegSettings.g_MaxC[0], 1);
+            }
+            finally { p.Run(() => npRegSettings.pRegSettings.g_Emissivity[0] = e); }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void SinglePointTableIsEachPixelsEmissivityAndCorrectsTheImage()
+        {
+            double half = Seen(50, 0.5, 25), faint = Seen(50, 0.05, 25);
+            p.Run(() =>
+            {
+                pESettings.SetIni_BackgroundTemp(25);
+                // a target at the control temperature: black on the left, half as emissive top
+                // right, a faint patch, and a part colder than the background
+                Img.Load((x, y) => x < 320 ? 50.0 : y < 200 ? half : y < 240 ? faint : 20.0);
+                pETable.Showform(uMain.VUi);
+                Img.Control<NumericUpDown>(pETable.g_Form, "nudControlTemp").Value = 50M;
+                Img.Control<NumericUpDown>(pETable.g_Form, "nudThreshold").Value = 0.1M;
+                Img.Call(pETable.g_Form, "btnCreateSingle1_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(50.0, pETable.g_ControlTemp);
+            Assert.True(pETable.g_Single1Exists);
+            Assert.Equal(pETable.E_ActiveTable.single1, pETable.g_ActiveTable);
+            ushort[,] table = p.Run(() => Img.Get(pETable.g_milSingle1U16));
+            Assert.Equal(1000, table[100, 100]);
+            Assert.InRange(table[100, 400], 495, 505);
+            Assert.Equal(1000, table[220, 400]);     // below the threshold: taken as black
+            Assert.Equal(1, table[300, 400]);        // colder than the background
+
+            // the active table corrects the image: the half-emissive part shows the control temperature
+            ushort[,] fin = p.Run(() => Img.Get(uImage.g_milFinalU16));
+            Assert.Equal(50.0, Img.TempC(fin[100, 100]), 1);
+            Assert.Equal(50.0, Img.TempC(fin[100, 400]), 1);
+            Assert.Equal(20.0, Img.TempC(fin[300, 400]), 1);
+
+            // in °F the window takes the control temperature in °F
+            var units = npUserPref.pUserPref.g_Units;
+            string deg = Ixromex.nuUtility.uUtility.g_DegreeString;
+            try
+            {
+                p.Run(() =>
+                {
+                    npUserPref.pUserPref.g_Units = npUserPref.pUserPref.E_Units.english;
+                    Ixromex.nuUtility.uUtility.g_DegreeString = "°F";
+                    pETable.SetIni_vETable();
+                });
+                Assert.Equal(122M, p.Run(() => Img.Control<NumericUpDown>(pETable.g_Form, "nudControlTemp").Value));
+                p.Run(() => Img.Control<NumericUpDown>(pETable.g_Form, "nudControlTemp").Value = 140M);
+                Assert.Equal(60.0, pETable.g_ControlTemp, 9);
+            }
+            finally
+            {
+                p.Run(() => { npUserPref.pUserPref.g_Units = units; Ixromex.nuUtility.uUtility.g_DegreeString = deg; pETable.SetIni_vETable(); });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void DoublePointTableIsTheEmissivityBetweenTwoControlTemperatures()
+        {
+            p.Run(() =>
+            {
+                pESettings.SetIni_BackgroundTemp(25);
+                pETable.Showform(uMain.VUi);
+                pETable.SetIni_Threshold(0.1);
+                foreach (var (t, button) in new[] { (50.0, "btnCreateSingle1_Click"), (80.0, "btnCreateSingle2_Click") })
+                {
+                    pETable.SetIni_ControlTemp(t);
+                    Img.Load((x, y) => x < 320 ? t : Seen(t, 0.4, 25));
+                    Img.Call(pETable.g_Form, button, null, EventArgs.Empty);
+                }
+                Img.Call(pETable.g_Form, "btnCreateDouble_Click", null, EventArgs.Empty);
+            });
+            Assert.True(pETable.g_DoubleExists);
+            Assert.Equal(pETable.E_ActiveTable.double_, pETable.g_ActiveTable);
+            Assert.Equal(new[] { 50.0, 80.0 }, new[] { pETable.g_DoubleTemp1, pETable.g_DoubleTemp2 });
+            ushort[,] table = p.Run(() => Img.Get(pETable.g_milDoubleU16));
+            Assert.InRange(table[100, 100], 995, 1000);
+            Assert.InRange(table[100, 400], 397, 403);
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void NoTableIsMadeOrUsedThatTheUserRefusesOrThatDoesNotExist()
+        {
+            try
+            {
+                p.Run(() =>
+                {
+                    pESettings.SetIni_BackgroundTemp(25);
+                    Img.Load((x, y) => 28.0);
+                    pETable.Showform(uMain.VUi);
+                    pETable.SetIni_ControlTemp(30);    // less than 10 °C above the background
+                });
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.cancel;
+                p.Run(() => Img.Call(pETable.g_Form, "btnCreateSingle1_Click", null, EventArgs.Empty));
+                Assert.Contains(p.TakeMessages(), m => m.Contains("at least 10°C higher than the background"));
+                Assert.False(pETable.g_Single1Exists);
+
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok;
+                p.Run(() =>
+                {
+                    Img.Call(pETable.g_Form, "radSingle2_Click", null, EventArgs.Empty);
+                    Img.Call(pETable.g_Form, "btnCreateDouble_Click", null, EventArgs.Empty);
+                });
+                var m2 = p.TakeMessages();
+                Assert.Contains(m2, m => m.Contains("The single point 2 table has not been created yet."));
+                Assert.Contains(m2, m => m.Contains("both single point 1 and single point 2 tables must first be created"));
+                Assert.Equal(pETable.E_ActiveTable.none, pETable.g_ActiveTable);
+                Assert.False(pETable.g_DoubleExists);
+                Assert.Equal(28.0, Img.TempC(p.Run(() => Img.Get(uImage.g_milFinalU16))[10, 10]), 6);
+            }
+            finally { p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok; }
         }
     }
 }
