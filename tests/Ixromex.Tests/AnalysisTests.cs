@@ -263,6 +263,80 @@ namespace Ixromex.Tests
             Assert.Empty(p.TakeMessages());
         }
         [Fact]
+        public void MeasureSettingsShowTheRectangleSidesWhileMeasuringAndAreSavedAndLoadedBack()
+        {
+            var M = typeof(Ixromex.npMeasSettings.pMeasSettings);
+            bool dims = Ixromex.npMeasSettings.pMeasSettings.g_ShowRectDims;
+            int radius = Ixromex.npMeasSettings.pMeasSettings.g_HotSpotRadius, legend = Ixromex.npMeasSettings.pMeasSettings.g_ScaleLegendWidth;
+            string ini = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_meas_" + Guid.NewGuid().ToString("N") + ".ini");
+            Func<List<double[]>> texts = () =>
+            {
+                var t = new List<double[]>();
+                MIL_INT n = 0, type = 0;
+                MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_LIST, MIL.M_DEFAULT, MIL.M_NUMBER_OF_GRAPHICS, ref n);
+                for (int i = 0; i < n; i++)
+                {
+                    double x = 0, y = 0;
+                    MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(i), MIL.M_DEFAULT, MIL.M_GRAPHIC_TYPE, ref type);
+                    MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(i), MIL.M_DEFAULT, MIL.M_POSITION_X, ref x);
+                    MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(i), MIL.M_DEFAULT, MIL.M_POSITION_Y, ref y);
+                    if (type == 1513) t.Add(new[] { x, y });
+                }
+                return t;
+            };
+            try
+            {
+                p.Run(() =>
+                {
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_ShowRectDims(false);
+                    Img.Load((x, y) => 25.0);
+                    uGraphics.CreateRegion(3, 200, 150, 40, 20);
+                    npMeasure.pMeasure.Showform(uMain.VUi);
+                    Ixromex.npMeasSettings.pMeasSettings.Showform(uMain.VUi);
+                });
+                int plain = p.Run(() => texts().Count);
+                p.Run(() => Img.Call(Ixromex.npMeasSettings.pMeasSettings.g_Form, "chkShowRectDims_Click", null, EventArgs.Empty));
+                var shown = p.Run(texts);
+                Assert.True(Ixromex.npMeasSettings.pMeasSettings.g_ShowRectDims);
+                Assert.Equal(plain + 2, shown.Count);
+                Assert.Contains(shown, t => t[0] == 200 && t[1] == 140);    // along the top side
+                Assert.Contains(shown, t => t[0] == 220 && t[1] == 150);    // along the right side
+                // not while the measure window is closed
+                p.Run(() => { npMeasure.pMeasure.g_Form.Close(); uGraphics.CreateAllGraphicsUI(uGraphics.E_FailSites.viewAll); });
+                Assert.Equal(plain, p.Run(() => texts().Count));
+
+                p.Run(() =>
+                {
+                    var f = Ixromex.npMeasSettings.pMeasSettings.g_Form;
+                    Img.Control<NumericUpDown>(f, "nudHotSpotRadius").Value = 35;
+                    Img.Control<NumericUpDown>(f, "nudScaleLegendWidth").Value = 64;
+                    Ixromex.npMeasSettings.pMeasSettings.SaveINI(ini);
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_ShowRectDims(false);
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_HotSpotRadius(1);
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_ScaleLegendWidth(2);
+                    Ixromex.npMeasSettings.pMeasSettings.LoadINI(ini);
+                });
+                Assert.Equal(new object[] { true, 35, 64 }, new object[] { Ixromex.npMeasSettings.pMeasSettings.g_ShowRectDims, Ixromex.npMeasSettings.pMeasSettings.g_HotSpotRadius, Ixromex.npMeasSettings.pMeasSettings.g_ScaleLegendWidth });
+
+                // a stored radius out of range gives the default
+                System.IO.File.WriteAllText(ini, "[MeasSettings]\r\nHotSpotRadius=500\r\nScaleLegendWidth=1\r\n");
+                p.Run(() => Ixromex.npMeasSettings.pMeasSettings.LoadINI(ini));
+                Assert.Equal(new[] { 20, 128 }, new[] { Ixromex.npMeasSettings.pMeasSettings.g_HotSpotRadius, Ixromex.npMeasSettings.pMeasSettings.g_ScaleLegendWidth });
+            }
+            finally
+            {
+                System.IO.File.Delete(ini);
+                p.Run(() =>
+                {
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_ShowRectDims(dims);
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_HotSpotRadius(radius);
+                    Ixromex.npMeasSettings.pMeasSettings.SetIni_ScaleLegendWidth(legend);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void StripChartPlotsTheChosenRegionStatisticAtThePlotRate()
         {
             var st = npStripChart.pStripChart.g_Form;
@@ -803,6 +877,267 @@ namespace Ixromex.Tests
                 Assert.Equal(28.0, Img.TempC(p.Run(() => Img.Get(uImage.g_milFinalU16))[10, 10]), 6);
             }
             finally { p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok; }
+        }
+    }
+}
+
+namespace Ixromex.Tests
+{
+    using System.Drawing;
+    using Ixromex.npOverManual;
+    using Ixromex.npOverSettings;
+    using Ixromex.npOverUi;
+
+    [Collection("Program")]
+    public class OverlayTests : ImageTests
+    {
+        readonly MIL_ID savedOverlay = MIL.M_NULL;
+        readonly bool savedMade;
+        readonly pOverSettings.E_MaxResolution savedRes;
+        readonly double[] savedManual;
+        readonly string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_overlay_" + Guid.NewGuid().ToString("N"));
+
+        public OverlayTests(ProgramFixture p) : base(p)
+        {
+            System.IO.Directory.CreateDirectory(dir);
+            MIL_ID c = MIL.M_NULL;
+            p.Run(() => MIL.MbufClone(pOverUi.g_milOverlayU8, MIL.M_DEFAULT, MIL.M_DEFAULT, MIL.M_DEFAULT, MIL.M_DEFAULT, MIL.M_DEFAULT, MIL.M_COPY_SOURCE_DATA, ref c));
+            savedOverlay = c;
+            savedMade = pOverUi.g_OverlayOpenedOrCreated;
+            savedRes = pOverSettings.g_MaxResolution;
+            savedManual = new[] { pOverManual.g_OverlayLineLength, pOverManual.g_OverlayPixelSize, pOverManual.g_ThermalPixelSize };
+        }
+
+        public override void Dispose()
+        {
+            p.Run(() =>
+            {
+                if (pOverUi.g_FLoaded) pOverUi.g_Form.Close();
+                MIL.MgraClear(MIL.M_DEFAULT, pOverUi.g_glGraphics);
+                pOverUi.g_NumRegions = 0;
+                MIL.MbufFree(pOverUi.g_milOverlayU8);
+                pOverUi.g_milOverlayU8 = savedOverlay;
+                pOverUi.g_OverlayOpenedOrCreated = savedMade;
+                pOverSettings.SetIni_MaxResolution(savedRes);
+                pOverManual.g_OverlayLineLength = savedManual[0]; pOverManual.g_OverlayPixelSize = savedManual[1]; pOverManual.g_ThermalPixelSize = savedManual[2];
+                Ixromex.nuDisplay.uDisplay.CreateScaledOverlay();
+            });
+            System.IO.Directory.Delete(dir, true);
+            base.Dispose();
+        }
+
+        static byte[,,] Rgb(MIL_ID buf)
+        {
+            MIL_INT sx = 0, sy = 0;
+            MIL.MbufInquire(buf, MIL.M_SIZE_X, ref sx);
+            MIL.MbufInquire(buf, MIL.M_SIZE_Y, ref sy);
+            byte[,,] px = new byte[3, (long)sy, (long)sx];
+            MIL.MbufGet(buf, px);
+            return px;
+        }
+
+        static Color At(byte[,,] px, int x, int y) { return Color.FromArgb(px[0, y, x], px[1, y, x], px[2, y, x]); }
+
+        string Picture(int w, int h, Action<Graphics> draw)
+        {
+            string f = System.IO.Path.Combine(dir, "pic" + w + "x" + h + ".png");
+            using (Bitmap b = new Bitmap(w, h))
+            {
+                using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.FromArgb(200, 40, 10)); draw(g); }
+                b.Save(f, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return f;
+        }
+
+        [Fact]
+        public void ThermalImageBecomesTheOverlayInItsPaletteColours()
+        {
+            byte[,,] lut = null, over = null;
+            ushort[,] fin = null;
+            p.Run(() =>
+            {
+                pOverUi.g_OverlayOpenedOrCreated = false;
+                Img.Load((x, y) => 20.0 + x / 20.0 + y / 40.0);
+                pOverUi.Showform(uMain.VUi);
+                Img.Call(pOverUi.g_Form, "btnGetThermalImage_Click", null, EventArgs.Empty);
+                MIL_INT n = 0;
+                MIL.MbufInquire(Ixromex.nuPalette.uPalette.g_milLutU8, MIL.M_SIZE_X, ref n);
+                lut = new byte[3, 1, (long)n];
+                MIL.MbufGet(Ixromex.nuPalette.uPalette.g_milLutU8, lut);
+                over = Rgb(pOverUi.g_milOverlayU8);
+                fin = Img.Get(uImage.g_milFinalU16);
+            });
+            Assert.True(pOverUi.g_OverlayOpenedOrCreated);
+            Assert.Equal(new[] { 480, 640 }, new[] { over.GetLength(1), over.GetLength(2) });
+            Assert.Equal("640 x 480", p.Run(() => Img.Control<ToolStripStatusLabel>(pOverUi.g_Form, "lblOverlaySize").Text));
+            foreach (var (x, y) in new[] { (0, 0), (100, 50), (320, 240), (639, 479), (500, 10) })
+            {
+                int i = fin[y, x];
+                Color want = Color.FromArgb(lut[0, 0, i], lut[1, 0, i], lut[2, 0, i]);
+                if (want.R == 0 && want.G == 0 && want.B == 0) want = Color.FromArgb(1, 1, 1);   // black is kept apart from the regions' colour
+                Assert.Equal(want, At(over, x, y));
+            }
+
+            // a second thermal image asks first; cancel keeps the overlay
+            p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.cancel;
+            try
+            {
+                p.Run(() => { Img.Load((x, y) => 90.0); Img.Call(pOverUi.g_Form, "btnGetThermalImage_Click", null, EventArgs.Empty); });
+            }
+            finally { p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok; }
+            Assert.Contains(p.TakeMessages(), m => m.Contains("replace the existing overlay with the thermal image"));
+            Assert.Equal(At(over, 100, 50), At(p.Run(() => Rgb(pOverUi.g_milOverlayU8)), 100, 50));
+        }
+
+        [Fact]
+        public void OpenedPictureIsFittedIntoAFourByThreeFrameWithinTheMaximumResolution()
+        {
+            string wide = Picture(800, 400, g => g.FillRectangle(Brushes.Black, 10, 10, 20, 20));
+            string big = Picture(1280, 960, g => g.FillRectangle(Brushes.White, 640, 480, 2, 2));
+            string tiny = Picture(30, 20, g => { });
+            string ini = System.IO.Path.Combine(dir, "s.ini");
+            p.Run(() =>
+            {
+                pOverUi.Showform(uMain.VUi);
+                pOverSettings.SetIni_MaxResolution(pOverSettings.E_MaxResolution._1280x960);
+                pOverUi.OpenOverlay(wide);
+            });
+            byte[,,] o = p.Run(() => Rgb(pOverUi.g_milOverlayU8));
+            // 800 x 400 is padded with grey rows to 800 x 600, the picture centred
+            Assert.Equal(new[] { 600, 800 }, new[] { o.GetLength(1), o.GetLength(2) });
+            Assert.Equal(Color.FromArgb(128, 128, 128), At(o, 400, 99));
+            Assert.Equal(Color.FromArgb(128, 128, 128), At(o, 400, 500));
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, 400, 100));
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, 400, 499));
+            Assert.Equal(Color.FromArgb(1, 1, 1), At(o, 15, 115));    // black of the picture
+            Assert.Equal("pic800x400.png", p.Run(() => Img.Control<ToolStripStatusLabel>(pOverUi.g_Form, "lblFiletitle").Text));
+
+            // the largest resolution chosen in the settings window, saved and loaded back
+            p.Run(() =>
+            {
+                pOverSettings.Showform(uMain.VUi);
+                ComboBox cbo = Img.Control<ComboBox>(pOverSettings.g_Form, "cboMaxResolution");
+                cbo.SelectedIndex = 0;
+                Img.Call(pOverSettings.g_Form, "cboMaxResolution_SelectionChangeCommitted", null, EventArgs.Empty);
+                pOverSettings.SaveINI(ini);
+                pOverSettings.SetIni_MaxResolution(pOverSettings.E_MaxResolution._5120x3840);
+                pOverSettings.LoadINI(ini);
+                pOverUi.OpenOverlay(big);
+            });
+            Assert.Equal(pOverSettings.E_MaxResolution._640x480, pOverSettings.g_MaxResolution);
+            o = p.Run(() => Rgb(pOverUi.g_milOverlayU8));
+            Assert.Equal(new[] { 480, 640 }, new[] { o.GetLength(1), o.GetLength(2) });
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, 100, 100));
+            Assert.True(At(o, 320, 240).G > 100);     // the white dot shrinks to half its place
+
+            // a picture smaller than 40 x 30 is refused and the overlay stays
+            p.Run(() => pOverUi.OpenOverlay(tiny));
+            Assert.Contains(p.TakeMessages(), m => m.Contains("Overlay images must be at least 40 pixels in width and 30 pixels in height."));
+            Assert.Equal(640, p.Run(() => Rgb(pOverUi.g_milOverlayU8)).GetLength(2));
+        }
+
+        [Fact]
+        public void ManualAlignmentTakesThePixelSizeFromALineAndPutsTheOverlayPointOnTheThermalPoint()
+        {
+            string pic = Picture(640, 480, g => g.FillRectangle(Brushes.White, 199, 149, 3, 3));
+            p.Run(() =>
+            {
+                Img.Load((x, y) => 25.0);
+                pOverUi.Showform(uMain.VUi);
+                pOverUi.OpenOverlay(pic);
+                Img.Call(pOverUi.g_Form, "btnManualAlign_Click", null, EventArgs.Empty);
+                // an overlay line region of 200 pixels, as the user draws it
+                MIL.MgraLine(pOverUi.g_gcGraphics, pOverUi.g_glGraphics, 100, 100, 220, 260);
+                pOverUi.g_NumRegions = 1;
+                Img.Control<NumericUpDown>(pOverManual.g_Form, "nudOverlayLineLength").Value = 1000M;
+                Img.Call(pOverManual.g_Form, "btnCalcOverlayPixelSize_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(1000, pOverManual.g_OverlayLineLength);
+            Assert.Equal(5.0, pOverManual.g_OverlayPixelSize, 9);
+            Assert.Equal(5M, p.Run(() => Img.Control<NumericUpDown>(pOverManual.g_Form, "nudOverlayPixelSize").Value));
+
+            // aligning to a point needs a point on the overlay and one on the thermal image
+            p.Run(() =>
+            {
+                uGraphics.CreateRegion(1, 300, 250, 0, 0);
+                Img.Call(pOverManual.g_Form, "btnAlignOverlayToPoint_Click", null, EventArgs.Empty);
+            });
+            Assert.Contains(p.TakeMessages(), m => m.Contains("there must exist only one region on the overlay which must be a point region."));
+
+            p.Run(() =>
+            {
+                MIL.MgraClear(MIL.M_DEFAULT, pOverUi.g_glGraphics);
+                MIL.MgraDot(pOverUi.g_gcGraphics, pOverUi.g_glGraphics, 200, 150);
+                Img.Control<NumericUpDown>(pOverManual.g_Form, "nudOverlayPixelSize").Value = 10M;
+                Img.Control<NumericUpDown>(pOverManual.g_Form, "nudThermalPixelSize").Value = 10M;
+                Img.Call(pOverManual.g_Form, "btnAlignOverlayToPoint_Click", null, EventArgs.Empty);
+            });
+            byte[,,] o = p.Run(() => Rgb(pOverUi.g_milOverlayU8));
+            Assert.Equal(Color.FromArgb(255, 255, 255), At(o, 300, 250));
+            Assert.Equal(Color.FromArgb(255, 255, 255), At(o, 301, 251));
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, 200, 150));
+            Assert.Equal(Color.FromArgb(0, 0, 0), At(o, 50, 50));     // moved in from outside the picture
+            Assert.Empty(p.TakeMessages());
+        }
+        static void Mouse(Control c, string ev, int x, int y)
+        {
+            typeof(Control).GetMethod("On" + ev, Img.Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        // Draws a polyline through the points the way the user does: a move to and a click at each, then a double click.
+        static void DrawPolyline(Control panel, int[] xs, int[] ys)
+        {
+            for (int i = 0; i < xs.Length; i++) { Mouse(panel, "MouseMove", xs[i], ys[i]); Mouse(panel, "MouseDown", xs[i], ys[i]); Mouse(panel, "MouseUp", xs[i], ys[i]); }
+            Cursor.Position = panel.PointToScreen(new Point(xs[xs.Length - 1], ys[ys.Length - 1]));
+            typeof(Control).GetMethod("OnDoubleClick", Img.Any).Invoke(panel, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void AutoAlignmentMapsTheOverlayPolylineOntoTheThermalPolyline()
+        {
+            string pic = Picture(640, 480, g => g.FillRectangle(Brushes.White, 199, 199, 3, 3));
+            double[] tx = new double[4], ty = new double[4];
+            p.Run(() =>
+            {
+                Img.Load((x, y) => 25.0);
+                pOverUi.Showform(uMain.VUi);
+                pOverUi.OpenOverlay(pic);
+                // a line on the overlay is not what auto alignment takes
+                Img.Call(pOverUi.g_Form, "btnLine_Click", null, EventArgs.Empty);
+                Panel pan = Img.Control<Panel>(pOverUi.g_Form, "panDisplay");
+                Mouse(pan, "MouseDown", 10, 10); Mouse(pan, "MouseMove", 60, 60); Mouse(pan, "MouseUp", 60, 60);
+                Img.Call(pOverUi.g_Form, "btnAutoAlign_Click", null, EventArgs.Empty);
+            });
+            Assert.Contains(p.TakeMessages(), m => m.Contains("must be a polyline region with 4 vertices"));
+            p.Run(() =>
+            {
+                Img.Call(pOverUi.g_Form, "btnDeleteRegion_Click", null, EventArgs.Empty);
+                // the corners of a square on the overlay, and the same corners on the thermal image at half the size
+                Img.Call(pOverUi.g_Form, "btnPolyline_Click", null, EventArgs.Empty);
+                DrawPolyline(Img.Control<Panel>(pOverUi.g_Form, "panDisplay"), new[] { 100, 300, 300, 100 }, new[] { 100, 100, 300, 300 });
+                Ixromex.nuDisplay.uDisplay.Set_DisplayTool(Ixromex.nuDisplay.uDisplay.E_SelectedTool.polyline);
+                DrawPolyline(Img.Control<Control>(uMain.VUi, "panDisplay"), new[] { 150, 250, 250, 150 }, new[] { 120, 120, 220, 220 });
+            });
+            p.Pump(300);
+            p.Run(() =>
+            {
+                for (int k = 0; k < 4; k++)
+                {
+                    MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(0), k, MIL.M_POSITION_X, ref tx[k]);
+                    MIL.MgraInquireList(uGraphics.g_glGraphics, MIL.M_GRAPHIC_INDEX(0), k, MIL.M_POSITION_Y, ref ty[k]);
+                }
+                Img.Call(pOverUi.g_Form, "btnAutoAlign_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(1, pOverUi.g_NumRegions);
+            Assert.Equal(1, uGraphics.g_NumRegions);
+            Assert.Equal(new[] { 100.0, 100.0 }, new[] { tx[1] - tx[0], ty[2] - ty[1] });
+            // the centre of the overlay square lands on the centre of the thermal one
+            byte[,,] o = p.Run(() => Rgb(pOverUi.g_milOverlayU8));
+            int cx = (int)Math.Round((tx[0] + tx[2]) / 2), cy = (int)Math.Round((ty[0] + ty[2]) / 2);
+            Assert.True(At(o, cx, cy).G > 150, At(o, cx, cy).ToString());
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, cx + 4, cy + 4));
+            Assert.Equal(Color.FromArgb(200, 40, 10), At(o, 200, 200));
+            Assert.Empty(p.TakeMessages());
         }
     }
 }
