@@ -256,6 +256,19 @@ namespace Matrox.MatroxImagingLibrary
             try
             {
                 byte* p = (byte*)gh.AddrOfPinnedObject();
+                // An integer array holding exactly the buffer's bytes (as the files read and write
+                // images: bits / 8 * width * height bytes) takes the memory as it is.
+                long rb = (long)w * b.Esz;
+                if (!fl && es != b.Esz && b.Bits != 1 && count < 0 && (long)a.Length * es == rb * h * b.NB)
+                {
+                    for (int k = 0; k < b.NB; k++)
+                        for (int y = y0; y < y0 + h; y++)
+                        {
+                            byte* r = (byte*)b.P + (k * b.BandStride + y * b.Pitch + x0) * b.Esz, q = p + ((long)k * h + y - y0) * rb;
+                            if (put) Buffer.MemoryCopy(q, r, rb, rb); else Buffer.MemoryCopy(r, q, rb, rb);
+                        }
+                    n = 0;
+                }
                 bool raw = es == b.Esz && fl == b.Flt && b.Bits != 1;
                 double[] row = new double[w];
                 long i = 0;

@@ -82,6 +82,17 @@ namespace Ixromex.Tests
         protected ImageTests(ProgramFixture p)
         {
             this.p = p;
+            // Mono posts every await continuation of the WinForms context through one static
+            // control, made on the thread that first made a control. When a test on another
+            // thread made one before the program started, continuations of the program's UI
+            // thread (the histogram awaits its calculation) would go to that thread and never
+            // run; the control is made again on the program's UI thread.
+            p.Run(() =>
+            {
+                FieldInfo f = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                Control c = f == null ? null : (Control)f.GetValue(null);
+                if (c != null && c.InvokeRequired) { c = new Control(); c.CreateControl(); f.SetValue(null, c); }
+            });
             savedAbs = p.Run(() => Img.Get(uImage.g_milAbsU16));
             p.TakeMessages();
         }
@@ -156,6 +167,14 @@ namespace Ixromex.Tests
                 Assert.Equal(20.0 + 0.5 * (100 + i), ys[i], 6);
                 Assert.Equal(i, xs[i], 6);
             }
+            // the exported temperatures are the plotted ones
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_prof_" + Guid.NewGuid().ToString("N") + ".txt");
+            try
+            {
+                p.Run(() => Img.Call(pLineProf.g_Form, "exportTemperatures", file));
+                Assert.Equal(ys.Select((v, i) => i + "\t" + Math.Round(v, 2)), System.IO.File.ReadAllLines(file));
+            }
+            finally { System.IO.File.Delete(file); }
             Assert.Empty(p.TakeMessages());
         }
         [Fact]
@@ -381,6 +400,34 @@ namespace Ixromex.Tests
                 var graph = p.Run(() => Img.Control<NationalInstruments.UI.WindowsForms.ScatterGraph>(npStripChart.pStripChart.g_Form, "scgStrip"));
                 Assert.Equal(new[] { 40.0, 45.0 }, p.Run(() => Img.Ys(graph.Plots[0])).Select(v => Math.Round(v, 6)));
                 Assert.Equal(P, p.Run(() => Img.Xs(graph.Plots[0])));
+
+                // saved and opened back; a file without a strip chart is refused
+                string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_strip_" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(dir);
+                try
+                {
+                    var xs = P.ToArray(); var y0 = npStripChart.pStripChart.List_PlotYPts0.ToArray(); var y1 = npStripChart.pStripChart.List_PlotYPts1.ToArray();
+                    p.Run(() =>
+                    {
+                        var f = npStripChart.pStripChart.g_Form;
+                        Img.Call(f, "btnPlot_Click", null, EventArgs.Empty);
+                        Assert.True((bool)Img.Call(f, "saveStrip", System.IO.Path.Combine(dir, "c.ocht")));
+                        Img.Call(f, "clearStripChartLists");
+                        Img.Call(f, "openStrip", System.IO.Path.Combine(dir, "c.ocht"));
+                    });
+                    Assert.Equal(xs.Select(v => (float)v), P.Select(v => (float)v));
+                    Assert.Equal(y0.Select(v => (float)v), npStripChart.pStripChart.List_PlotYPts0.Select(v => (float)v));
+                    Assert.Equal(y1.Select(v => (float)v), npStripChart.pStripChart.List_PlotYPts1.Select(v => (float)v));
+                    Assert.Equal(2, p.Run(() => Img.Ys(graph.Plots[0])).Length);
+                    p.Run(() =>
+                    {
+                        uImage.SaveImage(System.IO.Path.Combine(dir, "i.oimg"), DateTime.Now, uImage.g_milAbsU16, MIL.M_NULL, false, false, false);
+                        Img.Call(npStripChart.pStripChart.g_Form, "openStrip", System.IO.Path.Combine(dir, "i.oimg"));
+                    });
+                    Assert.Contains(p.TakeMessages(), m => m.Contains("No strip chart data is contained in the file."));
+                    Assert.Empty(P);
+                }
+                finally { System.IO.Directory.Delete(dir, true); }
             }
             finally
             {
@@ -798,6 +845,24 @@ namespace Ixromex.Tests
             Assert.Equal(50.0, Img.TempC(fin[100, 100]), 1);
             Assert.Equal(50.0, Img.TempC(fin[100, 400]), 1);
             Assert.Equal(20.0, Img.TempC(fin[300, 400]), 1);
+
+            // saved, and opened back as the table from file
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_etab_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                p.Run(() =>
+                {
+                    Img.Call(pETable.g_Form, "saveETable", System.IO.Path.Combine(dir, "t.oemi"));
+                    Assert.True((bool)Img.Call(pETable.g_Form, "openETable", System.IO.Path.Combine(dir, "t.oemi")));
+                });
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dir, "t.jpg")));     // its thumbnail
+                Assert.Equal(pETable.E_ActiveTable.file, pETable.g_ActiveTable);
+                Assert.Equal("t.oemi", pETable.g_OpenFiletitle);
+                Assert.Equal(table, p.Run(() => Img.Get(pETable.g_milOpenFileU16)));
+            }
+            finally { System.IO.Directory.Delete(dir, true); }
+            p.Run(() => pETable.g_OpenFileExists = false);
 
             // in °F the window takes the control temperature in °F
             var units = npUserPref.pUserPref.g_Units;

@@ -178,7 +178,8 @@ namespace Ixromex.nuExport
                 case ".gif": format = ImageFormat.Gif; break;
             }
             uUtility.MakeSureDirectoryExists(Path.GetDirectoryName(filename_));
-            image_.Save(filename_, format);
+            // Through a file stream, so the file name is taken as every other file name is.
+            using (FileStream file = new FileStream(filename_, FileMode.Create, FileAccess.Write)) image_.Save(file, format);
         }
 
         //--------------------------------------------------------------------
