@@ -78,6 +78,7 @@ namespace Ixromex.Tests
     {
         protected readonly ProgramFixture p;
         readonly ushort[,] savedAbs;
+        readonly List<Form> openBefore;
 
         protected ImageTests(ProgramFixture p)
         {
@@ -94,6 +95,7 @@ namespace Ixromex.Tests
                 if (c != null && c.InvokeRequired) { c = new Control(); c.CreateControl(); f.SetValue(null, c); }
             });
             savedAbs = p.Run(() => Img.Get(uImage.g_milAbsU16));
+            openBefore = p.Run(() => Application.OpenForms.Cast<Form>().ToList());
             p.TakeMessages();
         }
 
@@ -101,7 +103,7 @@ namespace Ixromex.Tests
         {
             p.Run(() =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != uMain.VUi && f.Owner == uMain.VUi).ToList()) f.Close();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(openBefore).ToList()) f.Close();
                 if (uGraphics.g_NumRegions > 0) uGraphics.DeleteAllRegions(false);
                 MIL.MbufPut(uImage.g_milAbsU16, savedAbs);
                 uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
@@ -177,6 +179,7 @@ namespace Ixromex.Tests
             finally { System.IO.File.Delete(file); }
             Assert.Empty(p.TakeMessages());
         }
+
         [Fact]
         public void HistogramFollowsOnlyTheChosenAreaRegionAndHoldsWhileFrozen()
         {
@@ -281,10 +284,10 @@ namespace Ixromex.Tests
             finally { p.Run(() => npMeasure.pMeasure.SetIni_PixelSize(savedSize)); }
             Assert.Empty(p.TakeMessages());
         }
+
         [Fact]
         public void MeasureSettingsShowTheRectangleSidesWhileMeasuringAndAreSavedAndLoadedBack()
         {
-            var M = typeof(Ixromex.npMeasSettings.pMeasSettings);
             bool dims = Ixromex.npMeasSettings.pMeasSettings.g_ShowRectDims;
             int radius = Ixromex.npMeasSettings.pMeasSettings.g_HotSpotRadius, legend = Ixromex.npMeasSettings.pMeasSettings.g_ScaleLegendWidth;
             string ini = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_meas_" + Guid.NewGuid().ToString("N") + ".ini");
@@ -358,7 +361,6 @@ namespace Ixromex.Tests
         [Fact]
         public void StripChartPlotsTheChosenRegionStatisticAtThePlotRate()
         {
-            var st = npStripChart.pStripChart.g_Form;
             bool[] show = (bool[])npStripChart.pStripChart.g_ShowPlot.Clone();
             int[] reg = (int[])npStripChart.pStripChart.g_Region.Clone();
             var stat = (npStripChart.pStripChart.E_StripTestStat[])npStripChart.pStripChart.g_TestStat.Clone();
@@ -485,6 +487,7 @@ namespace Ixromex.Tests
                 // reset asks first; cancel keeps the frames
                 p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.cancel;
                 p.Run(() => Img.Call(npMean.pMean.g_Form, "btnReset_Click", null, EventArgs.Empty));
+                Assert.Contains(p.TakeMessages(), m => m.Contains("clear the accumulated images"));
                 Assert.Equal(3, npMean.pMean.g_NumImages);
                 p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok;
                 p.Run(() => Img.Call(npMean.pMean.g_Form, "btnReset_Click", null, EventArgs.Empty));
@@ -500,17 +503,22 @@ namespace Ixromex.Tests
         }
 
         [Fact]
-        public void ImageProcessingRemovesASinglePixelAndSmoothsAsItsKernelSays()
+        public void ImageProcessingRemovesASinglePixelSmoothsAsItsKernelSaysAndDenoises()
         {
             var nr = npImageProc.pImageProc.g_NoiseReduction;
-            bool sm = npImageProc.pImageProc.g_SmoothEnable;
+            bool sm = npImageProc.pImageProc.g_SmoothEnable, fd = npImageProc.pImageProc.g_FreqDenoiseEnable;
             var size = npImageProc.pImageProc.g_SmoothSize;
+            var fdType = npImageProc.pImageProc.g_FreqDenoiseType;
+            int fdLevel = npImageProc.pImageProc.g_FreqDenoiseLevel;
             int strength = npImageProc.pImageProc.g_SmoothStrength;
             try
             {
                 p.Run(() =>
                 {
                     npImageProc.pImageProc.SetIni_SmoothEnable(false);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseEnable(false);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseType(npImageProc.pImageProc.E_FreqDenoiseType.gaussian);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseLevel(5);
                     npImageProc.pImageProc.SetIni_NoiseReduction(npImageProc.pImageProc.E_NoiseReduction.none);
                     Img.Load((x, y) => x == 200 && y == 200 ? 30.0 : 20.0);
                     npImageProc.pImageProc.Showform(uMain.VUi);
@@ -546,6 +554,29 @@ namespace Ixromex.Tests
                     }
                 Assert.InRange(excess, peak - 9, peak);     // the kernel keeps the heat it spreads
                 Assert.Equal(Img.Raw(20.0), fin[200, 203]);
+
+                // frequency denoising takes most of the noise off a flat scene and keeps its level
+                var rnd = new Random(7);
+                double[,] noise = new double[uCal.g_ImageSizeY, uCal.g_ImageSizeX];
+                for (int y = 0; y < uCal.g_ImageSizeY; y++) for (int x = 0; x < uCal.g_ImageSizeX; x++) noise[y, x] = rnd.NextDouble() - 0.5;
+                Func<ushort[,], double[]> meanSd = a =>
+                {
+                    double[] v = a.Cast<ushort>().Select(r => Img.TempC(r)).ToArray();
+                    double m = v.Average();
+                    return new[] { m, Math.Sqrt(v.Select(t => (t - m) * (t - m)).Average()) };
+                };
+                double[] before = null;
+                p.Run(() =>
+                {
+                    Img.Call(npImageProc.pImageProc.g_Form, "chkSmoothEnable_Click", null, EventArgs.Empty);
+                    Img.Load((x, y) => 30.0 + noise[y, x]);
+                    before = meanSd(Img.Get(uImage.g_milFinalU16));
+                    Img.Call(npImageProc.pImageProc.g_Form, "chkFreqDenoiseEnable_Click", null, EventArgs.Empty);
+                });
+                double[] after = meanSd(p.Run(() => Img.Get(uImage.g_milFinalU16)));
+                Assert.True(npImageProc.pImageProc.g_FreqDenoiseEnable);
+                Assert.Equal(before[0], after[0], 1);
+                Assert.True(after[1] < before[1] / 2, before[1] + " -> " + after[1]);
             }
             finally
             {
@@ -555,6 +586,9 @@ namespace Ixromex.Tests
                     npImageProc.pImageProc.SetIni_SmoothSize(size);
                     npImageProc.pImageProc.SetIni_SmoothStrength(strength);
                     npImageProc.pImageProc.SetIni_SmoothEnable(sm);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseType(fdType);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseLevel(fdLevel);
+                    npImageProc.pImageProc.SetIni_FreqDenoiseEnable(fd);
                 });
             }
             Assert.Empty(p.TakeMessages());
@@ -588,6 +622,7 @@ namespace Ixromex.Tests
             Assert.True(grays.Where(k => k.Key != 0 && k.Key != 255 && k.Key != 127).Sum(k => k.Value) < (white + mid) / 10);
             Assert.Empty(p.TakeMessages());
         }
+
         [Fact]
         public void LensCoefficientsAreThePolynomialThroughTheCalibrationPoints()
         {
@@ -959,6 +994,7 @@ namespace Ixromex.Tests
         readonly MIL_ID savedOverlay = MIL.M_NULL;
         readonly bool savedMade;
         readonly pOverSettings.E_MaxResolution savedRes;
+        readonly pOverUi.E_NudgeIncrement savedNudge = pOverUi.g_NudgeIncrement;
         readonly double[] savedManual;
         readonly string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_overlay_" + Guid.NewGuid().ToString("N"));
 
@@ -984,6 +1020,7 @@ namespace Ixromex.Tests
                 pOverUi.g_milOverlayU8 = savedOverlay;
                 pOverUi.g_OverlayOpenedOrCreated = savedMade;
                 pOverSettings.SetIni_MaxResolution(savedRes);
+                pOverUi.g_NudgeIncrement = savedNudge;
                 pOverManual.g_OverlayLineLength = savedManual[0]; pOverManual.g_OverlayPixelSize = savedManual[1]; pOverManual.g_ThermalPixelSize = savedManual[2];
                 Ixromex.nuDisplay.uDisplay.CreateScaledOverlay();
             });
@@ -1099,6 +1136,44 @@ namespace Ixromex.Tests
             p.Run(() => pOverUi.OpenOverlay(tiny));
             Assert.Contains(p.TakeMessages(), m => m.Contains("Overlay images must be at least 40 pixels in width and 30 pixels in height."));
             Assert.Equal(640, p.Run(() => Rgb(pOverUi.g_milOverlayU8)).GetLength(2));
+        }
+
+        [Fact]
+        public void FlipAndNudgeMoveTheOverlayAndUndoGoesBackToTheSetPoint()
+        {
+            string pic = Picture(640, 480, g => g.FillRectangle(Brushes.White, 199, 149, 3, 3));
+            Func<int> markerX = () =>
+            {
+                byte[,,] o = Rgb(pOverUi.g_milOverlayU8);
+                for (int x = 0; x < o.GetLength(2); x++) if (At(o, x, 150) == Color.FromArgb(255, 255, 255) && At(o, x - 1, 150) != At(o, x, 150)) return x + 1;
+                return -1;
+            };
+            p.Run(() =>
+            {
+                pOverUi.g_OverlayOpenedOrCreated = false;
+                pOverUi.Showform(uMain.VUi);
+                Img.Call(pOverUi.g_Form, "btnFlipHoriz_Click", null, EventArgs.Empty);
+            });
+            Assert.Contains(p.TakeMessages(), m => m.Contains("An overlay has not yet been opened or created."));
+            p.Run(() =>
+            {
+                pOverUi.OpenOverlay(pic);
+                Img.Call(pOverUi.g_Form, "btnSetUndoOverlay_Click", null, EventArgs.Empty);
+                Img.Call(pOverUi.g_Form, "btnFlipHoriz_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(439, p.Run(markerX));
+            // three nudges right at 10 pixels each
+            p.Run(() =>
+            {
+                Img.Control<ToolStripComboBox>(pOverUi.g_Form, "cboNudgeIncrement").SelectedIndex = 1;
+                for (int i = 0; i < 3; i++) Img.Call(pOverUi.g_Form, "btnNudgeRight_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(469, p.Run(markerX));
+            p.Run(() => Img.Call(pOverUi.g_Form, "btnUndo_Click", null, EventArgs.Empty));
+            Assert.Equal(200, p.Run(markerX));
+            p.Run(() => Img.Call(pOverUi.g_Form, "btnRedo_Click", null, EventArgs.Empty));
+            Assert.Equal(469, p.Run(markerX));
+            Assert.Empty(p.TakeMessages());
         }
 
         [Fact]
