@@ -236,7 +236,7 @@ namespace Matrox.MatroxImagingLibrary
                     case M_POSITION_Y: return g.Y[p];
                     case M_RECTANGLE_WIDTH: return g.W;
                     case M_RECTANGLE_HEIGHT: return g.H;
-                    case M_ANGLE: return g.Ang;
+                    case M_ANGLE: return g.Type == M_GRAPHIC_TYPE_LINE ? Math.Atan2(g.Y[0] - g.Y[g.Y.Length - 1], g.X[g.X.Length - 1] - g.X[0]) * 180 / Math.PI : g.Ang;
                     case M_RADIUS_X: return g.RX;
                     case M_RADIUS_Y: return g.RY;
                     case M_START_ANGLE: return g.SA;
@@ -314,7 +314,7 @@ namespace Matrox.MatroxImagingLibrary
                         if (k >= 0 && k < s.G.Count) gs.Add(s.G[k]);
                     }
                 else gs.AddRange(n == M_ALL ? s.G : s.G.GetRange(0, (int)Math.Max(0, Math.Min(n, s.G.Count))));
-                if (move) foreach (Gr g in gs) s.G.Remove(g);
+                if (move) foreach (Gr g in gs) { if (d0 == s && s.G.IndexOf(g) < at) at--; s.G.Remove(g); }
                 else gs = gs.ConvertAll(g => g.Clone());
             }
             if (o is Buf) { Burn((Buf)o, gs); if (move) Changed(s); return; }
