@@ -314,7 +314,7 @@ namespace Matrox.MatroxImagingLibrary
                         if (k >= 0 && k < s.G.Count) gs.Add(s.G[k]);
                     }
                 else gs.AddRange(n == M_ALL ? s.G : s.G.GetRange(0, (int)Math.Max(0, Math.Min(n, s.G.Count))));
-                if (move) foreach (Gr g in gs) { if (d0 == s && s.G.IndexOf(g) < at) at--; s.G.Remove(g); }
+                if (move) foreach (Gr g in gs) s.G.Remove(g);
                 else gs = gs.ConvertAll(g => g.Clone());
             }
             if (o is Buf) { Burn((Buf)o, gs); if (move) Changed(s); return; }
