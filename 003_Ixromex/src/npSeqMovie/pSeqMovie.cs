@@ -27,9 +27,9 @@ namespace Ixromex.npSeqMovie
         private const E_MovieContents MOVIE_CONTENTS_DEFAULT = E_MovieContents.image;
         private const int QUALITY_DEFAULT = 100;
 
-        // Header bytes before the first frame chunk: RIFF header, hdrl list (avih, strl with strh
-        // and strf) and the movi list header. Frame offsets in idx1 count from the movi FOURCC.
-        private const int AVI_HEADER_BYTES = 224;
+        // The headers before the first frame chunk (RIFF header, hdrl list with avih, strl with strh
+        // and strf, and the movi list header) end with the movi FOURCC at this position. Frame
+        // offsets in idx1 count from the movi FOURCC.
         private const int AVI_MOVI_FOURCC_POS = 220;
         private const int AVIF_HASINDEX = 0x10;
         private const int AVIIF_KEYFRAME = 0x10;
@@ -245,7 +245,7 @@ namespace Ixromex.npSeqMovie
         }
 
         /// <summary>
-        /// Writes the AVI_HEADER_BYTES bytes before the first frame chunk at the writer's position:
+        /// Writes the 224 header bytes before the first frame chunk at the writer's position:
         /// one video stream of Motion-JPEG frames (fourcc MJPG) of width_ x height_ at rateHz_.
         /// The rate is stored in thousandths of a frame per second, so 0.5 Hz is 500/1000.
         /// </summary>
