@@ -3,8 +3,8 @@
 // command frame (byte 0 = 2, byte 2 = command, last two bytes = checksum) gets one reply of the length
 // read: bytes 0..3 of the command echoed, a status word of 0, the data, and the checksum (minus the sum
 // of all 16-bit words before it). The camera keeps what is set: the mode (0 norm, 1 EI; 3 and 1 scene
-// transfer cycles), the user parameter block, the power/user control block and the shutter; its
-// substrate sits at 25 degrees C.
+// transfer cycles), the user parameter block and the power/user control block; its substrate sits
+// at 25 degrees C.
 using System;
 using Ivi.Visa;
 
@@ -16,8 +16,6 @@ namespace NationalInstruments.Visa
         readonly byte[] parameters = new byte[304], power = new byte[20];
         byte[] request;
         int mode;
-        public bool ShutterOpen, AutoTouchup;
-        public int Touchups;
 
         public void Write(byte[] buffer)
         {
@@ -27,14 +25,9 @@ namespace NationalInstruments.Visa
                 if (buffer.Length < 6 || buffer[0] != 2) { request = null; return; }
                 switch (buffer[2])
                 {
-                    case 140: mode = buffer[30]; AutoTouchup = buffer[32] != 0; break;            // set user control
+                    case 140: mode = buffer[30]; break;                                         // set user control
                     case 128: Array.Copy(buffer, 6, parameters, 0, parameters.Length); break;   // set user parameters
                     case 141: Array.Copy(buffer, 6, power, 0, power.Length); break;             // set power user control
-                    case 30: Touchups++; break;
-                    case 110: ShutterOpen = false; break;
-                    case 112: ShutterOpen = true; break;
-                    case 116: if (buffer[3] != 4) AutoTouchup = true; break;                    // enable auto touchup
-                    case 92: AutoTouchup = false; break;
                 }
             }
         }
