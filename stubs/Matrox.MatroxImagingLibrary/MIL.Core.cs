@@ -121,7 +121,7 @@ namespace Matrox.MatroxImagingLibrary
         }
 
         // ---- systems ----
-        class Sys { public string Name; public long Type; public MIL_SYS_HOOK_FUNCTION_PTR Hook; }
+        class Sys { public string Name; public long Type; }
 
         public static MIL_ID MsysAlloc(long num, string name, long dev, long flag, ref MIL_ID id)
         {
@@ -151,10 +151,7 @@ namespace Matrox.MatroxImagingLibrary
             return 0;
         }
 
-        public static void MsysHookFunction(MIL_ID id, long type, MIL_SYS_HOOK_FUNCTION_PTR fn, long userData)
-        {
-            Sys s = Get<Sys>(id);
-            if (s != null) s.Hook = (type & M_UNHOOK) != 0 ? null : fn;
-        }
+        // No camera is plugged in or removed here, so the camera-present hook is never called.
+        public static void MsysHookFunction(MIL_ID id, long type, MIL_SYS_HOOK_FUNCTION_PTR fn, long userData) { Get<Sys>(id); }
     }
 }

@@ -13,7 +13,6 @@ namespace Matrox.MatroxImagingLibrary
 {
     internal class Feat
     {
-        public long Type;
         public double V, Min, Max = 1e9, Inc = 1;
         public string S;
         public string[] E;
@@ -38,10 +37,10 @@ namespace Matrox.MatroxImagingLibrary
     public static partial class MIL
     {
         const long FEAT_PRESENT = 0xD0000, FEAT_ACCESS = 0x70000, FEAT_VALUE = 0xFA0000, FEAT_MIN = 0xFD0000, FEAT_MAX = 0xFE0000,
-            FEAT_INC = 0xFF0000, FEAT_ENUM = 1L << 57, FEAT_ENUM_COUNT = 0x10000, FEAT_BOOL = 0x1000000;
+            FEAT_INC = 0xFF0000, FEAT_ENUM = 1L << 57, FEAT_ENUM_COUNT = 0x10000;
 
-        static void Def(Dig d, string name, long type, double v, double min = 0, double max = 1e9, string s = null, params string[] e)
-        { d.F[name] = new Feat { Type = type, V = v, Min = min, Max = max, S = s, E = e.Length > 0 ? e : null }; }
+        static void Def(Dig d, string name, double v, double min = 0, double max = 1e9, string s = null, params string[] e)
+        { d.F[name] = new Feat { V = v, Min = min, Max = max, S = s, E = e.Length > 0 ? e : null }; }
 
         public static MIL_ID MdigAlloc(MIL_ID sys, long dev, string format, long flag, ref MIL_ID id)
         {
@@ -52,25 +51,24 @@ namespace Matrox.MatroxImagingLibrary
             Dig d = new Dig { Geni = s.Type == M_SYSTEM_USB3_VISION_TYPE || s.Type == M_SYSTEM_GIGE_VISION_TYPE };
             if (d.Geni)
             {
-                const long I = M_TYPE_MIL_INT, D = M_TYPE_DOUBLE, S = M_TYPE_STRING, B = FEAT_BOOL;
-                Def(d, "Width", I, 1280, 64, 1280); Def(d, "Height", I, 960, 64, 960); Def(d, "OffsetX", I, 0, 0, 0); Def(d, "OffsetY", I, 0, 0, 0);
-                Def(d, "PixelFormat", S, 0, 0, 0, "RGB8", "Mono8", "Mono16", "RGB8");
-                Def(d, "Gain", D, 0, 0, 24); Def(d, "GainAuto", S, 0, 0, 0, "Off", "Off", "Once", "Continuous");
-                Def(d, "GainSelector", S, 0, 0, 0, "All", "All", "AnalogAll");
-                Def(d, "ExposureTime", D, 10000, 10, 1e6); Def(d, "ExposureAuto", S, 0, 0, 0, "Off", "Off", "Once", "Continuous");
-                Def(d, "ExposureMode", S, 0, 0, 0, "Timed", "Timed");
-                Def(d, "AcquisitionMode", S, 0, 0, 0, "Continuous", "Continuous", "SingleFrame");
-                Def(d, "AcquisitionFrameRate", D, 15, 1, 60); Def(d, "AcquisitionFrameRateEnabled", B, 1, 0, 1);
-                Def(d, "AcquisitionFrameRateAuto", S, 0, 0, 0, "Off", "Off", "Continuous");
-                Def(d, "BalanceWhiteAuto", S, 0, 0, 0, "Off", "Off", "Once", "Continuous");
-                Def(d, "BalanceRatioSelector", S, 0, 0, 0, "Red", "Red", "Green", "Blue"); Def(d, "BalanceRatio", D, 1, 0.1, 8);
-                Def(d, "ReverseX", B, 0, 0, 1); Def(d, "ReverseY", B, 0, 0, 1);
-                Def(d, "VideoMode", S, 0, 0, 0, "Mode0", "Mode0");
-                Def(d, "UserSetSelector", S, 0, 0, 0, "Default", "Default", "UserSet1");
-                Def(d, "UserSetDefault", S, 0, 0, 0, "Default", "Default", "UserSet1");
-                Def(d, "DeviceLinkThroughputLimit", I, 400000000, 1000000, 1000000000); Def(d, "DeviceLinkHeartbeatTimeout", D, 3000000, 500000, 1e9);
-                Def(d, "GevSCPSPacketSize", I, 1500, 576, 9000); Def(d, "GevSCPD", I, 0, 0, 100000); Def(d, "GevStreamChannelSelector", I, 0, 0, 0);
-                Def(d, "UserSetLoad", 0, 0); Def(d, "UserSetSave", 0, 0);
+                Def(d, "Width", 1280, 64, 1280); Def(d, "Height", 960, 64, 960); Def(d, "OffsetX", 0, 0, 0); Def(d, "OffsetY", 0, 0, 0);
+                Def(d, "PixelFormat", 0, 0, 0, "RGB8", "Mono8", "Mono16", "RGB8");
+                Def(d, "Gain", 0, 0, 24); Def(d, "GainAuto", 0, 0, 0, "Off", "Off", "Once", "Continuous");
+                Def(d, "GainSelector", 0, 0, 0, "All", "All", "AnalogAll");
+                Def(d, "ExposureTime", 10000, 10, 1e6); Def(d, "ExposureAuto", 0, 0, 0, "Off", "Off", "Once", "Continuous");
+                Def(d, "ExposureMode", 0, 0, 0, "Timed", "Timed");
+                Def(d, "AcquisitionMode", 0, 0, 0, "Continuous", "Continuous", "SingleFrame");
+                Def(d, "AcquisitionFrameRate", 15, 1, 60); Def(d, "AcquisitionFrameRateEnabled", 1, 0, 1);
+                Def(d, "AcquisitionFrameRateAuto", 0, 0, 0, "Off", "Off", "Continuous");
+                Def(d, "BalanceWhiteAuto", 0, 0, 0, "Off", "Off", "Once", "Continuous");
+                Def(d, "BalanceRatioSelector", 0, 0, 0, "Red", "Red", "Green", "Blue"); Def(d, "BalanceRatio", 1, 0.1, 8);
+                Def(d, "ReverseX", 0, 0, 1); Def(d, "ReverseY", 0, 0, 1);
+                Def(d, "VideoMode", 0, 0, 0, "Mode0", "Mode0");
+                Def(d, "UserSetSelector", 0, 0, 0, "Default", "Default", "UserSet1");
+                Def(d, "UserSetDefault", 0, 0, 0, "Default", "Default", "UserSet1");
+                Def(d, "DeviceLinkThroughputLimit", 400000000, 1000000, 1000000000); Def(d, "DeviceLinkHeartbeatTimeout", 3000000, 500000, 1e9);
+                Def(d, "GevSCPSPacketSize", 1500, 576, 9000); Def(d, "GevSCPD", 0, 0, 100000); Def(d, "GevStreamChannelSelector", 0, 0, 0);
+                Def(d, "UserSetLoad", 0); Def(d, "UserSetSave", 0);
             }
             else
             {
