@@ -19,7 +19,7 @@ namespace FTD3XX_NET
     public class FTDI
     {
         public enum FT_STATUS { FT_OK, FT_INVALID_HANDLE, FT_DEVICE_NOT_FOUND, FT_DEVICE_NOT_OPENED, FT_INVALID_PARAMETER, FT_TIMEOUT, FT_OTHER_ERROR }
-        public enum FT_PIPE_TYPE { FT_PIPE_TYPE_CONTROL, FT_PIPE_TYPE_ISOCHRONOUS, FT_PIPE_TYPE_BULK, FT_PIPE_TYPE_INTERRUPT }
+        public enum FT_PIPE_TYPE { FT_PIPE_TYPE_CONTROL, FT_PIPE_TYPE_BULK }
 
         public class FT_DEVICE_INFO { public string Description; }
         public class FT_PIPE_INFORMATION { public FT_PIPE_TYPE PipeType; public byte PipeId; }

@@ -10,7 +10,7 @@ namespace MccDaq
     public enum ErrorReporting { DontPrint }
     public enum ErrorHandling { DontStop }
     public enum DigitalPortType { AuxPort, FirstPortA, FirstPortCL, FirstPortCH }
-    public enum DigitalPortDirection { DigitalIn, DigitalOut }
+    public enum DigitalPortDirection { DigitalOut }
     public enum DigitalLogicState { Low, High }
 
     public class ErrorInfo
@@ -80,9 +80,8 @@ namespace MccDaq
         {
             if (!present) return new ErrorInfo(ErrorInfo.ErrorCode.BadBoard, "Board " + this.boardNum + " is not installed.");
             uint m = Mask(portType, out int s) << s;
-            bool output = direction == DigitalPortDirection.DigitalOut;
-            if (portType == DigitalPortType.AuxPort) auxOut = output ? 0xFFu : 0u;
-            else firstOut = output ? firstOut | m : firstOut & ~m;
+            if (portType == DigitalPortType.AuxPort) auxOut = 0xFFu;
+            else firstOut |= m;
             return new ErrorInfo(ErrorInfo.ErrorCode.NoErrors);
         }
 

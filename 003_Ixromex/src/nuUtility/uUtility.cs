@@ -24,8 +24,9 @@ namespace Ixromex.nuUtility
         // Characters allowed by CheckString.
         public enum E_StringType { letNum, letNumUnderDashSpace, letNumUnderDashSpacePeriod }
 
-        public enum YesNoBool { no, yes }
-        public enum TriStateBool { no, yes, unknown }
+        // Named only by the using aliases of pNetwork and pThermalStage.
+        public enum YesNoBool { }
+        public enum TriStateBool { }
 
         //--------------------------------------------------------------------
         // GLOBALS
