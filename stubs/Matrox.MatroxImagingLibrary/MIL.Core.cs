@@ -87,7 +87,7 @@ namespace Matrox.MatroxImagingLibrary
         public static void MappHookFunction(MIL_ID id, long type, MIL_APP_HOOK_FUNCTION_PTR fn, long userData)
         {
             if (Get<App>(id) == null) return;
-            errHook = (type & M_UNHOOK) != 0 ? null : fn; errHookData = (IntPtr)userData;
+            errHook = fn; errHookData = (IntPtr)userData;
         }
 
         public static MIL_INT MappGetError(MIL_ID id, long type, StringBuilder text)

@@ -161,8 +161,6 @@ namespace Matrox.MatroxImagingLibrary
                 case M_PAN_X: return d.PanX;
                 case M_PAN_Y: return d.PanY;
                 case M_ZOOM_FACTOR_X: case M_ZOOM_FACTOR_Y: return d.Zoom;
-                case M_SIZE_X: return d.Ctl == null ? 0 : d.Ctl.ClientSize.Width;
-                case M_SIZE_Y: return d.Ctl == null ? 0 : d.Ctl.ClientSize.Height;
             }
             return d.C.GetOrDefault(type, 0);
         }

@@ -454,12 +454,8 @@ namespace Matrox.MatroxImagingLibrary
         {
             GraList l = Get<GraList>(id);
             if (l == null) return;
-            long t = type & ~(M_UNHOOK | M_NO_INVALIDATION);
-            lock (l)
-            {
-                if ((type & M_UNHOOK) != 0) l.Hooks.RemoveAll(h => h.Type == t && h.Fn == fn);
-                else l.Hooks.Add(new GraHook { Type = t, Fn = fn, User = user });
-            }
+            long t = type & ~M_NO_INVALIDATION;
+            lock (l) l.Hooks.Add(new GraHook { Type = t, Fn = fn, User = user });
         }
 
         public static void MgraGetHookInfo(MIL_ID evt, long key, ref MIL_INT v) { v = (long)HookInfo(evt, key); }
