@@ -13,7 +13,7 @@ namespace Matrox.MatroxImagingLibrary
 {
     internal class Feat
     {
-        public double V, Min, Max = 1e9, Inc = 1;
+        public double V, Min, Max = 1e9;
         public string S;
         public string[] E;
         public Feat Clone() { return (Feat)MemberwiseClone(); }
@@ -168,7 +168,7 @@ namespace Matrox.MatroxImagingLibrary
                 case FEAT_ACCESS: return 15L;
                 case FEAT_MIN: return f.Min;
                 case FEAT_MAX: return f.Max;
-                case FEAT_INC: return f.Inc;
+                case FEAT_INC: return 1.0;                            // every feature steps by 1
                 case FEAT_VALUE: return f.E != null ? (object)f.S : f.V;
             }
             ok = false;
