@@ -252,13 +252,13 @@ namespace NationalInstruments.Visa
             var o = Out(channel);
             switch (header)
             {
-                case "INST": case "INST:SEL": channel = args.ToUpperInvariant(); Out(channel); break;
-                case "OUTP": case "OUTP:STAT": foreach (var c in outputs.Values.Where(c => c.Enabled)) c.On = on; break;
+                case "INST": channel = args.ToUpperInvariant(); Out(channel); break;
+                case "OUTP": foreach (var c in outputs.Values.Where(c => c.Enabled)) c.On = on; break;
                 case "CHAN:OUTP": o.On = on; break;
                 case "OUTP:ENAB": o.Enabled = on; break;
                 case "SOUR:FUNC": o.SourceCurrent = args.StartsWith("CURR", StringComparison.OrdinalIgnoreCase); break;
-                case "SOUR:VOLT": case "VOLT": case "SOUR:VOLT:LEV": o.Volts = x; break;
-                case "SOUR:CURR": case "CURR": case "SOUR:CURR:LEV": o.Amps = x; break;
+                case "SOUR:VOLT": case "VOLT": o.Volts = x; break;
+                case "SOUR:CURR": case "CURR": o.Amps = x; break;
                 case "SOUR:VOLT:ILIM": case "SENS:CURR:PROT": o.AmpLimit = x; break;
                 case "SOUR:CURR:VLIM": case "SENS:VOLT:PROT": o.VoltLimit = x; break;
             }
@@ -270,9 +270,9 @@ namespace NationalInstruments.Visa
                 ? outputs.OrderBy(c => c.Key).Select(c => c.Value).ToList() : new List<Output> { Out(channel) };
             switch (header)
             {
-                case "FETC:CURR": case "MEAS:CURR": return string.Join(", ", outs.Select(c => Format(Measure(c).Amps)));
-                case "FETC:VOLT": case "MEAS:VOLT": return string.Join(", ", outs.Select(c => Format(Measure(c).Volts)));
-                case "READ": case "FETC": case "MEAS":
+                case "FETC:CURR": return string.Join(", ", outs.Select(c => Format(Measure(c).Amps)));
+                case "FETC:VOLT": return string.Join(", ", outs.Select(c => Format(Measure(c).Volts)));
+                case "READ": case "FETC":
                     var o = Out(channel);
                     var (v, i) = Measure(o);
                     // :READ? "defbuffer1", READ, SOUR names the elements: the measured reading and the source value.
