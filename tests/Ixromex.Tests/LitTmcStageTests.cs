@@ -474,6 +474,41 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void TestHistoryWindowOpensFromTheComparisonWindowAndReopensWhereItWasClosed()
+        {
+            p.TakeMessages();
+            int top0 = Ixromex.npTmcHistory.pTmcHistory.g_WindowTop, left0 = Ixromex.npTmcHistory.pTmcHistory.g_WindowLeft;
+            bool rem0 = Ixromex.npUserPref.pUserPref.g_RemWindowLocAndSize;
+            object w = NewComparisonWindow();
+            try
+            {
+                p.Run(() =>
+                {
+                    Ixromex.npUserPref.pUserPref.g_RemWindowLocAndSize = true;
+                    Call(w, "mnuTestHistory_Click", null, EventArgs.Empty);
+                    Assert.True(Ixromex.npTmcHistory.pTmcHistory.g_FLoaded);
+                    Assert.Same(uMain.VUi, Ixromex.npTmcHistory.pTmcHistory.g_Form.Owner);
+                    Ixromex.npTmcHistory.pTmcHistory.g_Form.Location = new System.Drawing.Point(60, 50);
+                    Ixromex.npTmcHistory.pTmcHistory.g_Form.Close();
+                    Assert.False(Ixromex.npTmcHistory.pTmcHistory.g_FLoaded);
+                    Call(w, "mnuTestHistory_Click", null, EventArgs.Empty);
+                    Assert.Equal(new System.Drawing.Point(60, 50), Ixromex.npTmcHistory.pTmcHistory.g_Form.Location);
+                });
+                Assert.Empty(p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (Ixromex.npTmcHistory.pTmcHistory.g_FLoaded) Ixromex.npTmcHistory.pTmcHistory.g_Form.Close();
+                    Ixromex.npTmcHistory.pTmcHistory.g_WindowTop = top0;
+                    Ixromex.npTmcHistory.pTmcHistory.g_WindowLeft = left0;
+                    Ixromex.npUserPref.pUserPref.g_RemWindowLocAndSize = rem0;
+                });
+            }
+        }
+
+        [Fact]
         public void AnalysisRateFollowsTheCameraCoreAndOfflineOnlyTheSlowRatesRemain()
         {
             var core0 = uCal.g_Core;

@@ -14,6 +14,7 @@ namespace Ixromex.npTmcHistory
 	using Ixromex.nuUtility;
 	using Ixromex.npException;
 	using Ixromex.nuINI;
+	using Ixromex.nvTmcHistory;
 
 	#endregion  // Using
 
@@ -33,9 +34,7 @@ namespace Ixromex.npTmcHistory
 		/// Only the window position is stored for this window; size is not kept.
 		/// </summary>
 		public static int g_WindowLeft = 0;			// left of window position
-		/// <summary>
-		/// Not set or read in this class.
-		/// </summary>
+		public static vTmcHistory g_Form = null;		// the views form
 		public static bool g_FLoaded = false;
 
 		#endregion  // Global Data
@@ -62,6 +61,34 @@ namespace Ixromex.npTmcHistory
 			string filePath);
 
 		#region Functions
+
+		//==========================================================================
+		// Function: Showform
+		//
+		// Purpose : Shows or activates the views m_Form, depending on whether
+		//				  the views m_Form has already been created.
+		//==========================================================================
+		public static void Showform(Form owner_)
+		{
+			try
+			{
+				if (!g_FLoaded)
+				{
+					if (g_Form == null || g_Form.IsDisposed)
+						g_Form = new vTmcHistory();
+					g_Form.Show(owner_);
+				}
+				else
+				{
+					g_Form.WindowState = FormWindowState.Normal;
+					g_Form.Activate();
+				}
+			}
+			catch (Exception e)
+			{
+				pException.ProcessException(e, true);
+			}
+		}
 
 		#region INI
 

@@ -521,6 +521,11 @@ namespace Ixromex.nvTmcUi
 
         }
 
+        private void mnuTestHistory_Click(object sender, EventArgs e)
+        {
+            npTmcHistory.pTmcHistory.Showform(uMain.VUi);
+        }
+
 
 
 

@@ -38,6 +38,7 @@ namespace Ixromex.nvTmcUi
             ToolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             mnuModelSettings = new System.Windows.Forms.ToolStripMenuItem();
             mnuTestNotes = new System.Windows.Forms.ToolStripMenuItem();
+            mnuTestHistory = new System.Windows.Forms.ToolStripMenuItem();
             toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             mnuSetupHelp = new System.Windows.Forms.ToolStripMenuItem();
             mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
@@ -333,7 +334,7 @@ namespace Ixromex.nvTmcUi
             // 
             // mnuSetup
             // 
-            mnuSetup.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuTestTime, mnuInst, mnuTmcRelays, mnuPosBlocks, mnuOverheatProtection, ToolStripSeparator1, mnuModelSettings, mnuTestNotes, toolStripSeparator5, mnuSetupHelp });
+            mnuSetup.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuTestTime, mnuInst, mnuTmcRelays, mnuPosBlocks, mnuOverheatProtection, ToolStripSeparator1, mnuModelSettings, mnuTestNotes, mnuTestHistory, toolStripSeparator5, mnuSetupHelp });
             mnuSetup.Name = "mnuSetup";
             mnuSetup.Size = new System.Drawing.Size(49, 20);
             mnuSetup.Text = "&Setup";
@@ -391,6 +392,13 @@ namespace Ixromex.nvTmcUi
             mnuTestNotes.Size = new System.Drawing.Size(180, 22);
             mnuTestNotes.Text = "Project &Notes";
             mnuTestNotes.Click += new System.EventHandler(mnuTestNotes_Click);
+            // 
+            // mnuTestHistory
+            // 
+            mnuTestHistory.Name = "mnuTestHistory";
+            mnuTestHistory.Size = new System.Drawing.Size(180, 22);
+            mnuTestHistory.Text = "Test Hi&story";
+            mnuTestHistory.Click += new System.EventHandler(mnuTestHistory_Click);
             // 
             // toolStripSeparator5
             // 

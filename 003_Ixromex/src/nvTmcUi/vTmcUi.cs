@@ -212,6 +212,7 @@ namespace Ixromex.nvTmcUi {
 		private System.Windows.Forms.ToolStripMenuItem mnuSetupHelp;
 		private System.Windows.Forms.ToolStripButton btnSetupHelp;
 		private System.Windows.Forms.ToolStripMenuItem mnuTestNotes;
+		private System.Windows.Forms.ToolStripMenuItem mnuTestHistory;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
 		private System.Windows.Forms.Button btnTabHelp;
 		private System.Windows.Forms.ToolStripMenuItem mnuHelpProjectFile;
