@@ -45,6 +45,7 @@ using Ixromex.npInstOhmsLaw;
 using Ixromex.npInstSafety;
 using Ixromex.npInstSettings;
 using Ixromex.npInstUi;
+using Ixromex.npJunction;
 using Ixromex.npLicense;
 using Ixromex.npMean;
 using Ixromex.npMeasure;
@@ -421,6 +422,7 @@ namespace Ixromex
 
                 pMeasure.LoadINI(filename_);
                 pMeasSettings.LoadINI(filename_);
+                pJunction.LoadINI(filename_);
 
                 pLitUi.LoadINI(filename_, true);
                 pLitSetup.LoadINI(filename_, true);
@@ -563,6 +565,7 @@ namespace Ixromex
 
                     pMeasure.SaveINI(filename_);
                     pMeasSettings.SaveINI(filename_);
+                    pJunction.SaveINI(filename_);
 
                     uGraphics.SaveINI(filename_);
 
