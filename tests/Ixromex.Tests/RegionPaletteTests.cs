@@ -349,6 +349,9 @@ namespace Ixromex.Tests
             {
                 p.Run(() => { npUserPref.pUserPref.SetIni_Units(npUserPref.pUserPref.E_Units.english, false); highSub.Value = 9m; });
                 Assert.Equal(5.0, pRegSettings.g_HighLimSubC[0], 6);
+                // the grid's limit columns of the other region follow the unit
+                Assert.Equal(new[] { (pRegSettings.g_HighLimAbsC[1] * 1.8 + 32).ToString("0.0"), (pRegSettings.g_LowLimAbsC[1] * 1.8 + 32).ToString("0.0") },
+                             p.Run(() => new[] { Convert.ToString(grid.Rows[1].Cells[2].Value), Convert.ToString(grid.Rows[1].Cells[3].Value) }));
                 p.Run(() => { pRegSettings.SetIni_vRegionSettings(); Assert.Equal(9m, highSub.Value); });
             }
             finally

@@ -134,7 +134,7 @@ namespace Ixromex.nuUtility
 
         /// <summary>
         /// After a unit change, redraws what shows temperatures but is not a setting: the image
-        /// labels, the palette scales and limit boxes, the strip chart and the processed image.
+        /// labels, the palette scales and limit boxes, the region grid limits, the strip chart and the processed image.
         /// </summary>
         public static void UpdateNonINI_UnitChange()
         {
@@ -147,6 +147,7 @@ namespace Ixromex.nuUtility
                 uMain.VUi.IDrawSliderScale(MetricToCurrUnits_Temp(uPalette.g_SliderScaleRangeMinC), MetricToCurrUnits_Temp(uPalette.g_SliderScaleRangeMaxC));
                 uPalette.DrawCurrentSliderPositions();
                 uPalette.UpdateDefaultMaxMinLabels();
+                uMain.VUi.DisplayAllTestSettings();
 
                 if (npStripChart.pStripChart.g_FLoaded) npStripChart.pStripChart.g_Form.PlotAfterUnitChange();
 
