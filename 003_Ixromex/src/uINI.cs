@@ -30,6 +30,7 @@ using Ixromex.npImageProc;
 using Ixromex.npInstStartup;
 using Ixromex.np3D;
 using Ixromex.npHiddenSettings;
+using Ixromex.npLensCorrect;
 using Ixromex.npLineProf;
 using Ixromex.npLitAdvSaveExp;
 using Ixromex.npLitAdvSettings;
@@ -380,6 +381,7 @@ namespace Ixromex
                 
                 pUi.LoadINI_Panel(filename_);
 
+                pLensCorrect.LoadINI(filename_);
                 pHiddenSettings.LoadINI(filename_);
 
                 //set the prevent sleep interval to the new value
@@ -528,6 +530,7 @@ namespace Ixromex
                     pOverUi.SaveINI(filename_);
                     
 
+                    pLensCorrect.SaveINI(filename_);
                     pHiddenSettings.SaveINI(filename_);
                     
 

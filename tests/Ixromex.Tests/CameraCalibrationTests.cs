@@ -127,6 +127,46 @@ namespace Ixromex.Tests
             Assert.Empty(p.TakeMessages());
         }
 
+        [Fact]
+        public void LensCorrectionCalculatedInItsWindowIsAddedToTheCapturedFrames()
+        {
+            double center = Ixromex.npLensCorrect.pLensCorrect.g_CenterCorrection;
+            WithL3Core(() =>
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        Tests.Ui.Click(uMain.VUi, "mnuLensCorrect_Click");
+                        object f = Ixromex.npLensCorrect.pLensCorrect.g_Form;
+                        Tests.Ui.Get<System.Windows.Forms.NumericUpDown>(f, "nudCenterCorrection").Value = -20;
+                        Tests.Ui.Click(f, "btnCalcCorrection_Click");
+                        Tests.Ui.Click(f, "chkCorrectEnable_Click");
+                        uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true);
+                    });
+                    p.Pump(700);
+                    p.Run(() => uImage.Set_Capturing(uImage.E_CaptureType.thermal, false, true, true));
+                    p.Pump(500);
+                    ushort[] frame = p.Run(() => Pixels(uImage.g_milProcessU16)), shown = p.Run(() => Pixels(uDisplay.g_milDispImageU16));
+                    // column 320 outside the 120-pixel centre circle: -20 C at 100 counts per C, no roll-off there
+                    int[] rows = Enumerable.Range(0, 120).Concat(Enumerable.Range(360, 120)).Where(y => frame[y * 640 + 320] >= 2000).ToArray();
+                    Assert.NotEmpty(rows);
+                    Assert.All(rows, y => Assert.Equal(frame[y * 640 + 320] - 2000, shown[y * 640 + 320]));
+                }
+                finally
+                {
+                    p.Run(() =>
+                    {
+                        Ixromex.npLensCorrect.pLensCorrect.g_Form.Close();
+                        Ixromex.npLensCorrect.pLensCorrect.SetIni_CorrectEnable(false);
+                        Ixromex.npLensCorrect.pLensCorrect.SetIni_CenterCorrection(center);
+                        Ixromex.npLensCorrect.pLensCorrect.ClearCorrection();
+                    });
+                }
+            });
+            Assert.Empty(p.TakeMessages());
+        }
+
         // a status-bar label or tool-strip box of the main window
         static System.Windows.Forms.ToolStripItem Ui(string name)
         {

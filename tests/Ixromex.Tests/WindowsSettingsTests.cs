@@ -528,15 +528,18 @@ namespace Ixromex.Tests
                     pUserPref.SetIni_Units(pUserPref.E_Units.english, false);
                     pHiddenSettings.SetIni_PreventSleepInterval(17);
                     pShortcuts.SetIni_ImageSaveKey(sKey);
+                    Ixromex.npLensCorrect.pLensCorrect.SetIni_CenterCorrection(-20);
                     Assert.True(uINI.SaveChangeable_All(dir + "mine.oset", true));
                     pUserPref.SetIni_Units(pUserPref.E_Units.metric, false);
                     pHiddenSettings.SetIni_PreventSleepInterval(5);
                     pShortcuts.SetIni_ImageSaveKey(0);
+                    Ixromex.npLensCorrect.pLensCorrect.SetIni_CenterCorrection(0);
 
                     OpenSettings(dir + "mine.oset");
                     Assert.Equal(pUserPref.E_Units.english, pUserPref.g_Units);
                     Assert.Equal(17, pHiddenSettings.g_PreventSleepIntervalMinutes);
                     Assert.Equal(sKey, pShortcuts.g_ImageSaveKey);
+                    Assert.Equal(-20.0, Ixromex.npLensCorrect.pLensCorrect.g_CenterCorrection);
                     // every setting reads back as it was written
                     Assert.True(uINI.SaveChangeable_All(dir + "again.oset", true));
                     Assert.Equal(File.ReadAllLines(dir + "mine.oset"), File.ReadAllLines(dir + "again.oset"));

@@ -24,6 +24,7 @@ using Ixromex.npChangeLens;
 using Ixromex.npException;
 using Ixromex.npLensCal;
 using Ixromex.npLensCoef;
+using Ixromex.npLensCorrect;
 using Ixromex.npLitUi;
 using Ixromex.npMeasure;
 using Ixromex.npPerformance;
@@ -611,6 +612,12 @@ namespace Ixromex.nuCal
 						QueryPerformanceCounter(out count1);
 						pPerformance.g_LensSpanOffset = ((double)(count1 - count2) * 1000) / frequency;
 					}
+				}
+
+				// Apply Lens Correction.
+				if (pLensCorrect.g_CorrectEnable)
+				{
+					pLensCorrect.ApplyCorrection();
 				}
 
 				// Add Stray Compensation.

@@ -10,6 +10,7 @@ using Ixromex.npException;
 using Ixromex.npHisto;
 using Ixromex.npImageProc;
 using Ixromex.npLensCal;
+using Ixromex.npLensCorrect;
 using Ixromex.npLineProf;
 using Ixromex.npLitPhase;
 using Ixromex.npLitUi;
@@ -136,6 +137,7 @@ namespace Ixromex.nuMil
 
                 uImage.AllocateMilBuffers();
                 pLensCal.AllocateMilBuffers_LensCal();
+                pLensCorrect.AllocateMilBuffers();
                 pUniformity.AllocateMilBuffers_Unif();
 
                 pETable.AllocateMilBuffers();
@@ -271,6 +273,7 @@ namespace Ixromex.nuMil
                 pImageProc.FreeMILBuffers();
 
                 pLensCal.FreeMILBuffers_LensCal();
+                pLensCorrect.FreeMILBuffers();
 
                 pUniformity.FreeMILBuffers_Unif();
 
