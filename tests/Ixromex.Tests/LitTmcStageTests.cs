@@ -761,6 +761,16 @@ namespace Ixromex.Tests
                 // an increment is refused before any command is sent
                 p.Run(() => Call(Ixromex.npStageUi.pStageUi.g_Form, "btnMovePosCont0Stage0_Click", null, EventArgs.Empty));
                 Assert.Equal(new[] { "The controller 1 com port is currently closed." }, p.TakeMessages());
+
+                // so are Set Home and Set Location for the stage checked in the home and location groups
+                p.Run(() =>
+                {
+                    Ixromex.npStageAdv.pStageAdv.SetIni_HomeStage(0, 0, true);
+                    Ixromex.npStageAdv.pStageAdv.SetIni_LocStage(0, 0, true);
+                    Call(Ixromex.npStageUi.pStageUi.g_Form, "btnSetHome_Click", null, EventArgs.Empty);
+                    Call(Ixromex.npStageUi.pStageUi.g_Form, "btnSetLoc0_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(new[] { "The controller 1 com port is currently closed.", "The controller 1 com port is currently closed." }, p.TakeMessages());
             }
             finally
             {
@@ -774,6 +784,7 @@ namespace Ixromex.Tests
         {
             p.TakeMessages();
             string port0 = Ixromex.npThermalStage.pThermalStage.g_ComPortName;
+            double setpoint0 = Ixromex.npThermalStage.pThermalStage.g_NewSetpointC;
             try
             {
                 // the settings name COM1; opening the window keeps only ports that exist
@@ -786,6 +797,11 @@ namespace Ixromex.Tests
                 Assert.Equal(new[] { "Please select a com port." }, p.TakeMessages());
                 p.Run(() => Call(Ixromex.npThermalStage.pThermalStage.g_Form, "btnSetSetpoint_Click", null, EventArgs.Empty));
                 Assert.Equal(new[] { "The com port is currently closed." }, p.TakeMessages());
+                // the shipped 30 C maximum is kept from the start, so a lower setpoint is accepted
+                Assert.Equal(30.0, Ixromex.npThermalStage.pThermalStage.g_MaxSetpointC);
+                p.Run(() => Ui.Get<System.Windows.Forms.NumericUpDown>(Ixromex.npThermalStage.pThermalStage.g_Form, "nudNewSetpoint").Value = 25);
+                Assert.Equal(25.0, Ixromex.npThermalStage.pThermalStage.g_NewSetpointC);
+                Assert.Empty(p.TakeMessages());
             }
             finally
             {
@@ -793,6 +809,7 @@ namespace Ixromex.Tests
                 {
                     if (Ixromex.npThermalStage.pThermalStage.g_FLoaded) Ixromex.npThermalStage.pThermalStage.g_Form.Close();
                     Ixromex.npThermalStage.pThermalStage.g_ComPortName = port0;
+                    Ixromex.npThermalStage.pThermalStage.g_NewSetpointC = setpoint0;
                 });
                 p.Pump(100);
             }

@@ -87,7 +87,7 @@ namespace Ixromex.nuUtility
 
                 uSeq.SetIni_USeq();
                 npRelay.pRelay.SetIni_vRelay(npRelay.pRelay.E_TestType.seq);
-                npThermalStage.pThermalStage.SetIni_vThermalStage();
+                if (npThermalStage.pThermalStage.g_FLoaded) npThermalStage.pThermalStage.SetIni_vThermalStage();
                 npOverUi.pOverUi.SetIni_vOverUi();
                 npOverSettings.pOverSettings.SetIni_vOverSettings();
                 npOverManual.pOverManual.SetIni_vOverManual();

@@ -950,9 +950,11 @@ namespace Ixromex.nvStageUi
                     switch (moveType_)
                     {
                         case e_MoveType.limitHome:
+                        case e_MoveType.setHome:
                         case e_MoveType.goHome:
                             uUtility.ShowInfoMessage("There of no linear stages that are both enabled and checked for homing.", title_);
                             break;
+                        case e_MoveType.setLoc:
                         case e_MoveType.goLoc:
                         case e_MoveType.goLocSeq:
                             uUtility.ShowInfoMessage("There of no linear stages that are both enabled and checked for locations.", title_);
@@ -983,9 +985,11 @@ namespace Ixromex.nvStageUi
                 switch (moveType_)
                 {
                     case e_MoveType.limitHome:
+                    case e_MoveType.setHome:
                     case e_MoveType.goHome:
                         check = pStageAdv.g_HomeStage[cont_, stage_];
                         break;
+                    case e_MoveType.setLoc:
                     case e_MoveType.goLoc:
                     case e_MoveType.goLocSeq:
                         check = pStageAdv.g_LocStage[cont_, stage_];
