@@ -155,6 +155,13 @@ namespace Ixromex.Tests
                     // 5 V across the 1 kOhm load of the instrument stand-in: 5 mA, 25 mW (shown in uW), 1 kOhm
                     Assert.Equal(new[] { "5.00000", "5.00000", "25,000.000", "1,000.000" }, SetupSourceAndRead(pInstUi.E_Command.voltageHi, true));
                     Assert.Equal("5.00000", p.Run(() => Priv.Field<Label>(pInstUi.g_Form, "lblReadCurrent").Text));
+
+                    // Take Reading sends the timed read's command once (the licence flag is set here, behind the check)
+                    p.Run(() => { pInstUi.Set_CurrentText(""); pLicense.g_Instrument = true; });
+                    try { p.Run(() => Ui.Click(pInstUi.g_Form, "btnTakeReading_Click")); }
+                    finally { p.Run(() => pLicense.g_Instrument = false); }
+                    Priv.WaitFor(p, () => pInstUi.g_CurrentText != "");
+                    Assert.Equal("5.00000", p.Run(() => Priv.Field<Label>(pInstUi.g_Form, "lblReadCurrent").Text));
                 }
                 finally { Disconnect(); }
                 Assert.Empty(p.TakeMessages());

@@ -1033,6 +1033,10 @@ namespace Ixromex.nvInstUi
 
         private void btnTakeReading_Click(object sender, EventArgs e)
         {
+            if (pInstUi.g_Series == pInstUi.E_Series.ps_2230)
+                pInstUi.SendInstCommand_2230(pInstChannels.E_ChanCommand.readMeas, pInstChannels.E_Channels.enabled);
+            else
+                pInstUi.SendInstCommand(pInstUi.E_Command.readMeas);
         }
 
         private void btnSendValues_Click(object sender, EventArgs e)
