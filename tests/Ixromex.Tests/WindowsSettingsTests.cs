@@ -311,6 +311,35 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void ShortcutKeyWorksWhileTheMainWindowHasFocus()
+        {
+            int kept = pShortcuts.g_LargeImageSizeKey;
+            bool large = npUi.pUi.g_LargeImageSize;
+            try
+            {
+                p.Run(() =>
+                {
+                    pShortcuts.SetIni_LargeImageSizeKey(Array.IndexOf(Enum.GetNames(typeof(Keys)), "L"));
+                    pShortcuts.SetIni_RequireControlKey(false);
+                    // the key message the window system hands to the focused button of the main window
+                    Button focused = Ui.Get<Button>(uMain.VUi, "btnSliderAuto");
+                    Message key = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.L, IntPtr.Zero);
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { key });
+                    Assert.Equal(!large, npUi.pUi.g_LargeImageSize);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    pShortcuts.SetIni_LargeImageSizeKey(kept);
+                    pShortcuts.SetIni_RequireControlKey(true);
+                    npUi.pUi.SetIni_LargeImageSize(large);
+                });
+            }
+        }
+
+        [Fact]
         public void ProgressWindowHoldsTheOtherWindowsUntilItClosesAndCancelRaisesTheFlag()
         {
             // shown and updated from a worker thread, the way long operations use it

@@ -136,6 +136,16 @@ namespace Ixromex.nvUi
             uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
         }
 
+        private void vUi_KeyDown(object sender, KeyEventArgs e)
+        {
+            uUtility.KeyIsDown(e);
+        }
+
+        private void vUi_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            uUtility.KeyIsPress(e);
+        }
+
         private void vUi_FormClosing(object sender, FormClosingEventArgs e)
         {
             try

@@ -3110,6 +3110,9 @@ namespace Ixromex.nvUi
             this.MainMenuStrip = this.mstMainMenu;
             this.Name = "vUi";
             this.Text = "Ixromex";
+            this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.vUi_KeyDown);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.vUi_KeyPress);
             this.MouseEnter += new System.EventHandler(this.vUi_MouseEnter);
             this.Load += new System.EventHandler(this.vUi_Load);
             this.Shown += new System.EventHandler(this.vUi_Shown);
