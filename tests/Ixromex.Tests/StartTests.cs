@@ -35,6 +35,7 @@ namespace Ixromex.Tests
                 // no licence file ships, so the licensed features stay off
                 Assert.Equal(pLicense.E_LicenseStatus.missing_, pLicense.g_LicenseStatus);
                 Assert.False(pLicense.g_Lit || pLicense.g_Tmc || pLicense.g_Video || pLicense.g_Thermoscreen);
+                Assert.False(Ui.Get<System.Windows.Forms.ToolStripMenuItem>(uMain.VUi, "mnuPemUi").Available);
             });
             Assert.Empty(p.TakeMessages());
         }

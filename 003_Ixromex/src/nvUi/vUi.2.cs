@@ -131,6 +131,7 @@ namespace Ixromex.nvUi
                 mnuTestTools.Visible = !pLicense.g_Thermoscreen;
                 mnuOverlay.Visible = !pLicense.g_Thermoscreen;
                 mnuImageMean.Visible = !pLicense.g_Thermoscreen;
+                mnuPemUi.Visible = !pLicense.g_Thermoscreen && pLicense.g_Pem;
 
                 mnuHelpContents.Visible = !pLicense.g_Thermoscreen;
                 mnuHelpSearch.Visible = !pLicense.g_Thermoscreen;
