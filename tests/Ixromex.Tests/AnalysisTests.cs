@@ -314,7 +314,7 @@ namespace Ixromex.Tests
                     Img.Load((x, y) => 25.0);
                     uGraphics.CreateRegion(3, 200, 150, 40, 20);
                     npMeasure.pMeasure.Showform(uMain.VUi);
-                    Ixromex.npMeasSettings.pMeasSettings.Showform(uMain.VUi);
+                    Img.Control<Button>(npMeasure.pMeasure.g_Form, "btnSettings").PerformClick();
                 });
                 int plain = p.Run(() => texts().Count);
                 p.Run(() => Img.Call(Ixromex.npMeasSettings.pMeasSettings.g_Form, "chkShowRectDims_Click", null, EventArgs.Empty));

@@ -32,6 +32,7 @@ namespace Ixromex.nvMeasure
         private Label lblClickDistY;
         private Label lblClickDistCaption;
         private Label lblClickDist;
+        private Button btnSettings;
 
         private void InitializeComponent()
         {
@@ -52,6 +53,7 @@ namespace Ixromex.nvMeasure
             this.lblClickDistY = new Label();
             this.lblClickDistCaption = new Label();
             this.lblClickDist = new Label();
+            this.btnSettings = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.nudPixelSize)).BeginInit();
             this.grpCursor.SuspendLayout();
             this.grpClick.SuspendLayout();
@@ -207,6 +209,15 @@ namespace Ixromex.nvMeasure
             this.lblClickDist.TabIndex = 16;
             this.lblClickDist.Text = "";
             // 
+            // btnSettings
+            // 
+            this.btnSettings.Location = new Point(222, 10);
+            this.btnSettings.Name = "btnSettings";
+            this.btnSettings.Size = new Size(90, 23);
+            this.btnSettings.TabIndex = 17;
+            this.btnSettings.Text = "Settings";
+            this.btnSettings.Click += new System.EventHandler(this.btnSettings_Click);
+            // 
             // vMeasure
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -217,6 +228,7 @@ namespace Ixromex.nvMeasure
             this.Controls.Add(this.lblHint);
             this.Controls.Add(this.grpCursor);
             this.Controls.Add(this.grpClick);
+            this.Controls.Add(this.btnSettings);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

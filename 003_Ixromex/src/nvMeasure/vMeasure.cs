@@ -104,6 +104,11 @@ namespace Ixromex.nvMeasure
             uUtility.KeyIsPress(e);
         }
 
+        private void btnSettings_Click(object sender, EventArgs e)
+        {
+            npMeasSettings.pMeasSettings.Showform(uMain.VUi);
+        }
+
         private void nudPixelSize_ValueChanged(object sender, EventArgs e)
         {
             if (p_nudValueChangedByCode) { return; }
