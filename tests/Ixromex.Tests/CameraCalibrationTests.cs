@@ -352,7 +352,10 @@ namespace Ixromex.Tests
                     Assert.True(npAtomSDK.pAtomSDK.ACConfigGetSerialNumber());
                     // the shutter pulse width is a factory setting
                     Assert.False(npAtomSDK.pAtomSDK.ACConfigSetShutterPulseWidth(70));
-                    Assert.True(npAtomSDK.pAtomSDK.ACConfigCloseCam());
+                    // closed from the window that Setup > Atom SDK opens
+                    Tests.Ui.Click(uMain.VUi, "mnuAtomSDK_Click");
+                    Tests.Ui.Click(npAtomSDK.pAtomSDK.g_Form, "btnCConfigCloseCam_Click");
+                    npAtomSDK.pAtomSDK.g_Form.Close();
                     Assert.False(npAtomSDK.pAtomSDK.ACConfigGetFPATemp());
                 });
                 string added = p.Run(() => npMessages.pMessages.g_MessageList).Substring(log.Length);

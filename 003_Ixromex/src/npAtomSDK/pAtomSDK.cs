@@ -10,6 +10,7 @@ using Ixromex.nuUtility;
 using Ixromex.npException;
 using Ixromex.npMessages;
 using Ixromex.npAtomSettings;     // to access g_ComPortName
+using Ixromex.nvAtomSDK;
 
 namespace Ixromex.npAtomSDK
 {
@@ -56,6 +57,7 @@ namespace Ixromex.npAtomSDK
         public static int g_WindowLeft = 0;                            // .ini
 
         public static bool g_FLoaded = false;
+        public static vAtomSDK g_Form;
 
         #endregion
 
@@ -381,6 +383,28 @@ namespace Ixromex.npAtomSDK
         {
             bool on = false;
             return sdkCall("CVidGetSharpenFilterMode", () => AtomCamera.CVidGetSharpenFilterMode(out on), () => onOff(on));
+        }
+
+        #endregion
+
+        #region Show Form
+
+        // Shows the Atom SDK window modeless with owner_ as its owner, or brings it back to the front.
+        public static void Showform(Form owner_)
+        {
+            if (!g_FLoaded)
+            {
+                if (g_Form == null || g_Form.IsDisposed)
+                {
+                    g_Form = new vAtomSDK();
+                }
+                g_Form.Show(owner_);
+            }
+            else
+            {
+                g_Form.WindowState = FormWindowState.Normal;
+                g_Form.Activate();
+            }
         }
 
         #endregion

@@ -21,6 +21,11 @@ namespace Ixromex.nvUi
             npAtomSetup.pAtomSetup.Showform(uMain.VUi);
         }
 
+        private void mnuAtomSDK_Click(object sender, EventArgs e)
+        {
+            npAtomSDK.pAtomSDK.Showform(uMain.VUi);
+        }
+
         private void mnuCalL3_Click(object sender, EventArgs e)
         {
             npCalL3.pCalL3.Showform(uMain.VUi);

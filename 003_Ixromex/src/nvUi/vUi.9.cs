@@ -102,9 +102,11 @@ namespace Ixromex.nvUi
                 SetupButtonVisibility();
                 SetupPanelVisibility();
                 SetupLabelVisibility();
-                // The Atom setup window works on the settings that only the Atom cores load.
+                // The Atom setup and SDK windows work on the settings that only the Atom cores load.
                 mnuAtomSetup.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
                                        uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
+                mnuAtomSDK.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
+                                     uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
 
                 uPalette.SetMinMaxInputBoxRanges();
                 uPalette.CheckAndExpandSliderScaleRange();

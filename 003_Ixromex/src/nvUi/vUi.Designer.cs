@@ -136,6 +136,7 @@ namespace Ixromex.nvUi
             this.mnuCamSetup = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCamOperation = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAtomSetup = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuAtomSDK = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCalL3 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCalibration = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCalStation = new System.Windows.Forms.ToolStripMenuItem();
@@ -1109,7 +1110,7 @@ namespace Ixromex.nvUi
             this.mnuOpenSettings, this.mnuSaveSettings, this.sepSaveStartupSettings, this.mnuSaveStartupSettings, this.sepUserPref,
             this.mnuUserPreferences, this.mnuPasswordProtection, this.mnuShortcuts, this.mnuLargeImageSize, this.mnuNetwork,
             this.sepShowMessages, this.mnuShowMessages, this.mnuShowMsgGeni, this.mnuStatus, this.sepBpr,
-            this.mnuBpr, this.mnuLensCal, this.sepCamSetup, this.mnuCamSetup, this.mnuCamOperation, this.mnuAtomSetup, this.mnuCalL3, this.mnuCalibration, this.mnuCalStation, this.mnuPlanck, this.mnuChangeLens, this.mnuLensCoef, this.mnuLensCorrect, this.mnuHiddenSettings});
+            this.mnuBpr, this.mnuLensCal, this.sepCamSetup, this.mnuCamSetup, this.mnuCamOperation, this.mnuAtomSetup, this.mnuAtomSDK, this.mnuCalL3, this.mnuCalibration, this.mnuCalStation, this.mnuPlanck, this.mnuChangeLens, this.mnuLensCoef, this.mnuLensCorrect, this.mnuHiddenSettings});
             this.mnuSetup.Name = "mnuSetup";
             this.mnuSetup.Text = "Set&up";
             // 
@@ -1637,6 +1638,12 @@ namespace Ixromex.nvUi
             this.mnuAtomSetup.Name = "mnuAtomSetup";
             this.mnuAtomSetup.Text = "Atom Setup";
             this.mnuAtomSetup.Click += new System.EventHandler(this.mnuAtomSetup_Click);
+            // 
+            // mnuAtomSDK
+            // 
+            this.mnuAtomSDK.Name = "mnuAtomSDK";
+            this.mnuAtomSDK.Text = "Atom SDK";
+            this.mnuAtomSDK.Click += new System.EventHandler(this.mnuAtomSDK_Click);
             // 
             // mnuCalL3
             // 
@@ -3173,6 +3180,7 @@ namespace Ixromex.nvUi
         private System.Windows.Forms.ToolStripMenuItem mnuCamSetup;
         private System.Windows.Forms.ToolStripMenuItem mnuCamOperation;
         private System.Windows.Forms.ToolStripMenuItem mnuAtomSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuAtomSDK;
         private System.Windows.Forms.ToolStripMenuItem mnuCalL3;
         private System.Windows.Forms.ToolStripMenuItem mnuCalibration;
         private System.Windows.Forms.ToolStripMenuItem mnuCalStation;
