@@ -102,9 +102,11 @@ namespace Ixromex.nvUi
                 SetupButtonVisibility();
                 SetupPanelVisibility();
                 SetupLabelVisibility();
-                // The Atom setup window works on the settings that only the Atom cores load.
+                // The Atom setup and SDK windows work on the settings that only the Atom cores load.
                 mnuAtomSetup.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
                                        uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
+                mnuAtomSDK.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
+                                     uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
 
                 uPalette.SetMinMaxInputBoxRanges();
                 uPalette.CheckAndExpandSliderScaleRange();
@@ -134,6 +136,16 @@ namespace Ixromex.nvUi
             pUi.g_FormShown = true;
             uMain.g_PreventProcessImageAtStartup = false;
             uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
+        }
+
+        private void vUi_KeyDown(object sender, KeyEventArgs e)
+        {
+            uUtility.KeyIsDown(e);
+        }
+
+        private void vUi_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            uUtility.KeyIsPress(e);
         }
 
         private void vUi_FormClosing(object sender, FormClosingEventArgs e)
