@@ -505,6 +505,12 @@ namespace Ixromex
                 npTsSetup.pTsSetup.Showform(uMain.VUi);
             }
 
+            private void mnuScreeningAdvSettings_Click(object sender, System.EventArgs e)
+            {
+                // show thermal stress advanced settings window
+                npTsAdv.pTsAdv.Showform(uMain.VUi);
+            }
+
             /// <summary>
             /// Context menu and toolbar handlers forward to the menu handlers with null sender and
             /// args, so each action has one implementation; those targets must not use their

@@ -619,6 +619,31 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void FeverScreeningMenuFollowsTheScreeningLicenceAndOpensTheAdvancedSettings()
+        {
+            ToolStripMenuItem menu = p.Run(() => Priv.Field<ToolStripMenuItem>(uMain.VUi, "mnuFeverScreening"));
+            Assert.False(p.Run(() => menu.Available));
+            using (Keep())
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        pLicense.g_Thermoscreen = true;
+                        uMain.VUi.SetupTopMenubarVisibility();
+                        Assert.True(menu.Available);
+                        Priv.Field<ToolStripMenuItem>(uMain.VUi, "mnuScreeningAdvSettings").PerformClick();
+                        Assert.True(pTsAdv.g_FLoaded);
+                        pTsAdv.g_Form.Close();
+                    });
+                }
+                finally { p.Run(() => { pLicense.g_Thermoscreen = false; uMain.VUi.SetupTopMenubarVisibility(); }); }
+            }
+            Assert.False(p.Run(() => menu.Available));
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void ScreeningHistoryReadsBackItsRecordsAndStopsAtADamagedOne()
         {
             string dir = p.Run(() => uUtility.g_FileDir + "Screening History");

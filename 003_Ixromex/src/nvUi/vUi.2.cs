@@ -67,9 +67,7 @@ namespace Ixromex.nvUi
                 // show in the screening layout. The matching toolbar button below also requires
                 // that screening is off.
                 mnuShowMsgGeni.Visible = pLicense.g_Video;
-                // These menus are hidden whatever the license flags are, and nothing here ever
-                // shows them.
-                mnuFeverScreening.Visible = false;
+                mnuFeverScreening.Visible = pLicense.g_Thermoscreen;
 
                 mnuImage.Visible = !pLicense.g_Thermoscreen;
                 mnuOpenImage.Visible = !pLicense.g_Thermoscreen;

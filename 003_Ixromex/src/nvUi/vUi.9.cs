@@ -118,6 +118,7 @@ namespace Ixromex.nvUi
                 if (pLicense.g_Thermoscreen)
                 {
                     uTs.SetIni_uTs();
+                    npTsUi.pTsUi.Showform(uMain.VUi);
                 }
 
                 uGraphics.OpenStartupRegion();

@@ -168,6 +168,7 @@ namespace Ixromex.nvUi
             this.mnuImageMean = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFeverScreening = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuScreeningSetup = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuScreeningAdvSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuScreeningHistory = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDisplayVisualVideo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDisplayViolationReview = new System.Windows.Forms.ToolStripMenuItem();
@@ -1546,7 +1547,7 @@ namespace Ixromex.nvUi
             // mnuFeverScreening
             // 
             this.mnuFeverScreening.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuScreeningSetup, this.mnuScreeningHistory, this.mnuDisplayVisualVideo, this.mnuDisplayViolationReview, this.sepHeightScale,
+            this.mnuScreeningSetup, this.mnuScreeningAdvSettings, this.mnuScreeningHistory, this.mnuDisplayVisualVideo, this.mnuDisplayViolationReview, this.sepHeightScale,
             this.mnuShowHeightScale});
             this.mnuFeverScreening.Name = "mnuFeverScreening";
             this.mnuFeverScreening.Text = "Fever Screening";
@@ -1556,6 +1557,12 @@ namespace Ixromex.nvUi
             this.mnuScreeningSetup.Name = "mnuScreeningSetup";
             this.mnuScreeningSetup.Text = "Screening Setup";
             this.mnuScreeningSetup.Click += new System.EventHandler(this.mnuScreeningSetup_Click);
+            // 
+            // mnuScreeningAdvSettings
+            // 
+            this.mnuScreeningAdvSettings.Name = "mnuScreeningAdvSettings";
+            this.mnuScreeningAdvSettings.Text = "Screening Advanced Settings";
+            this.mnuScreeningAdvSettings.Click += new System.EventHandler(this.mnuScreeningAdvSettings_Click);
             // 
             // mnuScreeningHistory
             // 

@@ -452,6 +452,7 @@ namespace Ixromex.nvUi
         private System.Windows.Forms.ToolStripButton btnGraphsHelp;
         private System.Windows.Forms.ToolStripMenuItem mnuFeverScreening;
         private System.Windows.Forms.ToolStripMenuItem mnuScreeningSetup;
+        private System.Windows.Forms.ToolStripMenuItem mnuScreeningAdvSettings;
         private System.Windows.Forms.ToolStripMenuItem mnuScreeningHistory;
         private System.Windows.Forms.ToolStripSeparator sepHeightScale;
         private System.Windows.Forms.ToolStripMenuItem mnuDisplayViolationReview;
