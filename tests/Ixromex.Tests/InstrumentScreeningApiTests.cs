@@ -755,6 +755,49 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void PhotonEmissionCaptureWithoutAThermalCoreUpdatesTheDisplay()
+        {
+            ToolStripButton Button(string name) => Priv.Field<ToolStripButton>(uMain.VUi, name);
+            using (new StaticsKept(new[] { typeof(pPemGeni), typeof(pPemSettings), typeof(Ixromex.npHisto.pHisto) }))
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        Ixromex.npHisto.pHisto.Showform(uMain.VUi);
+                        // the licence and the start's set-up for it: the USB3 Vision system and the buttons
+                        pLicense.g_Pem = true;
+                        Ixromex.nuGenicam.uGenicam.AllocateMilSystem(Ixromex.nuGenicam.uGenicam.E_GeniType.Usb3, ref Ixromex.nuGenicam.uGenicam.g_milSystem_Usb3);
+                        uMain.VUi.SetupButtonVisibility();
+                        Button("btnPemList").PerformClick();
+                        Button("btnPemCapture").PerformClick();
+                    });
+                    Priv.WaitFor(p, () => uImage.g_ProcessingRate > 0);
+                    Assert.True(p.Run(() => uImage.g_Capturing && uCal.g_FrameRate == 0));
+                }
+                finally
+                {
+                    p.Run(() => { Button("btnPemCapture").PerformClick(); Ixromex.npHisto.pHisto.g_Form.Close(); });
+                    p.Pump(500);
+                    p.Run(() =>
+                    {
+                        Ixromex.nuGenicam.uGenicam.DeallocateImageGrabBuffers_Pem();
+                        Ixromex.nuGenicam.uGenicam.DeallocateDigitizer_Pem();
+                        Ixromex.nuGenicam.uGenicam.FreeMilSystem(ref Ixromex.nuGenicam.uGenicam.g_milSystem_Usb3);
+                        Ixromex.nuGenicam.uGenicam.g_SystemAllocated_USB3 = false;
+                        Ixromex.nuGenicam.uGenicam.g_DigitizerList_Pem = null;
+                        pLicense.g_Pem = false;
+                        uMain.VUi.SetupButtonVisibility();
+                        uImage.g_CaptureType = uImage.E_CaptureType.noCapture;
+                        uImage.ResetProcessRate();
+                        uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
+                    });
+                }
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void PhotonEmissionEntriesOutsideTheirRangesLoadAsDefaults()
         {
             string file = TempIni();

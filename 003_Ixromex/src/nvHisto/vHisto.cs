@@ -880,6 +880,8 @@ namespace Ixromex.nvHisto
 		private void calcUpdatePoints()
 		{
 			double updatePeriod_sec = 0;
+			// Photon emission frames come at the photon emission camera's own rate.
+			double rate = uImage.g_CaptureType == uImage.E_CaptureType.pem ? npPemGeni.pPemGeni.g_AcqFrameRate : uCal.g_FrameRate;
 
 			try
 			{
@@ -896,12 +898,12 @@ namespace Ixromex.nvHisto
 							break;
 						case uUtility.E_UpdateRate.max:
 							// "max" makes the period one frame, so the point count comes out as 1.
-							updatePeriod_sec = 1 / uCal.g_FrameRate;
+							updatePeriod_sec = 1 / rate;
 							break;
 					}
 
 					// number of update points must be greater than or equal to 1
-					p_UpdatePts = Convert.ToInt32(uCal.g_FrameRate * updatePeriod_sec);
+					p_UpdatePts = Convert.ToInt32(rate * updatePeriod_sec);
 					if (p_UpdatePts < 1)
 					{
 						p_UpdatePts = 1;

@@ -1015,6 +1015,8 @@ namespace Ixromex.nvLineProf
         private void calcUpdatePoints()
         {
             double updateInterval = 0;
+            // Photon emission frames come at the photon emission camera's own rate.
+            double rate = nuImage.uImage.g_CaptureType == nuImage.uImage.E_CaptureType.pem ? npPemGeni.pPemGeni.g_AcqFrameRate : nuCal.uCal.g_FrameRate;
 
             try
             {
@@ -1030,14 +1032,14 @@ namespace Ixromex.nvLineProf
                             updateInterval = 1.0 / 10.0;
                             break;
                         case nuUtility.uUtility.E_UpdateRate.max:
-                            updateInterval = 1.0 / nuCal.uCal.g_FrameRate;
+                            updateInterval = 1.0 / rate;
                             break;
                     }
 
                     // Convert.ToInt32 rounds half to even. For example, a frame rate of 25 at
                     // 10/sec gives 2.5, which becomes 2. Results below 1 are raised to 1 so the
                     // counter in CalcAndGraphLineProfile still works.
-                    this.p_UpdatePts = System.Convert.ToInt32(nuCal.uCal.g_FrameRate * updateInterval);
+                    this.p_UpdatePts = System.Convert.ToInt32(rate * updateInterval);
                     if (this.p_UpdatePts < 1)
                     {
                         this.p_UpdatePts = 1;

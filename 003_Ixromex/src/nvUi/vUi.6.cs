@@ -638,6 +638,8 @@ namespace Ixromex.nvUi
         private void calcUpdatePoints()
         {
             double pts = 0;
+            // Photon emission frames come at the photon emission camera's own rate.
+            double rate = nuImage.uImage.g_CaptureType == nuImage.uImage.E_CaptureType.pem ? npPemGeni.pPemGeni.g_AcqFrameRate : nuCal.uCal.g_FrameRate;
 
             try
             {
@@ -652,14 +654,11 @@ namespace Ixromex.nvUi
                             pts = 0.1;
                             break;
                         case nuUtility.uUtility.E_UpdateRate.max:
-                            // This is floating-point division only if g_FrameRate is a
-                            // floating-point type. An integer frame rate above 1 would give 0
-                            // here, which the minimum then raises to 1.
-                            pts = 1 / nuCal.uCal.g_FrameRate;
+                            pts = 1 / rate;
                             break;
                     }
 
-                    p_RegDataUpdatePts = Convert.ToInt32(nuCal.uCal.g_FrameRate * pts);
+                    p_RegDataUpdatePts = Convert.ToInt32(rate * pts);
 
                     if (p_RegDataUpdatePts < 1)
                         p_RegDataUpdatePts = 1;
