@@ -32,6 +32,8 @@ namespace Ixromex.Tests
                 // no camera core in the shipped settings: the program works offline on opened images
                 Assert.Equal(uCal.E_Core.none_, uCal.g_Core);
                 Assert.NotEqual(MIL.M_NULL, uDisplay.g_milDisplay);
+                // the normal operating state, as the Calibration window leaves it: flip, lens calibration and NUC on
+                Assert.True(uCal.g_FlipImageEnable && uCal.g_LensCalEnable && Ixromex.npCalibration.pCalibration.g_NucEnable);
                 // no licence file ships, so the licensed features stay off
                 Assert.Equal(pLicense.E_LicenseStatus.missing_, pLicense.g_LicenseStatus);
                 Assert.False(pLicense.g_Lit || pLicense.g_Tmc || pLicense.g_Video || pLicense.g_Thermoscreen);

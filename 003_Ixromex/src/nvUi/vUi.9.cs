@@ -37,6 +37,10 @@ namespace Ixromex.nvUi
                 pSplash.ShowSplash();
                 // No image is processed until every buffer exists and the window is shown.
                 uMain.g_PreventProcessImageAtStartup = true;
+                // The normal operating state, the one the Calibration window restores when it closes.
+                uCal.g_FlipImageEnable = true;
+                uCal.g_LensCalEnable = true;
+                pCalibration.g_NucEnable = true;
 
                 uINI.g_FixedSettingsFilename = uUtility.g_FileDir + "IxromexCal.ini";
                 uINI.g_ChangeableSettingsFilename = uUtility.g_FileDir + "Ixromex.ini";
