@@ -189,6 +189,7 @@ namespace Ixromex.Tests
             ushort[,] abs = p.Run(() => Pattern(3)), refPic = p.Run(() => Pattern(4));
             uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
             ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
+            bool refExists = p.Run(() => uImage.g_RefExists);
             try
             {
                 p.Run(() =>
@@ -212,7 +213,8 @@ namespace Ixromex.Tests
                 Assert.Equal(uImage.E_SubtractMode.off, p.Run(() => uImage.g_SubMode));
                 Assert.Equal(diff, p.Run(() => Get(uImage.g_milAbsU16)));
 
-                p.Run(() => Open(withRef, false));
+                // opened as at a fresh start, before any reference was taken
+                p.Run(() => { uImage.g_RefExists = false; Open(withRef, false); });
                 Assert.Equal(uImage.E_SubtractMode.on, p.Run(() => uImage.g_SubMode));
                 Assert.Equal(refPic, p.Run(() => Get(uImage.g_milRefU16)));
                 Assert.Equal(diff, p.Run(() => Get(uImage.g_milFinalU16)));
@@ -222,6 +224,7 @@ namespace Ixromex.Tests
                 p.Run(() =>
                 {
                     MIL.MbufPut(uImage.g_milRefU16, refBefore);
+                    uImage.g_RefExists = refExists;
                     uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
                     SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
                 });

@@ -2170,6 +2170,7 @@ namespace Ixromex.nuImage
                             return false;
                         }
                         MIL.MbufCopy(milRefImageRead, g_milRefU16);
+                        g_RefExists = true;
                     }
                     // subModeNew starts as off, so opening a file without a reference turns
                     // subtraction off.
