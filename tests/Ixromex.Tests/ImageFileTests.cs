@@ -267,9 +267,17 @@ namespace Ixromex.Tests
             ushort[,] pic = p.Run(() => Pattern(6));
             try
             {
-                pImageFolder.g_ImageFolder_Directory = dir + "\\";
                 p.Run(() => pImageFolder.Showform(uMain.VUi));
                 p.Pump(200);
+                // Select Folder; its dialog, the last window opened, is answered from a UI timer with the test folder
+                p.Run(() =>
+                {
+                    FolderBrowserDialog fbd = (FolderBrowserDialog)pImageFolder.g_Form.GetType().GetField("fbdFolders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pImageFolder.g_Form);
+                    Timer answer = new Timer { Interval = 200 };
+                    answer.Tick += (s, e) => { answer.Dispose(); fbd.SelectedPath = dir; Application.OpenForms[Application.OpenForms.Count - 1].AcceptButton.PerformClick(); };
+                    answer.Start();
+                    ((Button)Find(pImageFolder.g_Form, "btnSelectFolder")).PerformClick();
+                });
                 ListView list = p.Run(() => (ListView)Find(pImageFolder.g_Form, "lsvThumbnails"));
                 Assert.Equal(0, p.Run(() => list.Items.Count));
 

@@ -234,7 +234,7 @@ namespace Ixromex.nvImageFolder
 				fbdFolders.SelectedPath = pImageFolder.g_ImageFolder_Directory;
 
 				if (fbdFolders.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-					pImageFolder.g_ImageFolder_Directory = fbdFolders.SelectedPath;
+					pImageFolder.g_ImageFolder_Directory = fbdFolders.SelectedPath + "\\";
 					lblFolder.Text = fbdFolders.SelectedPath;
 					PopulateThumbnails();
 				}
