@@ -328,6 +328,7 @@ namespace Ixromex.Tests
                 Size disp = p.Run(() => Find(uMain.VUi, "panDisplay").Size);
                 int side = p.Run(() => Find(uMain.VUi, "picPalette").Width + Find(uMain.VUi, "picPaletteScale").Width);
                 int grid = p.Run(() => Find(uMain.VUi, "dgvDataGrid").Height);
+                int columns = p.Run(() => ((DataGridView)Find(uMain.VUi, "dgvDataGrid")).Columns.Cast<DataGridViewColumn>().Sum(c => c.Width));
                 Assert.True(p.Run(() => uExport.ExportImage(false, plain, false)));
                 Assert.True(p.Run(() => uExport.ExportImage(true, data, false)));
                 using (Bitmap a = new Bitmap(plain))
@@ -341,6 +342,8 @@ namespace Ixromex.Tests
                 using (Bitmap b = new Bitmap(data))
                 {
                     Assert.Equal(disp.Height + grid, b.Height);
+                    // the header of the last column drawn, not the background
+                    Assert.True(b.Width >= columns && b.GetPixel(columns - 50, disp.Height + 10).ToArgb() != Color.White.ToArgb(), "the whole grid, also the Min and Mean columns beyond its width on screen");
                 }
             }
             finally

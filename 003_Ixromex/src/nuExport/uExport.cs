@@ -43,7 +43,17 @@ namespace Ixromex.nuExport
                 display = getControlImage(uMain.VUi, "panDisplay");
                 scale = getControlImage(uMain.VUi, "picPaletteScale");
                 palette = getControlImage(uMain.VUi, "picPalette");
-                if (includeData_) grid = getControlImage(uMain.VUi, "dgvDataGrid");
+                if (includeData_)
+                {
+                    // Widened for the picture to the width of all its columns, then put back.
+                    DataGridView dgv = (DataGridView)uMain.VUi.Controls.Find("dgvDataGrid", true)[0];
+                    int shownWidth = dgv.Width;
+                    int gridWidth = dgv.Width - dgv.ClientSize.Width + SystemInformation.VerticalScrollBarWidth;
+                    foreach (DataGridViewColumn column in dgv.Columns) gridWidth += column.Width;
+                    dgv.Width = gridWidth;
+                    grid = getControlImage(uMain.VUi, "dgvDataGrid");
+                    dgv.Width = shownWidth;
+                }
 
                 width = display.Width + (scale != null ? scale.Width : 0) + (palette != null ? palette.Width : 0);
                 height = Math.Max(display.Height, palette != null ? palette.Height : 0);
