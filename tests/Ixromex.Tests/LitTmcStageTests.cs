@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Ixromex.npLitAdvSettings;
 using Ixromex.npLitPhase;
@@ -301,6 +302,30 @@ namespace Ixromex.Tests
                 Assert.Equal("", MilErrors());
             }
             finally { Close(); }
+        }
+
+        [Fact]
+        public void ExportedTemperatureAsImbHoldsTheValuesOfTheTxtExport()
+        {
+            string txt = Path.Combine(Path.GetTempPath(), "ixlit" + Guid.NewGuid().ToString("N") + ".txt"), imb = Path.ChangeExtension(txt, ".imb");
+            Open(pLitSetup.E_CycleFreq.Hz15);
+            try
+            {
+                p.Run(() => pLitAdvSettings.SetIni_RejectionEnable(false));
+                StartTest();
+                Feed(2 + 2 * 4, new double[] { 100, 50, 25 }, new double[] { 0, 0, 0 });
+                p.Run(() => pLitUi.g_Form.ClickStartStopTestButton());
+                p.Run(() => pLitUi.g_Form.ClickAmplitudeButton());
+                // what Export Temperature does with the file its dialog names
+                MethodInfo export = typeof(vLitUi).GetMethod("exportTempArray", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(p.Run(() => (bool)export.Invoke(pLitUi.g_Form, new object[] { txt }) && (bool)export.Invoke(pLitUi.g_Form, new object[] { imb })));
+                double[] t = File.ReadAllText(txt).Split('\t', '\n').Select(double.Parse).ToArray();
+                byte[] b = File.ReadAllBytes(imb);
+                Assert.Equal(t.Length * 4, b.Length);
+                Assert.True(t.Distinct().Count() > 2);
+                for (int i = 0; i < t.Length; i += 97) Assert.Equal(t[i], Math.Round(BitConverter.ToSingle(b, 4 * i), 2), 3);
+            }
+            finally { Close(); File.Delete(txt); File.Delete(imb); }
         }
 
         [Fact]

@@ -556,7 +556,7 @@ namespace Ixromex.nvLitUi {
                 if (dlg.ShowDialog() == DialogResult.OK) {
                     ext = Path.GetExtension(dlg.FileName);
 
-                    // .txt writes tab-separated temperatures. .imb writes binary 16-bit values.
+                    // .txt writes tab-separated temperatures. .imb writes them as binary 32-bit floats.
                     if (string.Equals(ext, ".txt", StringComparison.OrdinalIgnoreCase) ||
                         string.Equals(ext, ".imb", StringComparison.OrdinalIgnoreCase)) {
                         pLitUi.g_ExportDir = Path.GetDirectoryName(dlg.FileName);
@@ -649,8 +649,8 @@ namespace Ixromex.nvLitUi {
 
                     for (row = 0; row < (long)sizeY; row++) {
                         for (col = 0; col < (long)sizeX; col++) {
-                            temp = (imageBuf[row, col] - uCal.g_16Bit0) / uCal.g_16BitResolution;
-                            bw.Write(Convert.ToUInt16(20000));
+                            temp = (double)(imageBuf[row, col] - uCal.g_16Bit0) / (double)uCal.g_16BitResolution;
+                            bw.Write(Convert.ToSingle(temp));
                         }
                     }
 
