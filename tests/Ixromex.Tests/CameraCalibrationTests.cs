@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Ixromex.npCalL3;
 using Ixromex.nuCal;
 using Ixromex.nuCom;
@@ -9,6 +11,7 @@ using Ixromex.nuDisplay;
 using Ixromex.nuImage;
 using Ixromex.nuMatrox;
 using Ixromex.nuMil;
+using Ixromex.nuPalette;
 using Ixromex.nuUtility;
 using Ixromex.npUi;
 using Matrox.MatroxImagingLibrary;
@@ -534,9 +537,30 @@ namespace Ixromex.Tests
                     {
                         string d = Path.Combine(dir, "NUC", "Lens0", "Range0", "DetTemp" + t);
                         Directory.CreateDirectory(d);
-                        File.WriteAllBytes(Path.Combine(d, "NucLowBBtemp.imb"), Bytes(i => Gain(i) * lo + Offset(i) + 50 * t));
+                        if (t > 0) File.WriteAllBytes(Path.Combine(d, "NucLowBBtemp.imb"), Bytes(i => Gain(i) * lo + Offset(i) + 50 * t));
                         File.WriteAllBytes(Path.Combine(d, "NucHiBBtemp.imb"), Bytes(i => Gain(i) * hi + Offset(i) + 50 * t));
                     }
+                    // the low one at 20 C is saved from the Calibration window (raw data shown, 32 images averaged),
+                    // its save dialog answered from a UI timer with the name it proposes
+                    bool avg = uImage.g_ImageAvgEnable; uImage.E_ImageAveraging avgCount = uImage.g_ImageAveraging;
+                    double[] pal = { uPalette.g_AbsMaxC, uPalette.g_AbsMinC, uPalette.g_SubMaxC, uPalette.g_SubMinC };
+                    ushort[] abs = Get(uImage.g_milAbsU16);
+                    Put(uImage.g_milAbsU16, i => Gain(i) * lo + Offset(i));
+                    uImage.SetIni_ImageAveragingEnable(true); uImage.SetIni_ImageAveraging(uImage.E_ImageAveraging._32);
+                    uCal.g_RawDataDisplayOn = true;
+                    npCalibration.pCalibration.Showform(uMain.VUi);
+                    Form cal = npCalibration.pCalibration.g_Form;
+                    ((NumericUpDown)cal.Controls.Find("nudNucBbDetTemp", true)[0]).Value = 0;
+                    ((RadioButton)cal.Controls.Find("radNucBbLow", true)[0]).PerformClick();
+                    ((Button)cal.Controls.Find("btnAddNucImage", true)[0]).PerformClick();
+                    Timer answer = new Timer { Interval = 200 };
+                    answer.Tick += (s, e) => { answer.Dispose(); Application.OpenForms[Application.OpenForms.Count - 1].AcceptButton.PerformClick(); };
+                    answer.Start();
+                    ((Button)cal.Controls.Find("btnSaveNucAverage", true)[0]).PerformClick();
+                    cal.Close();
+                    uImage.SetIni_ImageAveragingEnable(avg); uImage.SetIni_ImageAveraging(avgCount);
+                    uPalette.g_AbsMaxC = pal[0]; uPalette.g_AbsMinC = pal[1]; uPalette.g_SubMaxC = pal[2]; uPalette.g_SubMinC = pal[3];
+                    MIL.MbufPut(uImage.g_milAbsU16, abs);
                     detTemps = npCalibration.pCalibration.g_NucNumDetTemps[0, 0];
                     image = Get(uImage.g_milProcessU16);
 

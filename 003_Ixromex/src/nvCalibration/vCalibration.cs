@@ -32,8 +32,8 @@ namespace Ixromex.nvCalibration
     /// </summary>
     private int p_NucBbDetTemp = -1;
     /// <summary>
-    /// -1 means none chosen, 0 means Low and 1 means High. The value selects the NUCLowBBtemp or
-    /// NUCHiBBtemp file name.
+    /// -1 means none chosen, 0 means Low and 1 means High. The value selects the NucLowBBtemp or
+    /// NucHiBBtemp file name.
     /// </summary>
     private int p_NucBbTemp = -1;
     /// <summary>
@@ -1877,7 +1877,7 @@ namespace Ixromex.nvCalibration
     /// Averages all listed NUC images and writes the result as an .imb file. The default folder and
     /// name come from the current lens, range and selections at save time, not from the time each
     /// image was added. For example, lens 1, range 0 and detector temp 2 give
-    /// ...Calibration\NUC\Lens1\Range0\DetTemp2\, and High gives NUCHiBBtemp.imb.
+    /// ...Calibration\NUC\Lens1\Range0\DetTemp2\, and High gives NucHiBBtemp.imb.
     /// </summary>
     private void showSaveNucAvgDialog()
     {
@@ -1904,8 +1904,8 @@ namespace Ixromex.nvCalibration
         else if (p_NucBbTemp == 1)
           tempStr = "HiBBtemp";
 
-        // With neither black body temperature chosen, the name would be NUC.imb.
-        sdlg.FileName = "NUC" + tempStr + ".imb";
+        // With neither black body temperature chosen, the name would be Nuc.imb.
+        sdlg.FileName = "Nuc" + tempStr + ".imb";
 
         sdlg.OverwritePrompt = true;
         sdlg.RestoreDirectory = false;
