@@ -189,6 +189,7 @@ namespace Ixromex.Tests
             ushort[,] abs = p.Run(() => Pattern(3)), refPic = p.Run(() => Pattern(4));
             uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
             ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
+            bool refExists = p.Run(() => uImage.g_RefExists);
             try
             {
                 p.Run(() =>
@@ -212,7 +213,8 @@ namespace Ixromex.Tests
                 Assert.Equal(uImage.E_SubtractMode.off, p.Run(() => uImage.g_SubMode));
                 Assert.Equal(diff, p.Run(() => Get(uImage.g_milAbsU16)));
 
-                p.Run(() => Open(withRef, false));
+                // opened as at a fresh start, before any reference was taken
+                p.Run(() => { uImage.g_RefExists = false; Open(withRef, false); });
                 Assert.Equal(uImage.E_SubtractMode.on, p.Run(() => uImage.g_SubMode));
                 Assert.Equal(refPic, p.Run(() => Get(uImage.g_milRefU16)));
                 Assert.Equal(diff, p.Run(() => Get(uImage.g_milFinalU16)));
@@ -222,6 +224,7 @@ namespace Ixromex.Tests
                 p.Run(() =>
                 {
                     MIL.MbufPut(uImage.g_milRefU16, refBefore);
+                    uImage.g_RefExists = refExists;
                     uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
                     SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
                 });
@@ -264,9 +267,17 @@ namespace Ixromex.Tests
             ushort[,] pic = p.Run(() => Pattern(6));
             try
             {
-                pImageFolder.g_ImageFolder_Directory = dir + "\\";
                 p.Run(() => pImageFolder.Showform(uMain.VUi));
                 p.Pump(200);
+                // Select Folder; its dialog, the last window opened, is answered from a UI timer with the test folder
+                p.Run(() =>
+                {
+                    FolderBrowserDialog fbd = (FolderBrowserDialog)pImageFolder.g_Form.GetType().GetField("fbdFolders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pImageFolder.g_Form);
+                    Timer answer = new Timer { Interval = 200 };
+                    answer.Tick += (s, e) => { answer.Dispose(); fbd.SelectedPath = dir; Application.OpenForms[Application.OpenForms.Count - 1].AcceptButton.PerformClick(); };
+                    answer.Start();
+                    ((Button)Find(pImageFolder.g_Form, "btnSelectFolder")).PerformClick();
+                });
                 ListView list = p.Run(() => (ListView)Find(pImageFolder.g_Form, "lsvThumbnails"));
                 Assert.Equal(0, p.Run(() => list.Items.Count));
 
@@ -317,6 +328,7 @@ namespace Ixromex.Tests
                 Size disp = p.Run(() => Find(uMain.VUi, "panDisplay").Size);
                 int side = p.Run(() => Find(uMain.VUi, "picPalette").Width + Find(uMain.VUi, "picPaletteScale").Width);
                 int grid = p.Run(() => Find(uMain.VUi, "dgvDataGrid").Height);
+                int columns = p.Run(() => ((DataGridView)Find(uMain.VUi, "dgvDataGrid")).Columns.Cast<DataGridViewColumn>().Sum(c => c.Width));
                 Assert.True(p.Run(() => uExport.ExportImage(false, plain, false)));
                 Assert.True(p.Run(() => uExport.ExportImage(true, data, false)));
                 using (Bitmap a = new Bitmap(plain))
@@ -330,6 +342,8 @@ namespace Ixromex.Tests
                 using (Bitmap b = new Bitmap(data))
                 {
                     Assert.Equal(disp.Height + grid, b.Height);
+                    // the header of the last column drawn, not the background
+                    Assert.True(b.Width >= columns && b.GetPixel(columns - 50, disp.Height + 10).ToArgb() != Color.White.ToArgb(), "the whole grid, also the Min and Mean columns beyond its width on screen");
                 }
             }
             finally
