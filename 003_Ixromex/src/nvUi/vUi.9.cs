@@ -107,10 +107,8 @@ namespace Ixromex.nvUi
                 SetupPanelVisibility();
                 SetupLabelVisibility();
                 // The Atom setup and SDK windows work on the settings that only the Atom cores load.
-                mnuAtomSetup.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
+                mnuAtomSetup.Visible = mnuAtomSDK.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
                                        uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
-                mnuAtomSDK.Visible = uCal.g_Core == uCal.E_Core.Atom640 || uCal.g_Core == uCal.E_Core.Atom640_75 ||
-                                     uCal.g_Core == uCal.E_Core.Atom640_75_Sim;
 
                 uPalette.SetMinMaxInputBoxRanges();
                 uPalette.CheckAndExpandSliderScaleRange();
@@ -120,7 +118,7 @@ namespace Ixromex.nvUi
                 uPalette.UpdateDefaultMaxMinLabels();
                 uUtility.SetIni_All(true, true, true, true);
                 uDisplay.SetIni_uDisplay();
-                // The screening windows that uTs opens belong to the screening station only.
+                // The screening windows belong to the screening station only.
                 if (pLicense.g_Thermoscreen)
                 {
                     uTs.SetIni_uTs();
