@@ -482,7 +482,6 @@ namespace Ixromex.Tests
         public void NetworkAddressesTypedInTheWindowAreKeptAsTwelveDigitsAndMalformedOnesAreRefused()
         {
             long camera = 0, gateway = 0;
-            string log = "";
             p.Run(() => { camera = npNetwork.pNetwork.g_Network_CameraIPAddress; gateway = npNetwork.pNetwork.g_Network_Gateway; npNetwork.pNetwork.Showform(uMain.VUi); });
             string ini = Path.Combine(Path.GetTempPath(), "ixr_net_" + Guid.NewGuid().ToString("N") + ".ini");
             try
