@@ -233,6 +233,49 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void SetAndZeroReferenceAreKeptWhenSubtractionTurnsOn()
+        {
+            ushort[,] refPic = p.Run(() => Pattern(6)), now = p.Run(() => Pattern(7));
+            ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
+            bool refExists = p.Run(() => uImage.g_RefExists);
+            uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
+            try
+            {
+                // as at a fresh start: Set Reference, a new frame, then Subtract
+                p.Run(() => uImage.g_RefExists = false);
+                Show(refPic);
+                p.Run(() => Img.Call(uMain.VUi, "btnSetReference_Click", null, EventArgs.Empty));
+                Show(now);
+                p.Run(() => Img.Call(uMain.VUi, "btnSubtractReference_Click", null, EventArgs.Empty));
+                Show(now);
+                Assert.Equal(refPic, p.Run(() => Get(uImage.g_milRefU16)));
+
+                // Zero Reference with subtraction off, then Subtract
+                p.Run(() =>
+                {
+                    Img.Call(uMain.VUi, "btnSubtractReference_Click", null, EventArgs.Empty);
+                    uImage.g_RefExists = false;
+                    Img.Call(uMain.VUi, "btnZeroReference_Click", null, EventArgs.Empty);
+                    Img.Call(uMain.VUi, "btnSubtractReference_Click", null, EventArgs.Empty);
+                });
+                Show(now);
+                ushort zero = p.Run(() => (ushort)uCal.g_16Bit0);
+                Assert.All(p.Run(() => Get(uImage.g_milRefU16)).Cast<ushort>(), v => Assert.Equal(zero, v));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    MIL.MbufPut(uImage.g_milRefU16, refBefore);
+                    uImage.g_RefExists = refExists;
+                    uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
+                    SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void ImagesThatDoNotFitAreRefusedAndLeaveTheShownImage()
         {
             string small = Path.Combine(dir, "small.oimg"), junk = Path.Combine(dir, "junk.oimg"), empty = Path.Combine(dir, "empty.oimg");

@@ -191,6 +191,7 @@ namespace Ixromex.nvUi
         {
             // Fill reference buffer with digital count zero
             MIL.MbufClear(Ixromex.nuImage.uImage.g_milRefU16, (double)Ixromex.nuCal.uCal.g_16Bit0);
+            Ixromex.nuImage.uImage.g_RefExists = true;
 
             // Process current image so that the new reference image will be subtracted
             if (Ixromex.nuImage.uImage.g_Capturing == false)
@@ -210,6 +211,7 @@ namespace Ixromex.nvUi
         {
             // Record the current image for image subtraction
             MIL.MbufCopy(Ixromex.nuImage.uImage.g_milAbsU16, Ixromex.nuImage.uImage.g_milRefU16);
+            Ixromex.nuImage.uImage.g_RefExists = true;
 
             // Process current image so that the new reference image will be subtracted
             if (Ixromex.nuImage.uImage.g_Capturing == false)
