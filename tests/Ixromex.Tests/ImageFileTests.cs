@@ -93,6 +93,21 @@ namespace Ixromex.Tests
             uPalette.DrawCurrentSliderPositions();
         }
 
+        // Keeps the reference, its flag and the palette; the returned action puts them back, subtraction off.
+        Action KeepReference()
+        {
+            ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
+            bool refExists = p.Run(() => uImage.g_RefExists);
+            uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
+            return () => p.Run(() =>
+            {
+                MIL.MbufPut(uImage.g_milRefU16, refBefore);
+                uImage.g_RefExists = refExists;
+                uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
+                SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
+            });
+        }
+
         static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
 
         static string Temp(ushort v) { return string.Format(pUserPref.g_TempResString, uUtility.MetricToCurrUnits_Temp((v - uCal.g_16Bit0) / (double)uCal.g_16BitResolution)); }
@@ -187,9 +202,7 @@ namespace Ixromex.Tests
         {
             string withRef = Path.Combine(dir, "ref.oimg"), processed = Path.Combine(dir, "proc.oimg");
             ushort[,] abs = p.Run(() => Pattern(3)), refPic = p.Run(() => Pattern(4));
-            uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
-            ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
-            bool refExists = p.Run(() => uImage.g_RefExists);
+            Action restore = KeepReference();
             try
             {
                 p.Run(() =>
@@ -219,16 +232,7 @@ namespace Ixromex.Tests
                 Assert.Equal(refPic, p.Run(() => Get(uImage.g_milRefU16)));
                 Assert.Equal(diff, p.Run(() => Get(uImage.g_milFinalU16)));
             }
-            finally
-            {
-                p.Run(() =>
-                {
-                    MIL.MbufPut(uImage.g_milRefU16, refBefore);
-                    uImage.g_RefExists = refExists;
-                    uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
-                    SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
-                });
-            }
+            finally { restore(); }
             Assert.Empty(p.TakeMessages());
         }
 
@@ -236,9 +240,7 @@ namespace Ixromex.Tests
         public void SetAndZeroReferenceAreKeptWhenSubtractionTurnsOn()
         {
             ushort[,] refPic = p.Run(() => Pattern(6)), now = p.Run(() => Pattern(7));
-            ushort[,] refBefore = p.Run(() => Get(uImage.g_milRefU16));
-            bool refExists = p.Run(() => uImage.g_RefExists);
-            uPalette.E_PaletteType type = p.Run(() => uPalette.g_PalType);
+            Action restore = KeepReference();
             try
             {
                 // as at a fresh start: Set Reference, a new frame, then Subtract
@@ -262,16 +264,7 @@ namespace Ixromex.Tests
                 ushort zero = p.Run(() => (ushort)uCal.g_16Bit0);
                 Assert.All(p.Run(() => Get(uImage.g_milRefU16)).Cast<ushort>(), v => Assert.Equal(zero, v));
             }
-            finally
-            {
-                p.Run(() =>
-                {
-                    MIL.MbufPut(uImage.g_milRefU16, refBefore);
-                    uImage.g_RefExists = refExists;
-                    uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
-                    SetPalette(type, uPalette.g_AbsMinC, uPalette.g_AbsMaxC);
-                });
-            }
+            finally { restore(); }
             Assert.Empty(p.TakeMessages());
         }
 
