@@ -110,10 +110,10 @@ namespace Ixromex.Tests
                 p.Run(() => uImage.Set_Capturing(uImage.E_CaptureType.thermal, true, true, true));
                 Assert.True(p.Run(() => uImage.g_Capturing && uCom.g_CamLinkInit && uCom.g_CamLinkPower && uCom.g_ComOn));
                 long grabs = p.Run(() => uCom.g_GrabCount);
-                p.Pump(700);
-                ushort[] first = p.Run(() => Pixels(uDisplay.g_milDispImageU16));
-                p.Pump(700);
-                ushort[] second = p.Run(() => Pixels(uDisplay.g_milDispImageU16));
+                // on a slow machine the first frames take longer to be shown
+                ushort[] first = null, second = null;
+                for (int i = 0; i < 30 && (i < 4 || first.Distinct().Count() <= 100); i++) { p.Pump(200); first = p.Run(() => Pixels(uDisplay.g_milDispImageU16)); }
+                for (int i = 0; i < 30 && (i < 4 || first.Zip(second, (a, b) => a != b).Count(d => d) <= first.Length / 10); i++) { p.Pump(200); second = p.Run(() => Pixels(uDisplay.g_milDispImageU16)); }
                 Assert.True(p.Run(() => uCom.g_GrabCount) > grabs + 5);
                 Assert.True(first.Distinct().Count() > 100, "the frame is a picture, not a flat field");
                 Assert.True(first.Zip(second, (a, b) => a != b).Count(d => d) > first.Length / 10, "the next frame differs");

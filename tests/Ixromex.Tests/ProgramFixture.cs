@@ -68,11 +68,14 @@ namespace Ixromex.Tests
 
         public T Run<T>(Func<T> func) { return (T)uMain.VUi.Invoke(func); }
 
-        /// <summary>Lets the UI thread handle what is queued (paints, timers, hooks).</summary>
+        /// <summary>Lets the UI thread's own loop handle what is queued (paints, timers, hooks), then waits
+        /// until it has reached what was queued by then and, once capture has stopped, until the last image
+        /// is shown (ProcessImage shows it after a worker task). A DoEvents loop here would never return
+        /// while frames come faster than they are processed.</summary>
         public void Pump(int ms = 100)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Run(() => Application.DoEvents()); Thread.Sleep(10); }
+            Thread.Sleep(ms);
+            for (int i = 0; i < 100 && Run(() => Ixromex.nuImage.uImage.g_ProcessImageBusy && !Ixromex.nuImage.uImage.g_Capturing); i++) Thread.Sleep(20);
         }
 
         public List<string> TakeMessages()
