@@ -12,7 +12,7 @@ namespace CustomPanel
 		{
 			Point p = this.PointToClient(Cursor.Position);
 			// Pointer over a child control still lies inside, so MouseLeave is swallowed there.
-			if (this.DisplayRectangle.Contains(p))
+			if (this.ClientRectangle.Contains(p))
 			{
 				return;
 			}
