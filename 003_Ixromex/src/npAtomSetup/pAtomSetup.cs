@@ -1177,10 +1177,10 @@ namespace Ixromex.npAtomSetup
                 if (g_TouchupCorrectionLimiting)
                     {
                     // The limit is set in kelvin and converted to counts with
-                    // uCal.g_16BitResolution. MAX_CONST followed by MIN_CONST clamps each value to
+                    // uCal.g_16BitResolution. MIN_CONST followed by MAX_CONST clamps each value to
                     // plus or minus that amount.
-                    MIL.MimArith(milResult2, g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milResult2, MIL.M_MAX_CONST);
-                    MIL.MimArith(milResult2, -g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milResult2, MIL.M_MIN_CONST);
+                    MIL.MimArith(milResult2, g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milResult2, MIL.M_MIN_CONST);
+                    MIL.MimArith(milResult2, -g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milResult2, MIL.M_MAX_CONST);
                     }
 
                 // update queue
@@ -1230,8 +1230,8 @@ namespace Ixromex.npAtomSetup
                     // limit correction magnitude if enabled
                     if (g_TouchupCorrectionLimiting)
                         {
-                        MIL.MimArith(milUniformityS16, g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milUniformityS16, MIL.M_MAX_CONST);
-                        MIL.MimArith(milUniformityS16, -g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milUniformityS16, MIL.M_MIN_CONST);
+                        MIL.MimArith(milUniformityS16, g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milUniformityS16, MIL.M_MIN_CONST);
+                        MIL.MimArith(milUniformityS16, -g_TouchupMaxCorrectionK * uCal.g_16BitResolution, milUniformityS16, MIL.M_MAX_CONST);
                         }
 
                     // update queue
@@ -1668,6 +1668,7 @@ namespace Ixromex.npAtomSetup
             double     dblTemp    = 0;
             double     dblSktTemp    = 0;
             e_ReadWrite readWrite  = e_ReadWrite.write;
+            bool       ownsBusy    = false;
 
             try
                 {
@@ -1690,6 +1691,7 @@ namespace Ixromex.npAtomSetup
                     return E_Status.readWriteInProgress;
                     }
                 g_ReadWriteInProgress = true;
+                ownsBusy = true;
 
                 // store commands in the command array
                 switch (command_)
@@ -2366,7 +2368,8 @@ namespace Ixromex.npAtomSetup
 
             finally
                 {
-                g_ReadWriteInProgress = false;
+                if (ownsBusy)
+                    g_ReadWriteInProgress = false;
                 }
 
             // This is reached only after the InvalidOperationException handler or the generic
