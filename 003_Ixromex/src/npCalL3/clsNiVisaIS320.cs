@@ -10,15 +10,16 @@ namespace Ixromex.npCalL3 {
 		/// </summary>
 		private static MessageBasedSession p_MBSession;
 		private static ResourceManager p_ResMan;
+		private static int p_Instances;
 
 		private bool p_CameraFound;
 		private string p_ResourceStr = "";
 		private IEnumerable<string> p_ResourceList;
 		private bool p_SessionIsOpen;
 
-		public clsNiVisaIS320()	{	p_ResMan = new ResourceManager();	}
+		public clsNiVisaIS320()	{	System.Threading.Interlocked.Increment(ref p_Instances); p_ResMan = new ResourceManager();	}
 
-		~clsNiVisaIS320() {	if (p_ResMan != null) p_ResMan.Dispose();	}
+		~clsNiVisaIS320() {	if (System.Threading.Interlocked.Decrement(ref p_Instances) == 0 && p_ResMan != null) p_ResMan.Dispose();	}
 
 		public bool OpenSession()	{
 			var pE = false;
@@ -40,14 +41,17 @@ namespace Ixromex.npCalL3 {
 							p_ResourceStr = s;
 							p_MBSession = (MessageBasedSession)p_ResMan.Open(p_ResourceStr);
 							p_CameraFound = true;
-							// The probe session is disposed and the open flag stays false, so a
-							// second OpenSession call is needed to open it.
+							// The probe session is disposed; the session is opened again below
+							// once the camera has been found.
 							p_MBSession.Dispose();
 						}
 					}
 
 					//if camera can't be detected, don't assume it's plugged in
 					if (!p_CameraFound) return false;
+
+					p_MBSession = (MessageBasedSession)p_ResMan.Open(p_ResourceStr);
+					p_SessionIsOpen = true;
 				}
 
 				return true;
