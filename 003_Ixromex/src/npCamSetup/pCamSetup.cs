@@ -948,7 +948,7 @@ namespace Ixromex.npCamSetup
 
                 pProgress.SetMessageInvoke("flush pipes...");
                 pProgress.SetValueInvoke(6);
-                error_ = flushInPipe(p_D3xxDevice, p_InPipeMsgID);
+                if (error_ == E_Error.noErr_) { error_ = flushInPipe(p_D3xxDevice, p_InPipeMsgID); }
                 if (error_ != E_Error.noErr_)
                 {
                     return error_;
@@ -987,6 +987,7 @@ namespace Ixromex.npCamSetup
                 pProgress.SetValueInvoke(10);
                 // The old loop has already left its while condition because recovery was in
                 // progress. A new loop is started only if it has finished.
+                p_AbortRecoveryInProgress = false;
                 if (!p_CaptureLoopRunning)
                 {
                     startCapture_Task();
@@ -4595,10 +4596,10 @@ namespace Ixromex.npCamSetup
                     while ((uImage.g_Capturing) && (!p_AbortRecoveryInProgress) && !p_StopCaptureLoop)
                     {
                         readData(true);
-                        procImage_Task(true);
+                        procImage_Task(true).Wait();
 
                         readData(false);
-                        procImage_Task(false);
+                        procImage_Task(false).Wait();
                     }
                     p_CaptureLoopRunning = false;
                 }
