@@ -24,6 +24,7 @@ namespace Ixromex.npInstUi
 
         private static NationalInstruments.Visa.ResourceManager p_ResourceMan; // Ni Visa device code
         private static NationalInstruments.Visa.MessageBasedSession p_MBSession; // Ni Visa device code
+        private NationalInstruments.Visa.ResourceManager p_OwnResourceMan; // manager created by this instance
         private Boolean p_SessionIsOpen;
 
 
@@ -40,7 +41,8 @@ namespace Ixromex.npInstUi
         //
         public clsNiVisaInst()
         {
-            p_ResourceMan = new ResourceManager();
+            p_OwnResourceMan = new ResourceManager();
+            p_ResourceMan = p_OwnResourceMan;
         }
 
 
@@ -51,9 +53,9 @@ namespace Ixromex.npInstUi
         //
         ~clsNiVisaInst()
         {
-            if (p_ResourceMan != null)
+            if (p_OwnResourceMan != null && !Object.ReferenceEquals(p_OwnResourceMan, p_ResourceMan))
             {
-                p_ResourceMan.Dispose();
+                p_OwnResourceMan.Dispose();
             }
         }
 
