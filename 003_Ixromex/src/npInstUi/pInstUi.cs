@@ -148,6 +148,7 @@ namespace Ixromex.npInstUi
         private static bool p_CommandInProgress = false;
 
         private static bool p_OutputOnCommandSent = false;
+        private static Task p_PendingReceive = null;
         static pInstUi()
         {
             g_tmrTimedReadings.Tick += new System.EventHandler(g_tmrTimedReadings_Tick);
@@ -532,6 +533,12 @@ namespace Ixromex.npInstUi
             bool returnInterlock = false;
             try
             {
+                // A reply still being read in the background is finished first. The wait keeps
+                // the UI running, because the receive reports its errors through the UI thread.
+                while (p_PendingReceive != null && !p_PendingReceive.IsCompleted)
+                {
+                    uUtility.DelayMs(1);
+                }
                 // A command already in flight makes this call return busy rather than interleave
                 // bytes on the shared session. Every exit path below clears the flag again.
                 if (p_CommandInProgress)
@@ -1045,6 +1052,10 @@ namespace Ixromex.npInstUi
             bool measBuffer = false;
             try
             {
+                while (p_PendingReceive != null && !p_PendingReceive.IsCompleted)
+                {
+                    uUtility.DelayMs(1);
+                }
                 if (p_CommandInProgress)
                 {
                     return E_CmdReturn.busy;
@@ -3176,7 +3187,8 @@ namespace Ixromex.npInstUi
         {
             try
             {
-                await receiveMeasurement_Task(ivCurve_);
+                p_PendingReceive = receiveMeasurement_Task(ivCurve_);
+                await p_PendingReceive;
             }
             catch (Exception ex)
             {
@@ -3284,8 +3296,8 @@ namespace Ixromex.npInstUi
                         {
                             if (toCalcResistance && toCalcPower)
                             {
-                                // readCurr_mA is already in mA, so mA × V × 1000 gives µW-scale
-                                // numbers labelled mW. For example, 2 mA at 3 V gives 6000 here.
+                                // readCurr_mA is already in mA, so mA × V × 1000 gives µW, the unit the
+                                // power labels show. For example, 2 mA at 3 V gives 6000 here.
                                 calcPower_mW = readCurr_mA * readVolts * 1000.0;
                                 powerString = string.Format("{0:n3}", calcPower_mW);
                                 // An exact zero current would divide by zero. The text "Zero
@@ -3463,7 +3475,8 @@ namespace Ixromex.npInstUi
         {
             try
             {
-                await receiveMeasurement_2230_Task();
+                p_PendingReceive = receiveMeasurement_2230_Task();
+                await p_PendingReceive;
             }
             catch (Exception ex)
             {
