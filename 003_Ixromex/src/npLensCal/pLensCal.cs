@@ -722,8 +722,8 @@ namespace Ixromex.npLensCal
                 {
                     for (range = 0; range < uCal.g_NumRanges[index]; range++)
                     {
-                        SaveImage(directory, E_LowHi.low_);
-                        SaveImage(directory, E_LowHi.hi_);
+                        saveLensRangeImage(directory, index, range, E_LowHi.low_);
+                        saveLensRangeImage(directory, index, range, E_LowHi.hi_);
                     }
                 }
             }
@@ -734,6 +734,32 @@ namespace Ixromex.npLensCal
             finally
             {
                 Cursor.Current = cursorTemp;
+            }
+        }
+
+        /// <summary>
+        /// saveLensRangeImage: Saves the Low or High calibration image of the given lens and range.
+        /// </summary>
+        private static void saveLensRangeImage(string directory_, int lens_, int range_, E_LowHi lowHi_)
+        {
+            try
+            {
+                MIL_ID image = (lowHi_ == E_LowHi.low_) ? p_milImageLowU16[lens_, range_] : p_milImageHiU16[lens_, range_];
+                MIL_INT sizeBit = 0;
+                MIL_INT sizeX = 0;
+                MIL_INT sizeY = 0;
+                MIL.MbufInquire(image, MIL.M_SIZE_BIT, ref sizeBit);
+                MIL.MbufInquire(image, MIL.M_SIZE_X, ref sizeX);
+                MIL.MbufInquire(image, MIL.M_SIZE_Y, ref sizeY);
+                byte[] buffer = new byte[Convert.ToInt32((long)((sizeBit / 8) * sizeY * sizeX))];
+                MIL.MbufGet(image, buffer);
+                uUtility.MakeSureDirectoryExists(directory_);
+                string filename = directory_ + "\\Image" + ((lowHi_ == E_LowHi.low_) ? "Low" : "Hi") + "Lens" + lens_.ToString() + "Range" + range_.ToString() + ".imb";
+                File.WriteAllBytes(filename, buffer);
+            }
+            catch (Exception ex)
+            {
+                pException.ProcessException(ex, true);
             }
         }
 
@@ -939,7 +965,7 @@ namespace Ixromex.npLensCal
                 // power.
                 if (polyOrder == 1.0) { k1 = 1.0; }
                 else if (polyOrder < 2.0) { k2 = polyOrder - 1.0; k1 = 1.0 - k2; }
-                if (polyOrder == 2.0) { k2 = 1.0; }
+                else if (polyOrder == 2.0) { k2 = 1.0; }
                 else if (polyOrder < 3.0) { k3 = polyOrder - 2.0; k2 = 1.0 - k3; }
                 else if (polyOrder == 3.0) { k3 = 1.0; }
                 else if (polyOrder < 4.0) { k4 = polyOrder - 3.0; k3 = 1.0 - k4; }
