@@ -570,7 +570,7 @@ namespace Ixromex.npLensCoef
 				// Each value is passed through a range check with a fallback default. A missing
 				// key or an out-of-range value gives the default: 0 here, ORDER_DEFAULT for the
 				// order, and false for Exists_.
-				g_EndPointTarget = uUtility.CheckInt32Range(uINI.FormatReturnedString(strTemp,status),
+				g_EndPointTarget = uUtility.CheckDouble(uINI.FormatReturnedString(strTemp,status),
 						"Lens Calibration Curve: End Point Target Temperature",
 						uCal.g_CameraRangeMinC,uCal.g_CameraRangeMaxC,0,
 						displayMsg_,true);
