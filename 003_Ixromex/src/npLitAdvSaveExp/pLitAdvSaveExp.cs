@@ -706,7 +706,7 @@ namespace Ixromex.npLitAdvSaveExp
                 returnedStringLength = Convert.ToInt32(GetPrivateProfileString("LitAdvSaveExp", "ExportExtension", "", stringBuilder, NAME_LENGTH_MAX, filename_));
                 // The bounds and fallback are taken from E_ExportExtension members by their
                 // integer values. Any change to the enum order shifts what these bounds cover.
-                g_ExportExtension = (E_ExportExtension)nuUtility.uUtility.CheckInt32Range(uINI.FormatReturnedString(stringBuilder, returnedStringLength), "Lock-in Advanced Save and Export: Export Extension", Convert.ToInt32(E_ExportExtension.bmp), Convert.ToInt32(E_ExportExtension.tif), Convert.ToInt32(E_ExportExtension.png), true, true);
+                g_ExportExtension = (E_ExportExtension)nuUtility.uUtility.CheckInt32Range(uINI.FormatReturnedString(stringBuilder, returnedStringLength), "Lock-in Advanced Save and Export: Export Extension", Convert.ToInt32(E_ExportExtension.jpg), Convert.ToInt32(E_ExportExtension.tif), Convert.ToInt32(E_ExportExtension.png), true, true);
 
                 returnedStringLength = Convert.ToInt32(GetPrivateProfileString("LitAdvSaveExp", "Name", "", stringBuilder, NAME_LENGTH_MAX, filename_));
                 g_Name = nuUtility.uUtility.CheckBoolean(uINI.FormatReturnedString(stringBuilder, returnedStringLength), "Lock-in Advanced Save and Export: Include Name", false, true, true);
