@@ -877,6 +877,10 @@ namespace Ixromex.npLitPhase
                 {
                     if ((hook_type_ == MIL.M_DELETED_COMPLETE) || (hook_type_ == MIL.M_DELETED_DURING))
                     {
+                        if (g_NumRegions > 0)
+                        {
+                            g_NumRegions--;
+                        }
                         regDeleted = true;
                     }
                 }
@@ -1236,7 +1240,7 @@ namespace Ixromex.npLitPhase
                 MIL.MimAllocResult(Ixromex.nuMil.uMil.g_milSystem, MIL.M_DEFAULT, MIL.M_STATISTICS_RESULT, ref milStatResult1);
 
                 /* Scale Palette to Region */
-                if (g_AutoScaleToRegion && Ixromex.npLitUi.pLitUi.g_NumRegions > 0)
+                if (g_AutoScaleToRegion && g_NumRegions > 0)
                 {
                     // Rasterising the graphics list as a filled region limits the statistics to
                     // the drawn regions. The region is deleted again straight after, so later
