@@ -99,7 +99,7 @@ private static extern int WritePrivateProfileString(
         Hz15,
         cycleTime,
         Hz2,
-        lockIn      // not among the values LoadINI accepts (Hz1..cycleTime)
+        lockIn      // not among the values LoadINI accepts (Hz1..Hz2)
     }
 
     public enum E_PowerMode {
@@ -696,7 +696,7 @@ try {
         tempCycleFreq = (E_CycleFreq)nuUtility.uUtility.CheckInt32Range(nuINI.uINI.FormatReturnedString(section, result),
                              "Lock-in Setup: Cycle Frequency",
                              Convert.ToInt32(E_CycleFreq.Hz1),
-                             Convert.ToInt32(E_CycleFreq.cycleTime),
+                             Convert.ToInt32(E_CycleFreq.Hz2),
                              Convert.ToInt32(E_CycleFreq.Hz1),
                              true, true);
         // While lock-in data is in memory, settings that shape that data are kept as they are and
