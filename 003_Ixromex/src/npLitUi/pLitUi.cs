@@ -1198,10 +1198,10 @@ namespace Ixromex.npLitUi
 
                 MIL.MimLutMap(g_milThermAvgU16, overlayDataU8, g_milThermAvgOverlayLutU8);
 
-                // The mask selects pixels greater than 0. A later clear to (1,1,1) covers that
+                // The mask selects pixels equal to 0. A later clear to (1,1,1) covers that
                 // mask region, then the region is removed so later operations affect the whole
                 // buffer.
-                MIL.MimBinarize(overlayDataU8, maskU8, MIL.M_GREATER, 0, MIL.M_NULL);
+                MIL.MimBinarize(overlayDataU8, maskU8, MIL.M_EQUAL, 0, MIL.M_NULL);
                 MIL.MbufSetRegion(overlayDataU8, maskU8, MIL.M_DEFAULT, MIL.M_RASTERIZE, MIL.M_DEFAULT);
                 MIL.MbufClear(overlayDataU8, MIL.M_RGB888(1, 1, 1));
                 MIL.MbufSetRegion(overlayDataU8, MIL.M_NULL, MIL.M_DEFAULT, MIL.M_DELETE, MIL.M_DEFAULT);
