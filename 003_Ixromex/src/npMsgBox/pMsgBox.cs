@@ -83,8 +83,9 @@ namespace Ixromex.npMsgBox
                     }
                 }
 
-                // While a dialog is already loaded, no second one is opened, and the value in
-                // g_Return is returned as it stands.
+                // While a dialog is already loaded, no second one is opened, and modalOpen is
+                // returned.
+                if (g_FLoaded) return E_Return.modalOpen;
                 if (!g_FLoaded)
                 {
                     // The call's settings are stored in the shared fields before the form is
