@@ -1797,8 +1797,8 @@ namespace Ixromex.npRegSettings
                 g_DefName = uUtility.CheckString(stringReturned1.ToString(), "Name", uUtility.E_StringType.letNumUnderDashSpace, 0, NAME_LENGTH_MAX, NAME_DEFAULT, true);
 
                 charsReturned1 = Convert.ToInt32(GetPrivateProfileString("RegionSettings", "TestStat", "", stringReturned1, 50, filename_));
-                // Accepted range runs from none to mean.
-                g_DefTestStat = (E_Stat)uUtility.CheckInt32Range(uINI.FormatReturnedString(stringReturned1, charsReturned1), "Region Settings: Test Stat", (int)E_Stat.none, (int)E_Stat.mean, (int)TEST_STAT_DEFAULT, true, true);
+                // Accepted range runs from none to maxAndMin.
+                g_DefTestStat = (E_Stat)uUtility.CheckInt32Range(uINI.FormatReturnedString(stringReturned1, charsReturned1), "Region Settings: Test Stat", (int)E_Stat.none, (int)E_Stat.maxAndMin, (int)TEST_STAT_DEFAULT, true, true);
 
                 charsReturned1 = Convert.ToInt32(GetPrivateProfileString("RegionSettings", "HighLimAbs", "", stringReturned1, 50, filename_));
                 g_DefHighLimAbs = uUtility.CheckDouble(uINI.FormatReturnedString(stringReturned1, charsReturned1), "Region Settings: High Limit", uCal.g_CameraRangeMinC, uCal.g_CameraRangeMaxC, uCal.g_CameraRangeMaxC, true, true);
