@@ -188,8 +188,8 @@ namespace Ixromex.npTmcOverheat
                 // A Boolean is written as "True" or "False", which CheckBoolean reads back on
                 // load.
                 WritePrivateProfileString("TmcOverheat", "OverheatEnabled", g_OverheatEnabled.ToString(), filename_);
-                // The threshold is written with the current culture's number format but read back
-                // by the integer range check, so only whole-degree values survive a save and load.
+                // The threshold is written with the current culture's number format and read back
+                // with the same format, so fractional values survive a save and load.
                 WritePrivateProfileString("TmcOverheat", "OverheatThreshold", g_OverheatThreshold.ToString(), filename_);
                 WritePrivateProfileString("TmcOverheat", "OverheatTestTime", g_OverheatTestTime.ToString(), filename_);
                 WritePrivateProfileString("TmcOverheat", "WindowTop", g_WindowTop.ToString(), filename_);
@@ -221,8 +221,13 @@ namespace Ixromex.npTmcOverheat
                 g_OverheatEnabled = uUtility.CheckBoolean(uINI.FormatReturnedString(outstring, numChars), "Thermal Model Comparison Overheat Protection Enabled", false, true, true);
 
                 numChars = Convert.ToInt32(GetPrivateProfileString("TmcOverheat", "OverheatThreshold", "", outstring, 50, filename_));
-                // Read as a whole number of degrees Celsius, from 1 to 100, with a default of 25.
-                g_OverheatThreshold = uUtility.CheckInt32Range(uINI.FormatReturnedString(outstring, numChars), "Thermal Model Comparison: Overheat Protection Threshold", OVERHEAT_THRESHOLD_MIN, OVERHEAT_THRESHOLD_MAX, OVERHEAT_THRESHOLD_DEFAULT, true, true);
+                // Read as degrees Celsius, from 1 to 100, with a default of 25.
+                var thresholdText = uINI.FormatReturnedString(outstring, numChars);
+                Double thresholdC;
+                if (Double.TryParse(thresholdText, out thresholdC) && thresholdC >= OVERHEAT_THRESHOLD_MIN && thresholdC <= OVERHEAT_THRESHOLD_MAX)
+                    g_OverheatThreshold = thresholdC;
+                else
+                    g_OverheatThreshold = uUtility.CheckInt32Range(thresholdText, "Thermal Model Comparison: Overheat Protection Threshold", OVERHEAT_THRESHOLD_MIN, OVERHEAT_THRESHOLD_MAX, OVERHEAT_THRESHOLD_DEFAULT, true, true);
 
                 numChars = Convert.ToInt32(GetPrivateProfileString("TmcOverheat", "OverheatTestTime", "", outstring, 50, filename_));
                 g_OverheatTestTime = uUtility.CheckInt32Range(uINI.FormatReturnedString(outstring, numChars), "Thermal Model Comparison Overheat Protection Test Time", OVERHEAT_TEST_TIME_MIN, OVERHEAT_TEST_TIME_MAX, OVERHEAT_TEST_TIME_DEFAULT, true, true);
