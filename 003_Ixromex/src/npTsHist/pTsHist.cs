@@ -159,6 +159,17 @@ namespace Ixromex.npTsHist
         }
 
         /// <summary>
+        /// Removes trailing elements so that the list holds at most count_ elements.
+        /// </summary>
+        private static void trimList<T>(List<T> list_, int count_)
+        {
+            if (list_.Count > count_)
+            {
+                list_.RemoveRange(count_, list_.Count - count_);
+            }
+        }
+
+        /// <summary>
         /// Opens the history file for appending, creating it if needed. Any earlier writer is
         /// closed first so that its stream is not lost. FileShare.None locks the file while it is
         /// open. Returns false if the directory cannot be made, or if the file is in use, in which
@@ -377,7 +388,7 @@ namespace Ixromex.npTsHist
                 {
                     return false;
                 }
-                while (p_BinaryReader.PeekChar() > 0)
+                while (p_BinaryReader.BaseStream.Position < p_BinaryReader.BaseStream.Length)
                 {
                     buffer = p_BinaryReader.ReadBytes(21);
 
@@ -495,6 +506,11 @@ namespace Ixromex.npTsHist
             {
                 pProgress.CloseformInvoke();
                 closeFileStreamForRead();
+                trimList(List_ScreenDate, List_SkinTemp.Count);
+                trimList(List_ScreenResult, List_SkinTemp.Count);
+                trimList(List_Core, List_SkinTemp.Count);
+                trimList(List_Threshold, List_SkinTemp.Count);
+                trimList(List_SkinOffset, List_SkinTemp.Count);
                 if (List_ScreenDate.Count > 0)
                 {
                     g_FileIsOpen = true;
@@ -505,8 +521,8 @@ namespace Ixromex.npTsHist
                 {
                     // With no records, the date span is set to the years 2000 through 2100 so that
                     // a range can still be chosen.
-                    g_FileDateStart = DateTime.Parse("1/1/2000");
-                    g_FileDateEnd = DateTime.Parse("12/31/2100");
+                    g_FileDateStart = new DateTime(2000, 1, 1);
+                    g_FileDateEnd = new DateTime(2100, 12, 31);
                 }
             }
 
