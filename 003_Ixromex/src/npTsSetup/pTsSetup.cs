@@ -196,7 +196,7 @@ namespace Ixromex.npTsSetup
 
                     // The minimum height label depends on the distance too, so it is refreshed
                     // whenever the distance changes.
-                    g_Form.IlblScreeningHeightMin_Text = calcScreeningHeightMinInCentimeters().ToString();
+                    g_Form.IlblScreeningHeightMin_Text = Convert.ToInt32(uUtility.MetricToCurrUnits_Length(calcScreeningHeightMinInCentimeters())).ToString();
 
                     if (uTs.g_ShowHeightScale == true)
                     {
@@ -254,9 +254,9 @@ namespace Ixromex.npTsSetup
                         g_Form.IlblScreeningHeightMaxDim_Text = " in";
                     }
 
-                    // The label is named in centimetres but is shown with the current unit suffix
-                    // below.
-                    g_Form.IlblScreeningHeightMin_Text = calcScreeningHeightMinInCentimeters().ToString();
+                    // The minimum is computed in centimetres and converted to the current units,
+                    // matching the unit suffix set below.
+                    g_Form.IlblScreeningHeightMin_Text = Convert.ToInt32(uUtility.MetricToCurrUnits_Length(calcScreeningHeightMinInCentimeters())).ToString();
 
                     if (pUserPref.g_Units == pUserPref.E_Units.metric)
                     {
