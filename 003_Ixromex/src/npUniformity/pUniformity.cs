@@ -324,10 +324,10 @@ namespace Ixromex.npUniformity
                                 }
                                 else
                                 {
-                                    // The flag is left set, so with a zeroed buffer
-                                    // CreateErrorCoeffs will derive coefficients from an all-zero
-                                    // image.
+                                    // The flag is cleared so that CreateErrorCoeffs does not
+                                    // derive coefficients from the zeroed buffer.
                                     MIL.MbufClear(p_milImageLowU16[lens, range], 0);
+                                    g_ImageExistsLow[lens, range] = false;
                                     nUtility.ShowExclamMessage("The uniformity correction image file: " + msg +
                                         " was not found.", "", "Load Uniformity Correction Image File", true);
                                     nUtility.g_UniformityImageErrors++;
@@ -397,6 +397,7 @@ namespace Ixromex.npUniformity
                                 else
                                 {
                                     MIL.MbufClear(p_milImageHiU16[lens, range], 0);
+                                    g_ImageExistsHi[lens, range] = false;
                                     nUtility.ShowExclamMessage("The uniformity correction image file: " + msg +
                                         " was not found.", "", "Load Uniformity Correction Image File", true);
                                     nUtility.g_UniformityImageErrors++;
@@ -525,16 +526,15 @@ namespace Ixromex.npUniformity
 
                 if (lowHi_ == E_LowHi.low_)
                 {
-                    // The settings are recorded under the current nCal lens and range, not lens_
-                    // and range_. The two index pairs must be the same for the recorded
-                    // temperature and flag to match the image just saved.
-                    SetIni_SavedImageTempLow(nCal.g_Lens, nCal.g_Range, p_ImageTempCLow[lens_, range_]);
-                    SetIni_ImageExistsLow(nCal.g_Lens, nCal.g_Range, true);
+                    // The settings are recorded under lens_ and range_, so the recorded
+                    // temperature and flag match the image just saved.
+                    SetIni_SavedImageTempLow(lens_, range_, p_ImageTempCLow[lens_, range_]);
+                    SetIni_ImageExistsLow(lens_, range_, true);
                 }
                 else
                 {
-                    SetIni_SavedImageTempHi(nCal.g_Lens, nCal.g_Range, p_ImageTempCHi[lens_, range_]);
-                    SetIni_ImageExistsHi(nCal.g_Lens, nCal.g_Range, true);
+                    SetIni_SavedImageTempHi(lens_, range_, p_ImageTempCHi[lens_, range_]);
+                    SetIni_ImageExistsHi(lens_, range_, true);
                 }
 
                 // The coefficients are rebuilt for every lens and range, not only the one saved.
