@@ -1059,12 +1059,12 @@ namespace Ixromex.npVidGeni
 
         /// <summary>
         /// Sets whether the acquisition frame rate is enabled. The stored value comes from the
-        /// camera's reply through tryVal. When the camera is not written, tryVal stays false and
-        /// that is what gets stored.
+        /// camera's reply through tryVal. When the camera is not written, tryVal keeps valTry_
+        /// and that is what gets stored.
         /// </summary>
         public static void SetIni_AcqFrameRateEnabled(bool valTry_, bool setCamera_, bool dispMsg_)
         {
-            bool tryVal = false;
+            bool tryVal = valTry_;
 
             try
             {
