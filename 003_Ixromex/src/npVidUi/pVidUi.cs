@@ -490,7 +490,7 @@ namespace Ixromex.npVidUi
                     }
                     else
                     {
-                        MIL.MbufAllocColor(uMil.g_milSystem, imageBands, imageSizeX, imageSizeY, imageType, MIL.M_IMAGE + MIL.M_DISP + imagePitch, ref g_milDispImage);
+                        MIL.MbufAllocColor(uMil.g_milSystem, imageBands, imageSizeX, imageSizeY, imageType, MIL.M_IMAGE + MIL.M_DISP, ref g_milDispImage);
                     }
 
                     // Clear the display image buffer.
