@@ -437,6 +437,11 @@ namespace Ixromex.nuCal
 				switch (g_Core)
 				{
 					case E_Core.L3320:
+						if (pUserPref.g_ShowRangeExceeded)
+						{
+							calcRawImageMinMax();
+						}
+
 						// For L3320 the lookup table is applied in place on the process buffer.
 						// The NUC, lens, bad-pixel and lookup steps below run only for the other
 						// cores.
@@ -1241,7 +1246,7 @@ namespace Ixromex.nuCal
 			try
 			{
 				// Lock the Selection if True.
-				if (pTmcUi.g_FLoaded && pTmcUi.g_Form.Ip_ProjectExists && pTmcUi.g_ProjectLocked)
+				if (pTmcUi.g_FLoaded && pTmcUi.g_Form.Ip_ProjectExists && pTmcUi.g_ProjectLocked && (newRange_ != g_Range))
 				{
 					pTmcUi.LockedMessage();
 					uMain.VUi.IcboRange_SelectedIndex = g_Range;
@@ -1575,7 +1580,7 @@ namespace Ixromex.nuCal
 							"", resultString, 50, filename_));
 						g_16BitResNuc[index, rangeNum] = uUtility.CheckInt32Range(uINI.FormatReturnedString(resultString, count), "Lens" + index.ToString() + 
 							" Range" + rangeNum.ToString() + " 16 Bit NUC Resolution",
-							_16_BIT_RESOLUTION_MIN, _16_BIT_RESOLUTION_DEFAULT, _16_BIT_RESOLUTION_DEFAULT, true, true);
+							_16_BIT_RESOLUTION_MIN, _16_BIT_RESOLUTION_MAX, _16_BIT_RESOLUTION_DEFAULT, true, true);
 
 						count = Convert.ToInt32(GetPrivateProfileString("Fixed_Lenses", "MinTempLens" + index.ToString() + "Range" + rangeNum.ToString(),
 							"", resultString, 50, filename_));
