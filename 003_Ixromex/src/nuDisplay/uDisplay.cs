@@ -182,12 +182,11 @@ namespace Ixromex.nuDisplay
                     QueryPerformanceCounter(out startCount);
                 }
 
-                // A call that arrives while another update is in progress returns at once instead
-                // of queuing. The lock serialises the calls that do get past the flag.
-                if (!p_UpdatingDisplay)
+                // A call that arrives while another update is in progress waits for it. The lock
+                // serialises the calls and guards the flag.
+                lock (p_UpdateDisplay_ThreadLock)
                 {
                     p_UpdatingDisplay = true;
-                    lock (p_UpdateDisplay_ThreadLock)
                     {
                         if (pPerformance.g_UpdateDisplayImageLockEnable)
                         {
@@ -625,10 +624,10 @@ namespace Ixromex.nuDisplay
                 MIL.MdispInquire(g_milDisplay, 6603L, ref offsetX);
                 MIL.MdispInquire(g_milDisplay, 6604L, ref offsetY);
 
-                // The 0.5 shift before rounding picks the pixel whose area holds the click: zoom
-                // 4, offset 0, display x 10 gives 2.5 - 0.5 = 2.
-                imageX = (int)Math.Round(displayX / zoom + offsetX - 0.5);
-                imageY = (int)Math.Round(displayY / zoom + offsetY - 0.5);
+                // Rounding down picks the pixel whose area holds the click: zoom 4, offset 0,
+                // display x 10 gives 2.5, so pixel 2.
+                imageX = (int)Math.Floor(displayX / zoom + offsetX);
+                imageY = (int)Math.Floor(displayY / zoom + offsetY);
 
                 // The flip preferences apply only to the processed view, so raw data is not
                 // mirrored back.
