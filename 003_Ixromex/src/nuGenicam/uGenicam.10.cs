@@ -108,7 +108,7 @@ namespace Ixromex.nuGenicam
                         }
                         else 
                         {
-                            MIL.MbufAllocColor(nuMil.uMil.g_milSystem, rawBandType, 1280, 960, rawBandSize, MIL.M_IMAGE + MIL.M_PROC + rawBandOffset, ref sourceBuf);
+                            MIL.MbufAllocColor(nuMil.uMil.g_milSystem, rawBandType, 1280, 960, rawBandSize, MIL.M_IMAGE + MIL.M_PROC, ref sourceBuf);
                         }
 
                         // Equal factors mean the aspect ratio already matches 4:3, so one
@@ -121,10 +121,10 @@ namespace Ixromex.nuGenicam
                         else //Color cameras with non-square pixels                            
                         {
                             // For a mismatched aspect ratio, the frame is first scaled by the X
-                            // factor alone into a three-band 8-bit buffer, keeping the aspect
-                            // ratio with a width of exactly 1280 and a height of xScale *
+                            // factor alone into a buffer with the raw band count and depth, keeping
+                            // the aspect ratio with a width of exactly 1280 and a height of xScale *
                             // rawHeight.
-                            MIL.MbufAllocColor(nuMil.uMil.g_milSystem, 3, 1280, (int)(xScale * rawHeight), 8, MIL.M_IMAGE + MIL.M_PROC, ref resizeBuf);
+                            MIL.MbufAllocColor(nuMil.uMil.g_milSystem, rawBandType, 1280, (int)(xScale * rawHeight), rawBandSize, MIL.M_IMAGE + MIL.M_PROC, ref resizeBuf);
 
                             // With a width already at 1280 no scaling is needed, so a straight
                             // band copy replaces the resize.
@@ -194,10 +194,10 @@ namespace Ixromex.nuGenicam
                         }
                     }
 
-                    // Switching the overlay on and then off again in turn is kept as is; the order
+                    // Switching the overlay off and then on again in turn is kept as is; the order
                     // of the two calls decides the final overlay state.
-                    MIL.MdispControl(npVidUi.pVidUi.g_milDisplay, MIL.M_OVERLAY_SHOW, MIL.M_ENABLE);
                     MIL.MdispControl(npVidUi.pVidUi.g_milDisplay, MIL.M_OVERLAY_SHOW, MIL.M_DISABLE);
+                    MIL.MdispControl(npVidUi.pVidUi.g_milDisplay, MIL.M_OVERLAY_SHOW, MIL.M_ENABLE);
                 }
                               
 
