@@ -110,9 +110,9 @@ namespace Ixromex.nuGenicam
                 if (SetBalRatioSelector_Vid(color_, dispMsg_) == false) return dflt_;
 
                 featureStatus = GetFeatureStatus(uGenicam.g_milDigitizer_Vid, "BalanceRatio", dispMsg_, dispMsg_, dispMsg_, dispMsg_, false);
-                // The ratio must be writable to continue, so a notReadableWritable ratio still
+                // The ratio must be readable to continue, so a readableNotWritable ratio still
                 // passes. Its default is passed into the read below as well.
-                if ((featureStatus != uGenicam.E_FeatureStatus.notReadableWritable) && (featureStatus != uGenicam.E_FeatureStatus.readableWritable)) return dflt_;
+                if ((featureStatus != uGenicam.E_FeatureStatus.readableWritable) && (featureStatus != uGenicam.E_FeatureStatus.readableNotWritable)) return dflt_;
 
                 double dValue = getFeatureValDouble(uGenicam.g_milDigitizer_Vid, "BalanceRatio", dflt_);
                 return dValue;
