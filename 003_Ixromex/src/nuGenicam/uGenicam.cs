@@ -993,7 +993,7 @@ namespace Ixromex.nuGenicam
                     else
                     { 
                         // ---------------------
-                        MIL.MdigInquire(milDigitizer, MIL.M_DIGITIZER_DLL_NAME + MIL.M_STRING_SIZE, (IntPtr)BufSize);
+                        MIL.MdigInquire(milDigitizer, MIL.M_DIGITIZER_DLL_NAME + MIL.M_STRING_SIZE, ref BufSize);
                         // ---------------------
                         stringBuilder = new StringBuilder((int)BufSize);
                         // ---------------------
