@@ -2403,7 +2403,7 @@ namespace Ixromex.nuGraphics
 				// caller must already have read the header.
 				if (uFile.g_RegGrpExistsRead == 0) // no region data
 				{
-					uFile.CloseFileStreamForRead();
+					if (openUpFile_) uFile.CloseFileStreamForRead();
 					uUtility.ShowExclamMessage("No region data iscontained in the file.", "\r\n\n" + filename_, "Open Regions", true);
 					return false;
 				}
