@@ -32,6 +32,7 @@ namespace Ixromex.nuMatrox
         /// </summary>
         public static bool g_SkipImage = false;
         static MIL_ID p_milRawGrabU16 = MIL.M_NULL;
+        static readonly object p_RawLock = new object();
         /// <summary>
         /// This buffer collects summed frames and is emptied after each average.
         /// </summary>
@@ -647,7 +648,8 @@ namespace Ixromex.nuMatrox
                         // filled. The frame is copied into the single raw buffer so later
                         // processing does not read a grab buffer the digitizer may fill again.
                         MIL.MdigGetHookInfo(hookId_, MIL.M_MODIFIED_BUFFER + MIL.M_BUFFER_ID, ref rawImage);
-                        MIL.MbufCopy(rawImage, userHookDataRef.milRawImage16);
+                        lock (p_RawLock)
+                            MIL.MbufCopy(rawImage, userHookDataRef.milRawImage16);
                         // g_Capturing is checked again because StopGrab can clear it between the
                         // first check and the copy. When g_SkipImage is set, the frame is still
                         // copied into the raw buffer but is never handed on for processing.
@@ -692,6 +694,8 @@ namespace Ixromex.nuMatrox
                 if (1000d * (currCounts - npCamOperation.pCamOperation.g_SetDetParamsCounts) / frequency < 1000d * npCamOperation.pCamOperation.g_CalPostChangeDelaySec)
                     return;
 
+                lock (p_RawLock)
+                {
                 //adjust raw data for specific camera-link digitizers
                 switch (uCal.g_Core)
                 {
@@ -758,6 +762,7 @@ namespace Ixromex.nuMatrox
                             );
                         }
                         break;
+                }
                 }
 
             }
