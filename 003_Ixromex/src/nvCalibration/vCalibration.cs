@@ -2199,6 +2199,16 @@ namespace Ixromex.nvCalibration
         Ixromex.nuUtility.uUtility.ShowInfoMessage("Background Compensation must be unchecked in order to create a bad pixel mask.", "Create Bad Pixel Mask");
         return;
       }
+      if (Ixromex.nuCal.uCal.g_LensCalEnable)
+      {
+        Ixromex.nuUtility.uUtility.ShowInfoMessage("Lens Calibration must be unchecked in order to create a bad pixel mask.", "Create Bad Pixel Mask");
+        return;
+      }
+      if (Ixromex.npUniformity.pUniformity.g_CorrectEnable)
+      {
+        Ixromex.nuUtility.uUtility.ShowInfoMessage("Uniformity must be unchecked in order to create a bad pixel mask.", "Create Bad Pixel Mask");
+        return;
+      }
       if (Ixromex.nuCal.uCal.g_FlipImageEnable)
       {
         Ixromex.nuUtility.uUtility.ShowInfoMessage("Flip Image must be unchecked in order to create a bad pixel mask.", "Create Bad Pixel Mask");
@@ -2377,6 +2387,12 @@ namespace Ixromex.nvCalibration
           r.Close();
         if (fs != null)
           fs.Close();
+
+        if (byteArray.Length < myArraySize)
+        {
+          Ixromex.nuUtility.uUtility.ShowInfoMessage("Cannot open file: " + filename_ + "\r\n\nThe file size does not match the current bad pixel mask.", "Open Bad Pixel Mask Image");
+          return;
+        }
 
         Matrox.MatroxImagingLibrary.MIL.MbufPut(Ixromex.npCalibration.pCalibration.g_milFactoryBprMaskU8, byteArray);
 
