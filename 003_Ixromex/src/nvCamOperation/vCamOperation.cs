@@ -4540,6 +4540,7 @@ namespace Ixromex.nvCamOperation
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.vCamOperation_FormClosing);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.vCamOperation_FormClosed);
 			this.Load += new System.EventHandler(this.vCamOperation_Load);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.vCamOperation_KeyDown);
 			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.vCamOperation_KeyPress);
 			this.mstCalSettings.ResumeLayout(false);
 			this.mstCalSettings.PerformLayout();
