@@ -1218,10 +1218,12 @@ namespace Ixromex.nvInstUi
                         {
                             case pInstUi.E_OutputLevel.voltageHi:
                             case pInstUi.E_OutputLevel.voltageLow:
+                            case pInstUi.E_OutputLevel.voltage0:
                                 ret = pInstUi.SendInstCommand(pInstUi.E_Command.voltage0, false, 0);
                                 break;
 
                             case pInstUi.E_OutputLevel.current:
+                            case pInstUi.E_OutputLevel.current0:
                                 ret = pInstUi.SendInstCommand(pInstUi.E_Command.current0, false, 0);
                                 break;
                         }
