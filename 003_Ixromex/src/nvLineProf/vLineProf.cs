@@ -2320,7 +2320,6 @@ namespace Ixromex.nvLineProf
 
         private void mnuHelp_Click(System.Object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(nuUtility.uUtility.g_AppDir + @"Help\" + "Lens Uniformity Correction.pdf");
             System.Windows.Forms.Help.ShowHelp(this, nuUtility.uUtility.g_HelpFile, HelpNavigator.Topic, "graphs_line.html");
         }
 
