@@ -519,9 +519,9 @@ namespace Ixromex.nvLitUi
                 //check the new image for rejection
                 if (npLitAdvSettings.pLitAdvSettings.g_RejectionEnable)
                     {
-                    // When rejection is enabled, this assignment replaces the earlier touchup and
-                    // initialize-cycle results rather than combining with them.
-                    rejectImage = checkForImageRejection();
+                    // When rejection is enabled, this result is combined with the earlier touchup
+                    // and initialize-cycle results.
+                    rejectImage = checkForImageRejection() || rejectImage;
                     }
 
                 //update accepted/rejected counters
@@ -598,10 +598,11 @@ namespace Ixromex.nvLitUi
 
                     npLitUi.pLitUi.ClearCycleBinSumData();
 
-                    if (everyBinIsFilled)
+                    if (everyBinIsFilled || rejectInitializeCycle)
                         {
                         // Only the last frame's initialize-cycle flag decides whether the cycle
-                        // counts as an initialize cycle or a data cycle.
+                        // counts as an initialize cycle or a data cycle. An initialize cycle's
+                        // frames are rejected, so it counts without its bins being filled.
                         if (rejectInitializeCycle)
                             {
                             npLitUi.pLitUi.g_InitCyclesCompleted++;
