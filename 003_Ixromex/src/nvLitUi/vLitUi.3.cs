@@ -233,8 +233,8 @@ namespace Ixromex.nvLitUi
 					totalPulseDurationMs = 500 * npLitSetup.pLitSetup.g_CycleTimeSec; // assumes 500 frames /sec for all modes
 				}
 				else {
-					// Example: 10 bins at g_FrameRate 100 gives 500*10/100 = 50 ms.
-					totalPulseDurationMs = 500 * npLitUi.pLitUi.g_NumBinsInCycle / (double)nuCal.uCal.g_FrameRate; // assumes 500 frames /sec for all modes
+					// Example: 10 bins of 1 image at g_FrameRate 100 gives 500*10*1/100 = 50 ms.
+					totalPulseDurationMs = 500 * npLitUi.pLitUi.g_NumBinsInCycle * npLitUi.pLitUi.g_NumImagesInBinPerCycle / (double)nuCal.uCal.g_FrameRate; // assumes 500 frames /sec for all modes
 				}
 
 				// determine pulse on to pulse on of one pulse
