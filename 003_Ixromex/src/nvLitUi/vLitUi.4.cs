@@ -497,13 +497,13 @@ namespace Ixromex.nvLitUi
 
                     // The per-pixel minimum over all bins is needed only for milliK cycle images;
                     // in every other mode ipSumMin stays at MaxValue and is never read.
-                    if ((calcCycImage_ == true) && (pLitSetup.g_TestResolution == pLitSetup.E_TestResolution.milliK))
+                    if ((calcCycImage_ == true) && (pLitSetup.g_TestResolution == pLitSetup.E_TestResolution.milliK) && (pLitUi.g_NumBinImages[binNum] > 0))
                     {
                         // Wants range even for coldest picture
                         for (p = 0; p <= totalPixCount - 1; p++)
                         {
                             // Find the min of each pixel
-                            minSum = pLitUi.g_BinSum[binNum][p] / pLitUi.g_NumBinImages[binNum];
+                            minSum = (double)pLitUi.g_BinSum[binNum][p] / (double)pLitUi.g_NumBinImages[binNum];
                             if (minSum < ipSumMin[p])
                             {
                                 ipSumMin[p] = minSum;
