@@ -369,6 +369,8 @@ namespace Ixromex.nvLitUi
                     // check if user wants to erase present sequence
                     if (pMsgBox.ShowformInvoke("Are you sure you want to replace the current image sequence with the Lock-in Thermography images?", "Clear Sequence", pMsgBox.E_Buttons.okCancel, pMsgBox.E_AlertType.exclamation, pMsgBox.E_Default.button2, false, pMsgBox.E_DoNoShowType.deleteAllReg) == 0)
                         nuSeq.uSeq.ClearList();
+                    else
+                        return;
                     }
 
                 // alloc mil image, F32 as that is the source image that will be copied to U16.
