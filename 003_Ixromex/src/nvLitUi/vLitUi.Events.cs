@@ -176,10 +176,11 @@ namespace Ixromex.nvLitUi
 			if (!pLitUi.g_ImageInEachBin) { uUtility.ShowInfoMessage("The overlay image cannot be created because an inadequate number of test images have been accepted.", "Transfer Overlay Image"); return; }
 			if (uImage.g_Capturing) { uUtility.ShowInfoMessage("The overlay image cannot be transferred while capturing images.", "Transfer Overlay Image"); return; }
 			if (uSeq.g_IsPlaying) { uUtility.ShowInfoMessage("The overlay image cannot be transferred while playing an image sequence.", "Transfer Overlay Image"); return; }
-			// Rebuilds the thermal average only when it is stale. CreateThermalAvgImage is not
-			// followed by a copy here, unlike the else branch.
+			// Rebuilds the thermal average only when it is stale. Both branches copy the average
+			// into the absolute buffer.
 			if (pLitUi.g_ThermAvgImageNeedsUpdated) {
 				pLitUi.CreateThermalAvgImage();
+				MIL.MbufCopy(pLitUi.g_milThermAvgU16, uImage.g_milAbsU16);
 			}
 			else {
 				MIL.MbufCopy(pLitUi.g_milThermAvgU16, uImage.g_milAbsU16);
