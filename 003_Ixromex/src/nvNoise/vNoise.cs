@@ -762,6 +762,8 @@ namespace Ixromex.nvNoise
 				// the arrays stay null, which the temporal point code checks for.
 				pNoise.g_PointFound = null;
 				pNoise.g_PointMax = null;
+				pNoise.g_LineFound = false;
+				pNoise.g_RectFound = false;
 				if (uGraphics.g_NumRegions != 0)
 				{
 					pNoise.g_PointFound = new bool[2];
