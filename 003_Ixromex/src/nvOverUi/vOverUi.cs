@@ -1753,8 +1753,14 @@ namespace Ixromex.nvOverUi
                     // The new overlay size is the number of overlay pixels visible in the panel.
                     // For example, a 640-wide panel at zoom 4 shows 640 / 4 = 160 overlay pixels,
                     // so the cropped overlay is 160 pixels wide.
-                    rightColOrWide = Convert.ToInt32(panDisplay.Width / displayZoom);
-                    rightColOrHigh = Convert.ToInt32(panDisplay.Height / displayZoom);
+                    if (panX < 0) {
+                        panX = 0;
+                    }
+                    if (panY < 0) {
+                        panY = 0;
+                    }
+                    rightColOrWide = Math.Min(Convert.ToInt32(panDisplay.Width / displayZoom), (int)overWidth - Convert.ToInt32(panX));
+                    rightColOrHigh = Math.Min(Convert.ToInt32(panDisplay.Height / displayZoom), (int)overHeight - Convert.ToInt32(panY));
 
                     // Crops smaller than 40 x 30 overlay pixels are refused before any buffer is
                     // touched, so nothing has to be undone on this early return.
@@ -3059,12 +3065,18 @@ namespace Ixromex.nvOverUi
                     // Clearing replaces the overlay with a black 640 x 480 buffer and marks it as
                     // not opened, so save, flip, rotate, shift and undo all refuse to run until a
                     // new one is opened or created.
+                    if ((pOverUi.g_FLoaded)) {
+                        pOverUi.DisassociateOverlayDisplayImage();
+                    }
                     if (pOverUi.g_milOverlayU8 != MIL.M_NULL) {
                         MIL.MbufFree(pOverUi.g_milOverlayU8);
                     }
                     // The field still holds the freed ID until this allocation overwrites it.
                     MIL.MbufAllocColor(nuMil.uMil.g_milSystem, 3, 640, 480, 8, MIL.M_IMAGE + MIL.M_DISP + MIL.M_PROC, ref pOverUi.g_milOverlayU8);
                     MIL.MbufClear(pOverUi.g_milOverlayU8, 0);
+                    if ((pOverUi.g_FLoaded)) {
+                        pOverUi.SelectOverlayDisplayImage(this.panDisplay.Handle);
+                    }
 
                     pOverUi.g_OverlayOpenedOrCreated = false;
                     if ((pOverUi.g_FLoaded)) {
