@@ -111,9 +111,10 @@ namespace Ixromex.nvPlanck
 
         private void btnGetTemp_Click(object sender, EventArgs e)
         {
-            // The text must parse as a decimal within the control's range, or the conversion or
-            // Value setter throws here.
-            nudTempC.Value = Convert.ToDecimal(lblTemperature.Text);
+            // The text is applied only when it parses as a decimal within the control's range.
+            decimal t;
+            if (decimal.TryParse(lblTemperature.Text, out t) && t >= nudTempC.Minimum && t <= nudTempC.Maximum)
+                nudTempC.Value = t;
         }
 
         private void nudRadiance_ValueChanged(object sender, EventArgs e)
