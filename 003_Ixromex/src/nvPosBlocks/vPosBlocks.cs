@@ -1484,7 +1484,7 @@ namespace Ixromex.nvPosBlocks
                 // file and redrawn by InitControls. The picture position set above is only for
                 // display.
                 pPosBlocks.g_FixedBlockHoleNumX[blockIndex] = 1;
-                pPosBlocks.g_FixedBlockHoleNumY[blockIndex] = 21;
+                pPosBlocks.g_FixedBlockHoleNumY[blockIndex] = 27;
                 pPosBlocks.g_FixedBlockRotPos[blockIndex] = pPosBlocks.E_BlockRotation.horizDown;
                 pPosBlocks.g_FixedBlockExists[blockIndex] = true;
                 // The new block becomes the active one, so it can be dragged, rotated or removed
@@ -1562,7 +1562,7 @@ namespace Ixromex.nvPosBlocks
                 // Same placement and default state as for a new fixed block, using the
                 // adjustable-block arrays.
                 pPosBlocks.g_AdjBlockHoleNumX[blockIndex] = 1;
-                pPosBlocks.g_AdjBlockHoleNumY[blockIndex] = 21;
+                pPosBlocks.g_AdjBlockHoleNumY[blockIndex] = 27;
                 pPosBlocks.g_AdjBlockRotPos[blockIndex] = pPosBlocks.E_BlockRotation.horizDown;
                 pPosBlocks.g_AdjBlockExists[blockIndex] = true;
                 p_ActiveBlockType = e_BlockType.adjustable;
