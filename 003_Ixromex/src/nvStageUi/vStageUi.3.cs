@@ -750,7 +750,7 @@ namespace Ixromex.nvStageUi
                 mPitchS = mPitch.ToString();
 
                 // With inverted homing the axis seeks the opposite limit ("M0" instead of "M-0").
-                // The 100-step back-off below is always positive.
+                // The 100-step back-off below moves away from whichever limit is sought.
                 if (pStageSetup.g_InvHome[cont_, stage_])
                 {
                     mInv = "M0";
@@ -760,14 +760,14 @@ namespace Ixromex.nvStageUi
                     mInv = "M-0"; //default is M-0
                 }
 
-                // Homing sequence: a fast move to the limit, a 100-step back-off in the positive
-                // direction, a slow move back to the limit at the pitch-derived speed, and then
+                // Homing sequence: a fast move to the limit, a 100-step back-off away from the
+                // limit, a slow move back to the limit at the pitch-derived speed, and then
                 // zeroing the position register with IA<n>M-0. The order matters: the back-off has
                 // to come before the slow approach so the switch is re-triggered at low speed.
                 mCommand = mCommand + "S" + (stage_ + 1).ToString() + "M" + mSpeedS + ",";
                 mCommand = mCommand + "I" + (stage_ + 1).ToString() + mInv + ",";
                 mCommand = mCommand + "S" + (stage_ + 1).ToString() + "M" + mPitchS + ",";
-                mCommand = mCommand + "I" + (stage_ + 1).ToString() + "M" + 100.ToString() + ",";
+                mCommand = mCommand + "I" + (stage_ + 1).ToString() + (pStageSetup.g_InvHome[cont_, stage_] ? "M-" : "M") + 100.ToString() + ",";
                 mCommand = mCommand + "I" + (stage_ + 1).ToString() + mInv + ",";
                 mCommand = mCommand + "IA" + (stage_ + 1).ToString() + "M-0,";
 
