@@ -197,6 +197,8 @@ namespace Ixromex.nvStageUi
                     {
                         // Readiness is checked again after the dialog, because the operator may
                         // have waited on it.
+                        if (!isStageEnabledAndChecked(e_MoveType.setHome, c_, 0) && !isStageEnabledAndChecked(e_MoveType.setHome, c_, 1))
+                        { continue; }
                         ok_ = CheckControllerReady(c_, true, true, true, true, true, true, "Linear Stage Home Set");
 						if (ok_)
 						{
