@@ -99,18 +99,21 @@ namespace Ixromex.nvStageUi
                             }
                         }
 
-                        //sets location
+                    }
+
+                    //sets location
+                    for (i = 0; i < 2; i++)
+                    {
                         for (j = 0; j < 2; j++)
                         {
                             //set stage location position for this controller/stage
                             pStageUi.SetIni_LocSteps(i, j, loc_, pStageUi.g_ReadSteps[i, j]); //set the location position for this controller/stage
                         }
-
-                        // The location is marked as set once per controller pass, so if controller
-                        // 2 fails its read, the location stays marked as set with controller 1's
-                        // new steps already saved.
-                        pStageUi.SetIni_LocSet(loc_, true); //set this location as set
                     }
+
+                    // The location is marked as set only after the reads for both controllers
+                    // have succeeded and all their steps are saved.
+                    pStageUi.SetIni_LocSet(loc_, true); //set this location as set
                 }
             }
             catch (Exception ex)
