@@ -2874,10 +2874,10 @@ namespace Ixromex.nvStripChart
 					  {
 						  fileTxtWriter.WriteLine(
 							  Math.Round(pStripChart.List_PlotXPts[i],3).ToString() + "\t" + 
-							  Math.Round(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts0[i]),2).ToString() + "\t" +
-							  Math.Round(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts1[i]),2).ToString() + "\t" +
-							  Math.Round(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts2[i]),2).ToString() + "\t" +
-							  Math.Round(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts3[i]),2).ToString());
+							  Math.Round(pStripChart.List_PlotYPts0[i],2).ToString() + "\t" +
+							  Math.Round(pStripChart.List_PlotYPts1[i],2).ToString() + "\t" +
+							  Math.Round(pStripChart.List_PlotYPts2[i],2).ToString() + "\t" +
+							  Math.Round(pStripChart.List_PlotYPts3[i],2).ToString());
 					  }
 					  fileTxtWriter.Close();
 					  fileStram.Close();
@@ -2890,10 +2890,10 @@ namespace Ixromex.nvStripChart
                       for (i = 0; i < pStripChart.List_PlotXPts.Count; i++)
 					  {
 						  fileBinWriter.Write(Convert.ToSingle(pStripChart.List_PlotXPts[i]));
-						  fileBinWriter.Write(Convert.ToSingle(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts0[i])));
-						  fileBinWriter.Write(Convert.ToSingle(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts1[i])));
-						  fileBinWriter.Write(Convert.ToSingle(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts2[i])));
-						  fileBinWriter.Write(Convert.ToSingle(uUtility.CurrUnitsToMetric_Temp(pStripChart.List_PlotYPts3[i])));
+						  fileBinWriter.Write(Convert.ToSingle(pStripChart.List_PlotYPts0[i]));
+						  fileBinWriter.Write(Convert.ToSingle(pStripChart.List_PlotYPts1[i]));
+						  fileBinWriter.Write(Convert.ToSingle(pStripChart.List_PlotYPts2[i]));
+						  fileBinWriter.Write(Convert.ToSingle(pStripChart.List_PlotYPts3[i]));
 					  }
 					  fileBinWriter.Close();
 					  fileStram.Close(); 
