@@ -437,7 +437,7 @@ namespace Ixromex.nvTestCode
                             p_bPale[llIndex] = minLutColorCode;
                         }
 
-                        divisor = endIndex_ - startIndex_;
+                        divisor = Math.Max(endIndex_ - startIndex_, 1);
 
                         // Both ends are inclusive, so startIndex_ maps to the minimum code 1 and
                         // endIndex_ maps to 255.
