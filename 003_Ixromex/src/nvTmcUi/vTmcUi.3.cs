@@ -194,7 +194,7 @@ namespace Ixromex.nvTmcUi
         MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, 16,
           MIL.M_IMAGE + MIL.M_PROC, ref milLoClipped);
 
-        MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, 8 + MIL.M_SIGNED,
+        MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, 32 + MIL.M_SIGNED,
           MIL.M_IMAGE + MIL.M_PROC, ref milLoAbsU16);
 
         MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, 32 + MIL.M_FLOAT,
@@ -318,7 +318,7 @@ namespace Ixromex.nvTmcUi
           MIL.MimArith(milMaskAllGt, list_MilHiLimModelU16[nuSeq.uSeq.g_ImageIndex], milLoClipped, MIL.M_SUB_ABS + MIL.M_SATURATION);
 
           // These three steps reduce each pixel to -1, 0 or +1: its sign relative to the
-          // zero-degree count. The signed 8-bit buffer can hold -1.
+          // zero-degree count. The signed 32-bit buffer can hold -1.
           MIL.MimArith(nuImage.uImage.g_milFinalU16, nuCal.uCal.g_16Bit0 + 1, milLoAbsU16, MIL.M_MIN_CONST);
           MIL.MimArith(milLoAbsU16, nuCal.uCal.g_16Bit0 - 1, milLoAbsU16, MIL.M_MAX_CONST);
           MIL.MimArith(milLoAbsU16, nuCal.uCal.g_16Bit0, milLoAbsU16, MIL.M_SUB_CONST + MIL.M_SATURATION);
