@@ -597,7 +597,7 @@ namespace Ixromex.nvTmcUi
 
 		/// <summary>
 		/// Runs every start condition in order and returns at the first one that fails; when the
-		/// test is already running, it is ended first and then the start checks run again.
+		/// test is already running, the click only ends it.
 		/// </summary>
 		private void btnTestStatus_Click(Object eventSender, System.EventArgs eventArgs)
 		{
@@ -609,9 +609,9 @@ namespace Ixromex.nvTmcUi
 				//if a test is in progress, then stop
 				if (npTmcUi.pTmcUi.g_TestInProgress)
 				{
-					// No return follows, so after stopping, the same click goes on through the
-					// start checks.
+					// After stopping, the click ends here without running the start checks.
 					EndTest();  // this button acts as a cancel button until the test is complete
+					return;
 				}
 
 				// if it is OK to use camera and VISA resources, then continue
@@ -693,11 +693,12 @@ namespace Ixromex.nvTmcUi
 				// comparison without first clicking the 'Check Test ID' button
 				if (!p_IDHasBeenChecked)
 				{
-					// Any failed check inside checkID only sets flags and shows a message; the
-					// start continues afterward, with only the history overwrite answer still
-					// deciding below.
+					// Any failed check inside checkID sets flags and shows a message; invalid
+					// characters or group membership stop the start here, and the history
+					// overwrite answer decides below.
 					checkID();
 				}
+				if (txtNewTestID.Text.Trim() != "" && (p_InvalidIDChars || p_IDInModelGroup || p_IDInFaultGroup)) return;
 
 				// do not allow to start tests if the serial port to the motor driver is open and the motor control
 				// window is open too
@@ -944,15 +945,15 @@ namespace Ixromex.nvTmcUi
 						eInstCmdReturn = npInstUi.pInstUi.SendInstCommand_2230(npInstChannels.pInstChannels.E_ChanCommand.voltageLevel,
 																				npInstChannels.pInstChannels.E_Channels.enabledNotCycled);
 
-						// Each failed instrument command returns before the start count is taken,
-						// leaving g_TestInProgress already set.
-						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) return;
+						// Each failed instrument command undoes the start and returns before the
+						// start count is taken.
+						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) { abortTestStart(); return; }
 
 						// turn on the output for all enabled channels not being cycled
 						eInstCmdReturn = npInstUi.pInstUi.SendInstCommand_2230(npInstChannels.pInstChannels.E_ChanCommand.outputOn,
 																				npInstChannels.pInstChannels.E_Channels.enabledNotCycled);
 
-						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) return;
+						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) { abortTestStart(); return; }
 
 						// if any channels are on, start timed readings if activated
 						if ((npInstChannels.pInstChannels.g_OutputState[(int)npInstChannels.pInstChannels.E_Channels.ch0] == npInstUi.pInstUi.E_OutputState.stateOn |
@@ -977,11 +978,11 @@ namespace Ixromex.nvTmcUi
 							eInstCmdReturn = npInstUi.pInstUi.SendInstCommand(npInstUi.pInstUi.E_Command.current, false, 0);    // no check register
 						}
 
-						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) return;
+						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) { abortTestStart(); return; }
 
 						// turn on the output
 						eInstCmdReturn = npInstUi.pInstUi.SendInstCommand(npInstUi.pInstUi.E_Command.outputOn, false, 0);  // no check register
-						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) return;
+						if (eInstCmdReturn != npInstUi.pInstUi.E_CmdReturn.success) { abortTestStart(); return; }
 
 						// if the output is on, start timed readings if activated
 						if (npInstUi.pInstUi.g_OutputState == npInstUi.pInstUi.E_OutputState.stateOn && npInstUi.pInstUi.g_TimedReadEnable)
@@ -1010,6 +1011,18 @@ namespace Ixromex.nvTmcUi
 			{
 				pException.ProcessException(excep, true);
 			}
+		}
+
+		/// <summary>
+		/// Undoes the start when an instrument command fails: the test is no longer in progress,
+		/// and the progress form, the status button and the record button go back.
+		/// </summary>
+		private void abortTestStart()
+		{
+			npTmcUi.pTmcUi.g_TestInProgress = false;
+			uSeq.Set_SeqButton(uSeq.E_SeqButton.record, false);
+			btnTestStatus.Image = imlOnOffLarge.Images[0];
+			pProgress.CloseformInvoke();
 		}
 	}
 }
