@@ -859,6 +859,7 @@ namespace Ixromex.nvTmcUi
                 if (list_MilTestU16.Count == 0)
                 {
                     uUtility.ShowExclamMessage("There were no images in the test sequence file.", "\r\n\n" + text, "Open Test Sequence", true);
+                    npTmcUi.pTmcUi.g_BypassStatusUpdates = false;
                     return;
                 }
 
