@@ -742,7 +742,7 @@ namespace Ixromex.nvTmcUi
 
             MIL_ID MilImageU16_WithoutBkgds = MIL.M_NULL;
 
-            ushort[,] pixelVals = null;
+            float[,] pixelVals = null;
             int[, ,] imgData;
             double[] doubleArr = null;
             float[] floatArr = null;
@@ -782,7 +782,7 @@ namespace Ixromex.nvTmcUi
                 MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, MIL.M_UNSIGNED + 16, 20, ref MilImageS32_NonZeroPixelsLoLim);
                 MIL.MbufAlloc2d(nuMil.uMil.g_milSystem, nuCal.uCal.g_ImageSizeX, nuCal.uCal.g_ImageSizeY, MIL.M_UNSIGNED + 16, 20, ref MilImageS32_NonZeroPixelsHiLim);
 
-                pixelVals = new ushort[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
+                pixelVals = new float[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
                 HiLimVals = new ushort[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
                 LoLimVals = new ushort[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
 
@@ -869,7 +869,7 @@ namespace Ixromex.nvTmcUi
                         {
                             for (int k = 0; k < nuCal.uCal.g_ImageSizeX; k++)
                             {
-                                imgData[i, j, k] = pixelVals[j, k]; 
+                                imgData[i, j, k] = (int)pixelVals[j, k]; 
                             }
                         }
 
@@ -889,6 +889,16 @@ namespace Ixromex.nvTmcUi
 
                     //Create per-pixel limit images.
                     //*************************************************************************
+                    if (MilStatResultU64 != MIL.M_NULL)
+                    {
+                        MIL.MimFree(MilStatResultU64);
+                        MilStatResultU64 = MIL.M_NULL;
+                    }
+                    if (MilStatList != MIL.M_NULL)
+                    {
+                        MIL.MimFree(MilStatList);
+                        MilStatList = MIL.M_NULL;
+                    }
                     MIL.MimAlloc(nuMil.uMil.g_milSystem, 16, MIL.M_DEFAULT, ref MilStatList);
                     MIL.MimControl(MilStatList, 2509, MIL.M_ENABLE);
                     MIL.MimControl(MilStatList, 2510, MIL.M_ENABLE);
