@@ -2414,7 +2414,7 @@ namespace Ixromex.nvTsHist
                         MIL.MimGetResult(Histo_Result, 343597383680L, vHistogram);
                         MIL.MimGetResult(Histo_Result, 549755813991L, nMinBin);
                         MIL.MimGetResult(Histo_Result, 549755813992L, nStep);
-                        dBase = uUtility.MetricToCurrUnits_Temp((double)(nMinBin[0] - (MIL_INT)uCal.g_16Bit0) / uCal.g_16BitResolution);
+                        dBase = uUtility.MetricToCurrUnits_TempDelta((double)(nMinBin[0] - (MIL_INT)uCal.g_16Bit0) / uCal.g_16BitResolution);
                         dInterval = uUtility.MetricToCurrUnits_TempDelta(((double)nStep[0] / (numPts - 1) + uCal.g_16Bit0 - uCal.g_16Bit0) / uCal.g_16BitResolution);
                         this.p_HistPlotSkinOffset.PlotY(vHistogram, dBase, dInterval);
                         this.wfgHist.EndUpdate();
@@ -3234,24 +3234,24 @@ namespace Ixromex.nvTsHist
                     {
                         pTsHist.g_FileDateStart = DateTime.Parse("1/1/2000");
                     }
-                    if (pTsHist.g_FileDateStart > DateTime.Parse("12/31/2100"))
+                    if (pTsHist.g_FileDateStart > new DateTime(2100, 12, 31))
                     {
-                        pTsHist.g_FileDateStart = DateTime.Parse("12/31/2100");
+                        pTsHist.g_FileDateStart = new DateTime(2100, 12, 31);
                     }
 
                     if (pTsHist.g_FileDateEnd < DateTime.Parse("1/1/2000"))
                     {
                         pTsHist.g_FileDateEnd = DateTime.Parse("1/1/2000");
                     }
-                    if (pTsHist.g_FileDateEnd > DateTime.Parse("12/31/2100"))
+                    if (pTsHist.g_FileDateEnd > new DateTime(2100, 12, 31))
                     {
-                        pTsHist.g_FileDateEnd = DateTime.Parse("12/31/2100");
+                        pTsHist.g_FileDateEnd = new DateTime(2100, 12, 31);
                     }
 
                     if (pTsHist.g_FileDateStart >= pTsHist.g_FileDateEnd)
                     {
                         pTsHist.g_FileDateStart = DateTime.Parse("1/1/2000");
-                        pTsHist.g_FileDateEnd = DateTime.Parse("12/31/2100");
+                        pTsHist.g_FileDateEnd = new DateTime(2100, 12, 31);
                     }
 
                     // if range start is not later than range end, then use these dates
@@ -3290,21 +3290,21 @@ namespace Ixromex.nvTsHist
                 else
                 {
                     pTsHist.g_FileDateStart = DateTime.Parse("1/1/2000");
-                    pTsHist.g_FileDateEnd = DateTime.Parse("12/31/2100");
+                    pTsHist.g_FileDateEnd = new DateTime(2100, 12, 31);
                     pTsHist.g_RangeStart = DateTime.Parse("1/1/2000");
-                    pTsHist.g_RangeEnd = DateTime.Parse("12/31/2100");
+                    pTsHist.g_RangeEnd = new DateTime(2100, 12, 31);
                 }
 
                 // determine if the maximum & minimum of date/time pickers are invalid.  if so, then reset them
                 if (pTsHist.g_FileDateStart > this.dtpDateStart.MaxDate || pTsHist.g_FileDateEnd < this.dtpDateStart.MinDate)
                 {
-                    this.dtpDateStart.MaxDate = DateTime.Parse("12/31/2100");
+                    this.dtpDateStart.MaxDate = new DateTime(2100, 12, 31);
                     this.dtpDateStart.MinDate = DateTime.Parse("1/1/2000");
-                    this.dtpTimeStart.MaxDate = DateTime.Parse("12/31/2100");
+                    this.dtpTimeStart.MaxDate = new DateTime(2100, 12, 31);
                     this.dtpTimeStart.MinDate = DateTime.Parse("1/1/2000");
-                    this.dtpDateEnd.MaxDate = DateTime.Parse("12/31/2100");
+                    this.dtpDateEnd.MaxDate = new DateTime(2100, 12, 31);
                     this.dtpDateEnd.MinDate = DateTime.Parse("1/1/2000");
-                    this.dtpTimeEnd.MaxDate = DateTime.Parse("12/31/2100");
+                    this.dtpTimeEnd.MaxDate = new DateTime(2100, 12, 31);
                     this.dtpTimeEnd.MinDate = DateTime.Parse("1/1/2000");
                 }
 
