@@ -316,6 +316,8 @@ namespace Ixromex.nvTsReview
       pTsReview.g_WindowTop = this.Top;
       pTsReview.g_WindowLeft = this.Left;
 
+      if (pTsReview.g_ReviewSeqPlaying) playViolSeq(false, true);
+
       pTsReview.DisassociateDisplayImages( );
     }
 
