@@ -720,7 +720,7 @@ namespace Ixromex.nvUi
                         range = nuPalette.uPalette.g_SubMaxC - nuPalette.uPalette.g_SubMinC;
                     }
                 }
-                else if (slider == nuPalette.uPalette.E_Slider.max)
+                else
                 {
                     range = nuPalette.uPalette.g_SubMaxC - nuPalette.uPalette.g_SubMinC;
                 }
