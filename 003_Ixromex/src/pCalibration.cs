@@ -203,7 +203,7 @@ namespace Ixromex
                     {
                         for (int col = 0; col < knlSize; col++)
                         {
-                            if (col + row == knlStart + 1)
+                            if (col + row == knlStart * 2)
                             {
                                 kernel[row, col] = 1;
                             }
