@@ -3181,7 +3181,7 @@ namespace Ixromex
 			{
 				//to set an ambient correction emiss table
 
-				short[,] myRawImageU16 = null; //raw image buffer
+				ushort[,] myRawImageU16 = null; //raw image buffer
 				short[,] myLUTU16 = null; //currently displayed LUT
 				float[,] myTableImageF32 = null; //new Ambient Correction Table
 				double a;
@@ -3205,9 +3205,8 @@ namespace Ixromex
 					num1 = temp_ + 273.16;
 
 					//get the raw image data for this option
-					myRawImageU16 = new short[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
-					// Read as signed short. Raw values above 32767 become negative here, while the
-					// other table builders read the same buffer as unsigned.
+					myRawImageU16 = new ushort[nuCal.uCal.g_ImageSizeY, nuCal.uCal.g_ImageSizeX];
+					// Read as unsigned, the same as the other table builders read this buffer.
 					Matrox.MatroxImagingLibrary.MIL.MbufGet(nuImage.uImage.g_milAbsU16, myRawImageU16);
 
 					//get the LUT
