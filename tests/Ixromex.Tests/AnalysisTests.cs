@@ -450,6 +450,43 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void StripChartExportsItsTemperaturesInCelsiusWhateverTheDisplayUnits()
+        {
+            var units = npUserPref.pUserPref.g_Units;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixr_strip_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                p.Run(() =>
+                {
+                    npStripChart.pStripChart.Showform(uMain.VUi);
+                    Img.Call(npStripChart.pStripChart.g_Form, "clearStripChartLists");
+                    npStripChart.pStripChart.List_PlotXPts.Add(1);
+                    npStripChart.pStripChart.List_PlotYPts0.Add(40);
+                    npStripChart.pStripChart.List_PlotYPts1.Add(20);
+                    npStripChart.pStripChart.List_PlotYPts2.Add(0);
+                    npStripChart.pStripChart.List_PlotYPts3.Add(0);
+                    npUserPref.pUserPref.g_Units = npUserPref.pUserPref.E_Units.english;
+                    Img.Call(npStripChart.pStripChart.g_Form, "exportTemperatures", System.IO.Path.Combine(dir, "t.txt"));
+                    Img.Call(npStripChart.pStripChart.g_Form, "exportTemperatures", System.IO.Path.Combine(dir, "t.imb"));
+                });
+                Assert.Equal(new[] { "1\t40\t20\t0\t0" }, System.IO.File.ReadAllLines(System.IO.Path.Combine(dir, "t.txt")));
+                byte[] imb = System.IO.File.ReadAllBytes(System.IO.Path.Combine(dir, "t.imb"));
+                Assert.Equal(new[] { 1f, 40f, 20f, 0f, 0f }, Enumerable.Range(0, 5).Select(i => BitConverter.ToSingle(imb, 4 * i)));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npUserPref.pUserPref.g_Units = units;
+                    Img.Call(npStripChart.pStripChart.g_Form, "clearStripChartLists");
+                });
+                System.IO.Directory.Delete(dir, true);
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void ImageMeanAveragesTheFramesAddedAndShowsTheMean()
         {
             try

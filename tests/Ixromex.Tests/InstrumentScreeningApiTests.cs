@@ -680,7 +680,7 @@ namespace Ixromex.Tests
                         uTs.g_TestResult = uTs.e_TestResult.noResult;
                         Assert.True(pTsHist.SaveHistoryFileEntry(file));
                         Assert.False(pTsHist.OpenHistoryFile(file));
-                        Assert.Equal(3, pTsHist.List_ScreenDate.Count);
+                        Assert.Equal(2, pTsHist.List_ScreenDate.Count);
                         Assert.Equal(2, pTsHist.List_ScreenResult.Count);
                         pTsHist.ClearAllLists();
                     });
@@ -694,6 +694,63 @@ namespace Ixromex.Tests
                     if (!dirExisted && Directory.Exists(dir)) Directory.Delete(dir, true);
                 }
             }
+        }
+
+        [Fact]
+        public void ScreeningHistoryReadsEveryRecordWhateverItsTimeBytes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "G_hist_" + Guid.NewGuid().ToString("N") + ".imb");
+            // two records; the second one's time has zero low bytes
+            var bytes = new List<byte>();
+            foreach (DateTime t in new[] { new DateTime(2021, 3, 4, 10, 0, 0), new DateTime(148300000L << 32) })
+            {
+                bytes.AddRange(BitConverter.GetBytes(t.ToBinary()));
+                bytes.Add(1);
+                bytes.AddRange(BitConverter.GetBytes(37f));
+                bytes.AddRange(BitConverter.GetBytes(38f));
+                bytes.AddRange(BitConverter.GetBytes(2.5f));
+            }
+            File.WriteAllBytes(file, bytes.ToArray());
+            using (Keep())
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        Assert.True(pTsHist.OpenHistoryFile(file));
+                        Assert.Equal(2, pTsHist.List_ScreenDate.Count);
+                        Assert.Equal(new[] { 34.5f, 34.5f }, pTsHist.List_SkinTemp);
+                        pTsHist.ClearAllLists();
+                    });
+                }
+                finally { File.Delete(file); }
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void ScreeningSetupShowsTheMinimumHeightInTheCurrentUnits()
+        {
+            var units = p.Run(() => npUserPref.pUserPref.g_Units);
+            using (Keep())
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        npUserPref.pUserPref.g_Units = npUserPref.pUserPref.E_Units.english;
+                        pTsAdv.g_ThermalLensHFOV = 50;
+                        pTsSetup.Showform(uMain.VUi);
+                        pTsSetup.SetIni_ScreeningDistance(200);
+                        pTsSetup.SetIni_ScreeningHeight(200);
+                        // 200 - round(1.5 x 200 x tan 25 degrees) = 60 cm, about 24 in
+                        Assert.Equal("24", Priv.Field<Label>(pTsSetup.g_Form, "lblScreeningHeightMin").Text);
+                        Assert.Equal(" in", Priv.Field<Label>(pTsSetup.g_Form, "lblScreeningHeightMinDim").Text);
+                    });
+                }
+                finally { p.Run(() => { pTsSetup.g_Form.Close(); npUserPref.pUserPref.g_Units = units; }); }
+            }
+            Assert.Empty(p.TakeMessages());
         }
     }
 
