@@ -959,6 +959,35 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void AmbientCorrectionOfAHotFrameIsTheRadianceLeftBesideTheControlTemperature()
+        {
+            try
+            {
+                float[,] amb = p.Run(() =>
+                {
+                    pESettings.SetIni_BackgroundTemp(25);
+                    Img.Load((x, y) => x < 320 ? 50.0 : Seen(50, 0.5, 25));
+                    pETable.Showform(uMain.VUi);
+                    pETable.SetIni_ControlTemp(50);
+                    pETable.SetIni_Threshold(0.1);
+                    Img.Call(pETable.g_Form, "btnCreateSingle1_Click", null, EventArgs.Empty);
+                    // a frame at 250 °C, whose raw counts are above 32767
+                    Img.Load((x, y) => 250.0);
+                    Assert.True((bool)Img.Call(pETable.g_Form, "AmbientCorrection"));
+                    float[,] a = new float[uCal.g_ImageSizeY, uCal.g_ImageSizeX];
+                    MIL.MbufGet(pETable.g_milAmbientF32, a);
+                    return a;
+                });
+                double e = p.Run(() => Img.Get(pETable.g_milSingle1U16))[100, 400] / 1000.0;
+                Assert.InRange(e, 0.495, 0.505);
+                Assert.Equal((Rad(250) - e * Rad(50)) / (1 - e), amb[100, 400], 2);
+                Assert.Equal(0f, amb[100, 100]);     // black: no correction
+            }
+            finally { p.Run(() => { pETable.g_AmbientCorrectExists = false; pETable.g_AmbientCorrectTable = pETable.E_ActiveTable.none; }); }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void DoublePointTableIsTheEmissivityBetweenTwoControlTemperatures()
         {
             p.Run(() =>

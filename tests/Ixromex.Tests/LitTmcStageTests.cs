@@ -499,6 +499,54 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void FailSiteAboveZeroIsRatedAgainstTheHighLimit()
+        {
+            p.TakeMessages();
+            object w = NewComparisonWindow();
+            int zero = uCal.g_16Bit0, res = uCal.g_16BitResolution;
+            ushort[] final0 = new ushort[SX * SY];
+            int index0 = Ixromex.nuSeq.uSeq.g_ImageIndex, radius0 = Ixromex.npTmcModel.pTmcModel.g_FailSiteRadius;
+            List<MIL_ID> mine = new List<MIL_ID>();
+            try
+            {
+                List<double> severity = p.Run(() =>
+                {
+                    MIL.MbufGet(Ixromex.nuImage.uImage.g_milFinalU16, final0);
+                    typeof(Ixromex.nvTmcUi.vTmcUi).GetField("lblFailSiteMessage", All).SetValue(w, new System.Windows.Forms.Label());
+                    Ixromex.nuSeq.uSeq.g_ImageIndex = 0;
+                    Ixromex.npTmcModel.pTmcModel.g_FailSiteRadius = 0;
+                    // limits 2 K above and 1 K below zero; a 10 x 10 spot 6 K above zero
+                    var hi = Field<List<MIL_ID>>(w, "list_MilHiLimModelU16");
+                    var lo = Field<List<MIL_ID>>(w, "list_MilLoLimModelU16");
+                    hi.AddRange(Sequence(new[] { 2 * res - 2000 })); lo.AddRange(Sequence(new[] { -res - 2000 }));
+                    mine.Add(hi[0]); mine.Add(lo[0]);
+                    ushort[] img = new ushort[SX * SY];
+                    for (int y = 0; y < SY; y++)
+                        for (int x = 0; x < SX; x++)
+                            img[y * SX + x] = (ushort)(zero + (x >= 100 && x < 110 && y >= 100 && y < 110 ? 6 * res : 0));
+                    MIL.MbufPut(Ixromex.nuImage.uImage.g_milFinalU16, img);
+                    Call(w, "AnalyzeFailureSites");
+                    return new List<double>(Field<List<double>>(w, "List_ParticleSeverity"));
+                });
+                // 6 K against the high limit of 2 K (+ 0.1): 6 / 2.1 * 6
+                Assert.Single(severity);
+                Assert.Equal(6 / 2.1 * 6, severity[0], 3);
+                Assert.Empty(p.TakeMessages());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    Call(w, "FreeMilBlobResultBuffer");
+                    foreach (MIL_ID b in mine) MIL.MbufFree(b);
+                    MIL.MbufPut(Ixromex.nuImage.uImage.g_milFinalU16, final0);
+                    Ixromex.nuSeq.uSeq.g_ImageIndex = index0;
+                    Ixromex.npTmcModel.pTmcModel.g_FailSiteRadius = radius0;
+                });
+            }
+        }
+
+        [Fact]
         public void TestHistoryWindowOpensFromTheComparisonWindowAndReopensWhereItWasClosed()
         {
             p.TakeMessages();
@@ -592,6 +640,17 @@ namespace Ixromex.Tests
                 Assert.True(Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatEnabled);
                 Assert.Equal(40, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold);
                 Assert.Equal(12, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatTestTime);
+                Assert.Empty(p.TakeMessages());
+
+                // a fractional threshold, as a Fahrenheit entry gives, loads back as saved
+                p.Run(() =>
+                {
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatThreshold(37.5);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SaveINI(file);
+                    Ixromex.npTmcOverheat.pTmcOverheat.SetIni_OverheatThreshold(25);
+                    Ixromex.npTmcOverheat.pTmcOverheat.LoadINI(file);
+                });
+                Assert.Equal(37.5, Ixromex.npTmcOverheat.pTmcOverheat.g_OverheatThreshold);
                 Assert.Empty(p.TakeMessages());
 
                 // a test time beyond 89999 s, a rate index past fpm1 and a threshold past 100 C
