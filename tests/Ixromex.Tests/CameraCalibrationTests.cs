@@ -557,6 +557,59 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void ShutterTouchupWithCorrectionLimitingClampsTheOffsetToTheLimit()
+        {
+            using (new StaticsKept(new[] { typeof(Ixromex.npAtomSetup.pAtomSetup), typeof(Ixromex.npAtomSettings.pAtomSettings) }))
+            {
+                ushort[] frame = null;
+                int hot = uCal.g_ImageSizeY / 2 * uCal.g_ImageSizeX + uCal.g_ImageSizeX / 2;
+                p.Run(() =>
+                {
+                    ushort[] pre = Get(uCal.g_milPreTouchupU16), cal = Get(uCal.g_milCalU16);
+                    try
+                    {
+                        // a flat closed-shutter frame of 8000 with one pixel 2000 counts (20 K) hot;
+                        // corrections are limited to 1 K (100 counts)
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupRankFilterSize = Ixromex.npAtomSetup.pAtomSetup.E_TouchupAreaFilter._3x3;
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupConvFilterSize = Ixromex.npAtomSetup.pAtomSetup.E_TouchupAreaFilter._3x3;
+                        Ixromex.npAtomSetup.pAtomSetup.AllocateMilBuffersTouchupImages();
+                        Ixromex.npAtomSetup.pAtomSetup.AllocateMilBuffersTouchupFilters();
+                        Ixromex.npAtomSetup.pAtomSetup.CreateTouchupRankAndConvFilters();
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupImages = 1;
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupPreImagesToSkip = 0;
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupsToAverage = 1;
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupCorrectionLimiting = true;
+                        Ixromex.npAtomSetup.pAtomSetup.g_TouchupMaxCorrectionK = 100.0 / uCal.g_16BitResolution;
+                        Ixromex.npAtomSettings.pAtomSettings.g_UniformShutterTouchups = false;
+                        Put(uCal.g_milPreTouchupU16, i => i == hot ? 10000 : 8000);
+                        Ixromex.npAtomSetup.pAtomSetup.g_ProcessActive = Ixromex.npAtomSetup.pAtomSetup.E_Process.touchup;
+                        Priv.Call(typeof(Ixromex.npAtomSetup.pAtomSetup), "touchupStartInit");
+                        Ixromex.npAtomSetup.pAtomSetup.AddTouchupImage();
+
+                        // the offset is applied to the next frame, the same scene
+                        Put(uCal.g_milCalU16, i => i == hot ? 10000 : 8000);
+                        Ixromex.npAtomSetup.pAtomSetup.TouchupOffset_Apply();
+                        frame = Get(uCal.g_milCalU16);
+                    }
+                    finally
+                    {
+                        Ixromex.npAtomSetup.pAtomSetup.FreeMILBuffersTouchupQueue();
+                        Ixromex.npAtomSetup.pAtomSetup.FreeMILBuffersTouchupImages();
+                        Ixromex.npAtomSetup.pAtomSetup.FreeMILBuffersTouchupFilter();
+                        MIL.MbufPut(uCal.g_milPreTouchupU16, pre);
+                        MIL.MbufPut(uCal.g_milCalU16, cal);
+                    }
+                });
+                // no camera port here, so opening the shutter again is refused
+                Assert.Equal(new[] { "The camera shutter could not be opened to end the touchup calibraton." }, Priv.Messages(p));
+                // the hot pixel is corrected by the limit, the flat ones are left as they are
+                Assert.Equal(9900, frame[hot]);
+                Assert.Equal(8000, frame[0]);
+                Assert.Equal(8000, frame[hot + 1]);
+            }
+        }
+
+        [Fact]
         public void NucFromTwoFlatFieldsCorrectsEveryPixelToTheSceneLevel()
         {
             string dir = Path.Combine(uUtility.g_AppDir, "Calibration");
