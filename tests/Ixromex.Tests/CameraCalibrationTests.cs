@@ -772,6 +772,109 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void AUniformityReferenceMarkedSavedButMissingOnDiskCorrectsNothing()
+        {
+            ushort[] proc = null;
+            bool existsLow = false, existsHi = false;
+            double lowC = 0;
+            string file = Path.Combine(uUtility.g_FileDir, "Uniformity", "UniImageLowLens0Range0.imb");
+            try
+            {
+                p.Run(() =>
+                {
+                    var u = npUniformity.pUniformity.g_ImageExistsLow;
+                    existsLow = u[0, 0]; existsHi = npUniformity.pUniformity.g_ImageExistsHi[0, 0];
+                    lowC = npUniformity.pUniformity.p_ImageTempCLow[0, 0];
+                    proc = Get(uImage.g_milProcessU16);
+                    Assert.False(File.Exists(file));
+                    Func<double, double> level = c => c * uCal.g_16BitResolution + uCal.g_16Bit0;
+
+                    // the settings say a low reference at 20 C was saved, but its file is gone
+                    npUniformity.pUniformity.g_ImageExistsLow[0, 0] = true;
+                    npUniformity.pUniformity.g_ImageExistsHi[0, 0] = false;
+                    npUniformity.pUniformity.p_ImageTempCLow[0, 0] = 20;
+                    npUniformity.pUniformity.LoadImages();
+                    npUniformity.pUniformity.CreateErrorCoeffs();
+
+                    Put(uImage.g_milProcessU16, i => Gain(i) * level(45) + Offset(i));
+                    ushort[] frame = Get(uImage.g_milProcessU16);
+                    npUniformity.pUniformity.Uniformity_Apply(0, 0);
+                    Assert.Equal(frame, Get(uImage.g_milProcessU16));
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npUniformity.pUniformity.g_ImageExistsLow[0, 0] = existsLow;
+                    npUniformity.pUniformity.g_ImageExistsHi[0, 0] = existsHi;
+                    npUniformity.pUniformity.p_ImageTempCLow[0, 0] = lowC;
+                    if (proc != null) MIL.MbufPut(uImage.g_milProcessU16, proc);
+                });
+            }
+            Assert.Contains(p.TakeMessages(), m => m.Contains("UniImageLowLens0Range0.imb") && m.Contains("was not found"));
+        }
+
+        [Fact]
+        public void ARadialLensCorrectionOfOrderOneRisesInProportionToTheRadius()
+        {
+            var P = typeof(npLensCal.pLensCal);
+            Func<string, double[,]> field = n => (double[,])P.GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            ushort[] proc = null;
+            bool lensCal = false, radial = false, optical = false, offset = false;
+            double scale = 0, fine = 0, order = 0;
+            int l = 0, r = 0;
+            try
+            {
+                p.Run(() =>
+                {
+                    l = uCal.g_Lens; r = uCal.g_Range;
+                    lensCal = npLensCal.pLensCal.g_LensCalEnable[l, r]; radial = npLensCal.pLensCal.g_RadialEnable[l, r];
+                    optical = npLensCal.pLensCal.g_OpticalEnable[l, r]; offset = npLensCal.pLensCal.g_OffsetEnable[l, r];
+                    scale = field("p_RadialScaleFactor")[l, r]; fine = field("p_RadialFineTune")[l, r]; order = field("p_RadialPolyOrder")[l, r];
+                    proc = Get(uImage.g_milProcessU16);
+
+                    // only the radial part, a fixed 1 C at the corner radius R
+                    npLensCal.pLensCal.SetIni_OpticalEnable(false, false);
+                    npLensCal.pLensCal.SetIni_OffsetEnable(false);
+                    npLensCal.pLensCal.SetIni_RadialScaleFactor(0);
+                    npLensCal.pLensCal.SetIni_RadialFineTune(1);
+                    npLensCal.pLensCal.SetIni_LensCalEnable(true, false);
+                    npLensCal.pLensCal.SetIni_RadialEnable(true, false);
+                    npLensCal.pLensCal.SetIni_RadialPolyOrder(3, false);
+                    npLensCal.pLensCal.SetIni_RadialPolyOrder(1);
+
+                    Put(uImage.g_milProcessU16, i => 20000);
+                    npLensCal.pLensCal.OpticalOffsetRadial_Apply();
+                    ushort[] image = Get(uImage.g_milProcessU16);
+                    int w = uCal.g_ImageSizeX, h = uCal.g_ImageSizeY;
+                    double cx = w / 2.0 - 0.5, cy = h / 2.0 - 0.5, R = Math.Sqrt((w - cx) * (w - cx) + (h - cy) * (h - cy));
+                    foreach (int i in new[] { 0, (h / 2) * w + w / 2, (h / 2) * w + w / 2 + 100, (h / 4) * w + w / 4, Size - 1 })
+                    {
+                        double dx = i % w - cx, dy = i / w - cy;
+                        Assert.InRange(image[i], 20000 + uCal.g_16BitResolution * Math.Sqrt(dx * dx + dy * dy) / R - 1, 20000 + uCal.g_16BitResolution * Math.Sqrt(dx * dx + dy * dy) / R + 1);
+                    }
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npLensCal.pLensCal.SetIni_RadialPolyOrder(order, false);
+                    npLensCal.pLensCal.SetIni_RadialScaleFactor(scale);
+                    npLensCal.pLensCal.SetIni_RadialFineTune(fine);
+                    npLensCal.pLensCal.SetIni_OffsetEnable(offset);
+                    npLensCal.pLensCal.SetIni_OpticalEnable(optical, false);
+                    npLensCal.pLensCal.SetIni_RadialEnable(radial, false);
+                    npLensCal.pLensCal.SetIni_LensCalEnable(lensCal, false);
+                    if (lensCal && radial) { npLensCal.pLensCal.CalcRadialCurve(); npLensCal.pLensCal.CalcRadialCorrection(); }
+                    if (proc != null) MIL.MbufPut(uImage.g_milProcessU16, proc);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void LensCurveCoefficientsFitTheCalibrationPointsOrAreRefusedWithTooFewPoints()
         {
             var saved = new npLensCoef.pLensCoef.S_CalPt[npLensCoef.pLensCoef.NUM_CAL_PTS_MAX];
