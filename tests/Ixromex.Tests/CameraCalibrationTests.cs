@@ -1060,6 +1060,49 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void LineNoiseIsBlankOnceAllRegionsAreDeleted()
+        {
+            ushort[] final = null;
+            bool enable = false;
+            p.Run(() =>
+            {
+                final = Get(uImage.g_milFinalU16);
+                enable = npNoise.pNoise.g_SpatialLineEnable;
+                if (nuGraphics.uGraphics.g_NumRegions > 0) nuGraphics.uGraphics.DeleteAllRegions(false);
+                npNoise.pNoise.Showform(uMain.VUi);
+            });
+            try
+            {
+                p.Run(() =>
+                {
+                    npNoise.pNoise.SetIni_SpatialLineEnable(true);
+                    var label = npNoise.pNoise.g_Form.Controls.Find("lblSpatialLineNoise", true)[0];
+                    // columns alternating +-10 counts: a line across them is noisy
+                    nuGraphics.uGraphics.CreateRegion(2, 100, 100, 140, 100);
+                    Put(uImage.g_milFinalU16, i => 10000 + (i % 2 == 0 ? 10 : -10));
+                    npNoise.pNoise.g_Form.CalcDisplayNoise();
+                    Assert.Equal(10, double.Parse(label.Text), 0);
+
+                    // with the line gone there is nothing to measure
+                    nuGraphics.uGraphics.DeleteAllRegions(false);
+                    npNoise.pNoise.g_Form.CalcDisplayNoise();
+                    Assert.Equal("", label.Text);
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npNoise.pNoise.g_Form.Close();
+                    npNoise.pNoise.SetIni_SpatialLineEnable(enable);
+                    if (nuGraphics.uGraphics.g_NumRegions > 0) nuGraphics.uGraphics.DeleteAllRegions(false);
+                    MIL.MbufPut(uImage.g_milFinalU16, final);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void L3LookupTableInvertsTheCalibrationCurveInterpolatedAtTheDetectorTemperature()
         {
             string ini = TempIni("[Fixed_L3Calibration]\r\nL0CalTemp0=20\r\nL0CalTemp1=30\r\nL0Norm0Coeff1=100\r\nL0Norm1Coeff1=200\r\n" +

@@ -977,6 +977,28 @@ namespace Ixromex.Tests
                 Assert.Equal(new[] { 5, 7 }, new[] { Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumX[0], Ixromex.npPosBlocks.pPosBlocks.g_AdjBlockHoleNumY[0] });
                 Assert.Empty(p.TakeMessages());
 
+                // a new block opens again where it was put, at the platform's top-left hole (on the
+                // window's 660 x 600 platform picture, for which the resource here is a placeholder)
+                p.Run(() =>
+                {
+                    object form = Ixromex.npPosBlocks.pPosBlocks.g_Form;
+                    string added = Path.Combine(dir, "added.opos");
+                    var platform = (System.Windows.Forms.PictureBox)form.GetType().GetField("picPlatform", All).GetValue(form);
+                    var picture = platform.Image;
+                    platform.Image = new System.Drawing.Bitmap(660, 600);
+                    try
+                    {
+                        Call(form, "btnAddFixedBlock_Click", null, EventArgs.Empty);
+                        var block = (System.Windows.Forms.PictureBox)form.GetType().GetField("picFixedBlock1", All).GetValue(form);
+                        var shown = block.Location;
+                        Call(form, "saveFile", added);
+                        Call(form, "openFile", added);
+                        Assert.Equal(shown, block.Location);
+                    }
+                    finally { platform.Image = picture; }
+                    Call(form, "openFile", file);
+                });
+
                 // four fixed blocks at most
                 p.Run(() =>
                 {
