@@ -997,6 +997,52 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void AClickToAddABadPixelMarksThePixelUnderThePointer()
+        {
+            int W = 0;
+            byte[] user = null;
+            bool show = false;
+            var tool = uDisplay.E_SelectedTool.pointer;
+            p.Run(() =>
+            {
+                W = uCal.g_ImageSizeX;
+                user = new byte[Size]; MIL.MbufGet(npBpr.pBpr.g_milUserBprMaskU8, user);
+                show = npBpr.pBpr.g_ShowUserBpr; tool = uDisplay.g_SelectedTool;
+            });
+            try
+            {
+                p.Run(() =>
+                {
+                    MIL.MdispZoom(uDisplay.g_milDisplay, 1, 1);
+                    MIL.MdispPan(uDisplay.g_milDisplay, 0, 0);
+                    MIL.MbufClear(npBpr.pBpr.g_milUserBprMaskU8, 0);
+                    npBpr.pBpr.g_ShowUserBpr = true;
+                    uDisplay.g_SelectedTool = uDisplay.E_SelectedTool.pointer;
+                    // at zoom 1 display (3, 5) shows pixel (3, 5), and display (0, 0) pixel (0, 0)
+                    foreach (var pt in new[] { new System.Drawing.Point(3, 5), new System.Drawing.Point(0, 0) })
+                    {
+                        npBpr.pBpr.Set_UserBprAddRemove(npCalibration.pCalibration.E_BprAddRemove.add);
+                        uDisplay.PanMouseDown(pt);
+                    }
+                    var mask = new byte[Size];
+                    MIL.MbufGet(npBpr.pBpr.g_milUserBprMaskU8, mask);
+                    Assert.Equal(new[] { 0, 5 * W + 3 }, Enumerable.Range(0, Size).Where(i => mask[i] != 0));
+                });
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    npBpr.pBpr.Set_UserBprAddRemove(npCalibration.pCalibration.E_BprAddRemove.noChange);
+                    npBpr.pBpr.g_ShowUserBpr = show; uDisplay.g_SelectedTool = tool;
+                    MIL.MbufPut(npBpr.pBpr.g_milUserBprMaskU8, user);
+                    npCalibration.pCalibration.BprContext_Assign_Threadlock();
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void ColumnNoiseIsTheSpreadLeftAfterTheLocalTrendIsTakenOut()
         {
             ushort[] final = null;

@@ -514,6 +514,38 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void DraggingTheLowSliderWithMoveTogetherKeepsTheGapWhileSubtracting()
+        {
+            bool together = uPalette.g_MoveTogether;
+            double subMin = uPalette.g_SubMinC, subMax = uPalette.g_SubMaxC;
+            try
+            {
+                p.Run(() => { uImage.Set_SubtractMode(uImage.E_SubtractMode.on); uPalette.SetIni_MoveTogether(true); });
+                SetSliders(-5m, 5m);
+                Assert.Equal(new[] { -5.0, 5.0 }, new[] { uPalette.g_SubMinC, uPalette.g_SubMaxC });
+                PictureBox low = Ui<PictureBox>("picSliderLow");
+                p.Run(() =>
+                {
+                    Mouse(low, "OnMouseDown", MouseButtons.Left, 5, 5);
+                    Mouse(low, "OnMouseMove", MouseButtons.Left, 5, 15);
+                });
+                // the low end moves down and the high end follows it 10 C above
+                Assert.True(uPalette.g_SubMinC < -5);
+                Assert.Equal(10.0, Math.Round(uPalette.g_SubMaxC - uPalette.g_SubMinC, 2));
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    uPalette.SetIni_MoveTogether(together);
+                    uPalette.g_SubMinC = subMin; uPalette.g_SubMaxC = subMax;
+                    uImage.Set_SubtractMode(uImage.E_SubtractMode.off);
+                });
+            }
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
         public void ZoomAndPanMoveTheViewThatTheProgramReadsPixelsThrough()
         {
             Func<double[]> view = () => p.Run(() =>
