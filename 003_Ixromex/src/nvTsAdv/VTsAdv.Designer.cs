@@ -1296,6 +1296,7 @@ namespace Ixromex.nvTsAdv
             FormClosing += vTsAdv_FormClosing;
             FormClosed += vTsAdv_FormClosed;
             Load += vTsAdv_Load;
+            KeyDown += vTsSettings_KeyDown;
             KeyPress += vTsAdv_KeyPress;
             GroupBox1.ResumeLayout(false);
             GroupBox1.PerformLayout();

@@ -1414,6 +1414,7 @@ namespace Ixromex.nvTsHist
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.vTsHist_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.vTsHist_FormClosed);
             this.Load += new System.EventHandler(this.vTsHist_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.vStripChart_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.vTsHist_KeyPress);
             this.Resize += new System.EventHandler(this.vTsHist_Resize);
             this.grpScreeningRange.ResumeLayout(false);
