@@ -305,6 +305,122 @@ namespace Ixromex.Tests
         }
 
         [Fact]
+        public void InitializeCyclesAreRejectedAndTheDataCyclesFollow()
+        {
+            Open(pLitSetup.E_CycleFreq.Hz15);
+            int init0 = pLitAdvSettings.g_InitCycles;
+            try
+            {
+                p.Run(() =>
+                {
+                    pLitAdvSettings.SetIni_RejectionEnable(true);
+                    pLitAdvSettings.SetIni_RejectionAutoEnable(false);
+                    pLitAdvSettings.SetIni_InitCycles(1);
+                });
+                StartTest();
+                // the two frames before the first full cycle make the initialize cycle, three full cycles follow
+                Feed(2 + 3 * 4, new double[] { 5, 5, 5 }, new double[] { 0, 0, 0 });
+                int[] counts = { pLitUi.g_InitCyclesCompleted, pLitUi.g_DataCyclesCompleted, pLitUi.g_RejectedImages, pLitUi.g_AcceptedImages };
+                p.Run(() => pLitUi.g_Form.ClickStartStopTestButton());
+                Assert.Equal(new[] { 1, 3, 2, 12 }, counts);
+                Assert.Equal(new[] { 3, 3, 3, 3 }, new[] { pLitUi.g_NumBinImages[0], pLitUi.g_NumBinImages[1], pLitUi.g_NumBinImages[2], pLitUi.g_NumBinImages[3] });
+                Assert.Empty(p.TakeMessages());
+                Assert.Equal("", MilErrors());
+            }
+            finally { p.Run(() => pLitAdvSettings.SetIni_InitCycles(init0)); Close(); }
+        }
+
+        [Fact]
+        public void ThermalAverageTransferredAsImageAndAsOverlayKeepsItsLevels()
+        {
+            Open(pLitSetup.E_CycleFreq.Hz15);
+            ushort[] abs0 = new ushort[SX * SY];
+            double min0 = Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMinK, max0 = Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMaxK;
+            bool shutterless0 = Ixromex.npCamOperation.pCamOperation.g_ShutterlessCompEnable;
+            try
+            {
+                // the experimental shutterless compensation of the average uses an operation the MIL stand-in lacks
+                p.Run(() => { pLitAdvSettings.SetIni_RejectionEnable(false); Ixromex.npCamOperation.pCamOperation.g_ShutterlessCompEnable = false; });
+                StartTest();
+                Feed(2 + 2 * 4, new double[] { 100, 50, 25 }, new double[] { 0, 0, 0 });
+                p.Run(() => pLitUi.g_Form.ClickStartStopTestButton());
+
+                // Transfer > Overlay as Image while the average is stale: the main image shows the new average
+                ushort[] abs = new ushort[SX * SY], avg = new ushort[SX * SY];
+                p.Run(() =>
+                {
+                    MIL.MbufGet(Ixromex.nuImage.uImage.g_milAbsU16, abs0);
+                    MIL.MbufClear(Ixromex.nuImage.uImage.g_milAbsU16, 0);
+                    pLitUi.g_ThermAvgImageNeedsUpdated = true;
+                    typeof(vLitUi).GetMethod("mnuTransferOverlayAsImage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pLitUi.g_Form, new object[] { null, EventArgs.Empty });
+                    MIL.MbufGet(Ixromex.nuImage.uImage.g_milAbsU16, abs);
+                    MIL.MbufGet(pLitUi.g_milThermAvgU16, avg);
+                });
+                Assert.NotEqual(0, avg.Max());
+                Assert.Equal(avg, abs);
+
+                // the grey overlay of an average running from 0 to 10 K over the image is a ramp from 1 to 255
+                byte[] overlay = new byte[3 * SX * SY];
+                p.Run(() =>
+                {
+                    ushort[] ramp = new ushort[SX * SY];
+                    for (int i = 0; i < ramp.Length; i++) ramp[i] = (ushort)(uCal.g_16Bit0 + 10 * uCal.g_16BitResolution * (i % SX) / (SX - 1));
+                    MIL.MbufPut(pLitUi.g_milThermAvgU16, ramp);
+                    Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMinK = 0;
+                    Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMaxK = 10;
+                    pLitUi.CreateThermalAvgImageOverlay(false, false);
+                    MIL.MbufGet(pLitUi.g_milThermAvgOverlayU8, overlay);
+                });
+                Assert.Equal(new byte[] { 1, 255 }, new[] { overlay[0], overlay[SX - 1] });
+                Assert.InRange(overlay[SX / 2], 100, 156);
+                Assert.Equal("", MilErrors());
+            }
+            finally
+            {
+                p.Run(() =>
+                {
+                    Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMinK = min0; Ixromex.npLitOverlayPal.pLitOverlayPal.g_SliderMaxK = max0;
+                    Ixromex.npCamOperation.pCamOperation.g_ShutterlessCompEnable = shutterless0;
+                    MIL.MbufPut(Ixromex.nuImage.uImage.g_milAbsU16, abs0);
+                    Ixromex.nuImage.uImage.ProcessImage(Ixromex.nuImage.uImage.E_CaptureType.noCapture, false, false, false);
+                });
+                p.TakeMessages();
+                Close();
+            }
+        }
+
+        [Fact]
+        public void CancellingTheReplaceOfASequenceKeepsItAsItWas()
+        {
+            Open(pLitSetup.E_CycleFreq.Hz15);
+            List<MIL_ID> held = new List<MIL_ID>(Ixromex.nuSeq.uSeq.List_milSeqU16);
+            try
+            {
+                p.Run(() => pLitAdvSettings.SetIni_RejectionEnable(false));
+                StartTest();
+                Feed(2 + 2 * 4, new double[] { 100, 50, 25 }, new double[] { 0, 0, 0 });
+                p.Run(() => pLitUi.g_Form.ClickStartStopTestButton());
+                p.Run(() => { Ixromex.nuSeq.uSeq.List_milSeqU16.Clear(); Ixromex.nuSeq.uSeq.AddImage(uCal.g_milPreTouchFlipU16); });
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.cancel;
+                p.Run(() => typeof(vLitUi).GetMethod("createCycleSequence", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pLitUi.g_Form, null));
+                Assert.Contains(p.TakeMessages(), m => m.Contains("replace the current image sequence"));
+                Assert.Single(Ixromex.nuSeq.uSeq.List_milSeqU16);
+            }
+            finally
+            {
+                p.Reply = Ixromex.npMsgBox.pMsgBox.E_Return.ok;
+                p.Run(() =>
+                {
+                    Ixromex.nuSeq.uSeq.ClearList();
+                    Ixromex.nuSeq.uSeq.List_milSeqU16.AddRange(held);
+                    Ixromex.nuSeq.uSeq.Set_SeqSlider(false, 0);
+                });
+                p.TakeMessages();
+                Close();
+            }
+        }
+
+        [Fact]
         public void ExportedTemperatureAsImbHoldsTheValuesOfTheTxtExport()
         {
             string txt = Path.Combine(Path.GetTempPath(), "ixlit" + Guid.NewGuid().ToString("N") + ".txt"), imb = Path.ChangeExtension(txt, ".imb");
