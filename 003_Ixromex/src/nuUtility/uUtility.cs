@@ -10,7 +10,7 @@ namespace Ixromex.nuUtility
     /// <summary>
     /// Shared helpers used by every part of the program: message boxes, checks of values read from
     /// INI files and text fields, unit conversions, folders, start-up flags and small tools.
-    /// Further parts are in uUtility.2.cs and uUtility.3.cs.
+    /// Further parts are in uUtility.Tools.cs and uUtility.Settings.cs.
     /// </summary>
     static partial class uUtility
     {
