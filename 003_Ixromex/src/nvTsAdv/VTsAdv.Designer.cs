@@ -1296,7 +1296,7 @@ namespace Ixromex.nvTsAdv
             FormClosing += vTsAdv_FormClosing;
             FormClosed += vTsAdv_FormClosed;
             Load += vTsAdv_Load;
-            KeyDown += vTsSettings_KeyDown;
+            KeyDown += vTsAdv_KeyDown;
             KeyPress += vTsAdv_KeyPress;
             GroupBox1.ResumeLayout(false);
             GroupBox1.PerformLayout();

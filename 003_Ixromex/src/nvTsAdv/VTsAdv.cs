@@ -136,7 +136,7 @@ namespace Ixromex.nvTsAdv
             UpdateScreeningParameters();
             UpdateAutoScreenParameters();
         }
-        private void vTsSettings_KeyDown(Object sender, KeyEventArgs e)
+        private void vTsAdv_KeyDown(Object sender, KeyEventArgs e)
         {
             Ixromex.nuUtility.uUtility.KeyIsDown(e);
         }

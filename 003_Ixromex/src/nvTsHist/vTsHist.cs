@@ -1414,7 +1414,7 @@ namespace Ixromex.nvTsHist
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.vTsHist_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.vTsHist_FormClosed);
             this.Load += new System.EventHandler(this.vTsHist_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.vStripChart_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.vTsHist_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.vTsHist_KeyPress);
             this.Resize += new System.EventHandler(this.vTsHist_Resize);
             this.grpScreeningRange.ResumeLayout(false);
@@ -1600,7 +1600,7 @@ namespace Ixromex.nvTsHist
 
         // capture down
         // ---------------------------------------------------------------------------------------
-        private void vStripChart_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void vTsHist_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             uUtility.KeyIsDown(e);
         }
