@@ -720,23 +720,23 @@ namespace Ixromex.nvStageUi
         {
             bool success = false;
             int steps = 0;
-            double stepsPerInch = 0.0;
+            double stepsPerMm = 0.0;
 
             try
             {
-                // 400 steps per turn divided by the pitch value gives steps per inch; with a pitch
-                // value of 20, 20 steps per inch, so a 0.5 increment becomes 10 steps.
-                stepsPerInch = 400.0 / pStageSetup.g_PitchVal[cont_, stage_];
+                // 400 steps per turn divided by the pitch in mm gives steps per mm; with a pitch
+                // of 2 mm, 200 steps per mm, so a 0.5 mm increment becomes 100 steps.
+                stepsPerMm = 400.0 / pStageSetup.g_PitchVal[cont_, stage_];
 
                 if (pStageUi.g_MoveType[cont_, stage_] == pStageUi.E_MoveType.jog)
                 {
                     // A jog sends the jog limit as the distance; a move type that is neither jog
                     // nor increment leaves steps at 0.
-                    steps = Convert.ToInt32((double)pStageSetup.g_JogLimit * stepsPerInch);
+                    steps = Convert.ToInt32((double)pStageSetup.g_JogLimit * stepsPerMm);
                 }
                 else if (pStageUi.g_MoveType[cont_, stage_] == pStageUi.E_MoveType.increment)
                 {
-                    steps = Convert.ToInt32(pStageUi.g_Increment[cont_, stage_] * stepsPerInch);
+                    steps = Convert.ToInt32(pStageUi.g_Increment[cont_, stage_] * stepsPerMm);
                 }
 
                 p_StageFunctionInProgress[cont_] = true;
