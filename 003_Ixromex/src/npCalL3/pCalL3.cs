@@ -842,7 +842,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             // The session is opened and closed around each exchange. sendReceived records that a
             // session is open, so the catch block closes it only then.
@@ -857,7 +857,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1077,7 +1077,7 @@ internal static class pCalL3 {
             sendArray[36] = (byte)(checkSum & 0xff);
             sendArray[37] = Convert.ToByte((checkSum & 0xff00) / 256);
 
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1089,7 +1089,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1184,7 +1184,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1196,7 +1196,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1345,7 +1345,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 4);
             sendArray[6] = (byte)(checkSum & 0xff);
             sendArray[7] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1357,7 +1357,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1516,7 +1516,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1667,7 +1667,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 24);
             sendArray[26] = (byte)(checkSum & 0xff);
             sendArray[27] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1679,7 +1679,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1769,7 +1769,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1781,7 +1781,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -1880,7 +1880,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -1895,7 +1895,7 @@ internal static class pCalL3 {
             uCal.g_LastTouchUpTemp = uCal.g_DetTempAvgC;
             QueryPerformanceCounter(out uCal.g_LastTouchupCounts);
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -2012,7 +2012,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -2024,7 +2024,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -2114,7 +2114,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -2126,7 +2126,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -2220,7 +2220,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -2232,7 +2232,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -2322,7 +2322,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 2);
             sendArray[4] = (byte)(checkSum & 0xff);
             sendArray[5] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -2334,7 +2334,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog
@@ -2453,7 +2453,7 @@ internal static class pCalL3 {
             checkSum = calcCheckSum(ref sendArray, 22);
             sendArray[24] = (byte)(checkSum & 0xff);
             sendArray[25] = Convert.ToByte((checkSum & 0xff00) / 256);
-            g_SendString = createByteString(ref sendArray, (int)((sendArray.Length) - 1));
+            g_SendString = createByteString(ref sendArray, sendArray.Length - 1);
 
             if (g_NiVisaIS320.OpenSession()) {
                 sendReceived = true;
@@ -2465,7 +2465,7 @@ internal static class pCalL3 {
 
             g_NiVisaIS320.CloseSession();
 
-            g_ReceiveString = createByteString(ref receiveArray, (int)((receiveArray.Length) - 1));
+            g_ReceiveString = createByteString(ref receiveArray, receiveArray.Length - 1);
 
             if (receiveArray[0] != 2) {
                 // Error dialog

@@ -221,42 +221,42 @@ namespace Ixromex.nvStageAdv
 		/// </summary>
 		private void chkHomeCont0Stage0_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_HomeStage(0, 0, (bool)(! pStageAdv.g_HomeStage[0,0]));
+			pStageAdv.SetIni_HomeStage(0, 0, !pStageAdv.g_HomeStage[0,0]);
 		}
 		
 		private void chkHomeCont0Stage1_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_HomeStage(0, 1, (bool)(! pStageAdv.g_HomeStage[0,1]));
+			pStageAdv.SetIni_HomeStage(0, 1, !pStageAdv.g_HomeStage[0,1]);
 		}
 		
 		private void chkHomeCont1Stage0_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_HomeStage(1, 0, (bool)(! pStageAdv.g_HomeStage[1,0]));
+			pStageAdv.SetIni_HomeStage(1, 0, !pStageAdv.g_HomeStage[1,0]);
 		}
 		
 		private void chkHomeCont1Stage1_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_HomeStage(1, 1, (bool)(! pStageAdv.g_HomeStage[1,1]));
+			pStageAdv.SetIni_HomeStage(1, 1, !pStageAdv.g_HomeStage[1,1]);
 		}
 		
 		private void chkLocCont0Stage0_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_LocStage(0, 0, (bool)(! pStageAdv.g_LocStage[0,0]));
+			pStageAdv.SetIni_LocStage(0, 0, !pStageAdv.g_LocStage[0,0]);
 		}
 		
 		private void chkLocCont0Stage1_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_LocStage(0, 1, (bool)(! pStageAdv.g_LocStage[0,1]));
+			pStageAdv.SetIni_LocStage(0, 1, !pStageAdv.g_LocStage[0,1]);
 		}
 		
 		private void chkLocCont1Stage0_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_LocStage(1, 0, (bool)(! pStageAdv.g_LocStage[1,0]));
+			pStageAdv.SetIni_LocStage(1, 0, !pStageAdv.g_LocStage[1,0]);
 		}
 		
 		private void chkLocCont1Stage1_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_LocStage(1, 1, (bool)(! pStageAdv.g_LocStage[1,1]));
+			pStageAdv.SetIni_LocStage(1, 1, !pStageAdv.g_LocStage[1,1]);
 		}
 		
 		/// <summary>
@@ -265,7 +265,7 @@ namespace Ixromex.nvStageAdv
 		/// </summary>
 		private void chkKeyboardControl_Click(Object sender, System.EventArgs e)
 		{
-			pStageAdv.SetIni_KeyboardControl((bool)(! pStageAdv.g_KeyboardControl));
+			pStageAdv.SetIni_KeyboardControl(!pStageAdv.g_KeyboardControl);
 		}
 		
 		private void cboNegKeyCont0Stage0_SelectionChangeCommitted(Object sender, System.EventArgs e)

@@ -1415,7 +1415,7 @@ namespace Ixromex.nvStageSetup
         /// </summary>
         private void txtNameCont0Stage0_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int n = (char)e.KeyChar;
+            int n = e.KeyChar;
             n = nuUtility.uUtility.CheckLetNumUnderDashSpaceOnly(n);
 
             // The character is written back first, so the check may also substitute a different
@@ -1441,7 +1441,7 @@ namespace Ixromex.nvStageSetup
         }
         private void txtNameCont0Stage1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int n = (char)e.KeyChar;
+            int n = e.KeyChar;
             n = nuUtility.uUtility.CheckLetNumUnderDashSpaceOnly(n);
 
             e.KeyChar = (char)n;
@@ -1462,7 +1462,7 @@ namespace Ixromex.nvStageSetup
 
         private void txtNameCont1Stage0_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int n = (char)e.KeyChar;
+            int n = e.KeyChar;
             n = nuUtility.uUtility.CheckLetNumUnderDashSpaceOnly(n);
 
             e.KeyChar = (char)n;
@@ -1482,7 +1482,7 @@ namespace Ixromex.nvStageSetup
         }
         private void txtNameCont1Stage1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int n = (char)e.KeyChar;
+            int n = e.KeyChar;
             n = nuUtility.uUtility.CheckLetNumUnderDashSpaceOnly(n);
 
             e.KeyChar = (char)n;

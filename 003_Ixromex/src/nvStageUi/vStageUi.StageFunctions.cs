@@ -732,7 +732,7 @@ namespace Ixromex.nvStageUi
                 {
                     // A jog sends the jog limit as the distance; a move type that is neither jog
                     // nor increment leaves steps at 0.
-                    steps = Convert.ToInt32((double)pStageSetup.g_JogLimit * stepsPerMm);
+                    steps = Convert.ToInt32(pStageSetup.g_JogLimit * stepsPerMm);
                 }
                 else if (pStageUi.g_MoveType[cont_, stage_] == pStageUi.E_MoveType.increment)
                 {

@@ -144,13 +144,13 @@ namespace Ixromex.nvUi
 			}
 
             // Record the test sequence.
-            nuSeq.uSeq.Set_SeqButton((nuSeq.uSeq.E_SeqButton)nuSeq.uSeq.E_SeqButton.record, !nuSeq.uSeq.g_IsRecording);
+            nuSeq.uSeq.Set_SeqButton(nuSeq.uSeq.E_SeqButton.record, !nuSeq.uSeq.g_IsRecording);
 		}
 
 		private void btnSeqAppend_Click(System.Object sender, System.EventArgs e)
 		{
 			// Toggles append mode against its current state, with no readiness checks.
-			nuSeq.uSeq.Set_SeqButton((nuSeq.uSeq.E_SeqButton)nuSeq.uSeq.E_SeqButton.append, !nuSeq.uSeq.g_Append);
+			nuSeq.uSeq.Set_SeqButton(nuSeq.uSeq.E_SeqButton.append, !nuSeq.uSeq.g_Append);
 		}
 
 		/// <summary>
