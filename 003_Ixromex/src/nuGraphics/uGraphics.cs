@@ -1199,14 +1199,14 @@ namespace Ixromex.nuGraphics
 			double y1 = 0;
 			double x2 = 0;
 			double y2 = 0;
-			double heightC = 0;
-			double heightF = 0;
+			double heightUm = 0;
+			double widthUm = 0;
 			double rectWidth = 0;
 			double rectHeight = 0;
 			double rectAngle = 0;
 			string numberString = "";
-			string distStringFeet = "";
-			string distStringInches = "";
+			string heightString = "";
+			string widthString = "";
 			double arcX = 0;
 			double arcY = 0;
 			int getCursorIdx1 = 0;
@@ -1309,14 +1309,14 @@ namespace Ixromex.nuGraphics
 							y2 = y - (rectWidth / 2) * Math.Sin(angRads);
 
 							// Convert to a string
-							heightF = pMeasure.g_PixelSize * rectWidth;
-							distStringInches = heightF.ToString("0.0") + " um";
-							heightC = pMeasure.g_PixelSize * rectHeight;
-							distStringFeet = heightC.ToString("0.0") + " um";
+							widthUm = pMeasure.g_PixelSize * rectWidth;
+							widthString = widthUm.ToString("0.0") + " um";
+							heightUm = pMeasure.g_PixelSize * rectHeight;
+							heightString = heightUm.ToString("0.0") + " um";
 
 							// Display rectangle side lengths
-							MIL.MgraText(g_gcGraphics, g_glExtra, x1, y1, distStringInches);
-							MIL.MgraText(g_gcGraphics, g_glExtra, x2, y2, distStringFeet);
+							MIL.MgraText(g_gcGraphics, g_glExtra, x1, y1, widthString);
+							MIL.MgraText(g_gcGraphics, g_glExtra, x2, y2, heightString);
 						}
 
 					}
