@@ -726,7 +726,7 @@ namespace Ixromex.nvStageUi
             {
                 // 400 steps per turn divided by the pitch in mm gives steps per mm; with a pitch
                 // of 2 mm, 200 steps per mm, so a 0.5 mm increment becomes 100 steps.
-                stepsPerMm = 400.0 / pStageSetup.g_PitchVal[cont_, stage_];
+                stepsPerMm = pStageSetup.STEPS_PER_REV / pStageSetup.g_PitchVal[cont_, stage_];
 
                 if (pStageUi.g_MoveType[cont_, stage_] == pStageUi.E_MoveType.jog)
                 {

@@ -746,7 +746,7 @@ namespace Ixromex.nvStageUi
                 // configured pitch, rounded. For example a pitch of 2.5 gives 160, and 0.2 gives
                 // 2000. A pitch of zero produces a non-finite double, and the int cast of that is
                 // unspecified.
-                mPitch = (int)Math.Round(400d / pStageSetup.g_PitchVal[cont_, stage_], 0);
+                mPitch = (int)Math.Round(pStageSetup.STEPS_PER_REV / pStageSetup.g_PitchVal[cont_, stage_], 0);
                 mPitchS = mPitch.ToString();
 
                 // With inverted homing the axis seeks the opposite limit ("M0" instead of "M-0").
@@ -767,7 +767,7 @@ namespace Ixromex.nvStageUi
                 mCommand = mCommand + "S" + (stage_ + 1).ToString() + "M" + mSpeedS + ",";
                 mCommand = mCommand + "I" + (stage_ + 1).ToString() + mInv + ",";
                 mCommand = mCommand + "S" + (stage_ + 1).ToString() + "M" + mPitchS + ",";
-                mCommand = mCommand + "I" + (stage_ + 1).ToString() + (pStageSetup.g_InvHome[cont_, stage_] ? "M-" : "M") + 100.ToString() + ",";
+                mCommand = mCommand + "I" + (stage_ + 1).ToString() + (pStageSetup.g_InvHome[cont_, stage_] ? "M-" : "M") + pStageUi.HOME_BACKUP_STEPS.ToString() + ",";
                 mCommand = mCommand + "I" + (stage_ + 1).ToString() + mInv + ",";
                 mCommand = mCommand + "IA" + (stage_ + 1).ToString() + "M-0,";
 
