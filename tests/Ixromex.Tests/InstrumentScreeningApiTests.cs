@@ -271,23 +271,28 @@ namespace Ixromex.Tests
                         Priv.Field<Button>(pInstIv.g_Form, "btnStart").PerformClick();
                         Assert.False(pInstIv.g_Plotting);
                         Assert.Empty(pInstIv.List_XPts);
-                        // behind the licence check: the second step of a running curve
+                        // behind the licence check: the second step of a running curve, after its 0 V point
+                        pInstIv.List_XPts.Add(0);
+                        pInstIv.List_YPts.Add(0);
                         foreach (var c in new[] { pInstUi.E_Command.setup, pInstUi.E_Command.scrReadDel, pInstUi.E_Command.scrReadLoad, pInstUi.E_Command.scrReadCmds, pInstUi.E_Command.scrEnd, pInstUi.E_Command.outputOn })
                             Send(c);
                         pInstIv.g_Plotting = true;
                         Assert.Equal(pInstUi.E_CmdReturn.success, (pInstUi.E_CmdReturn)Priv.Call(typeof(pInstUi), "sendCommandString", pInstUi.E_Command.ivVoltage, true, 2.0));
                         Assert.Equal(pInstUi.E_CmdReturn.success, (pInstUi.E_CmdReturn)Priv.Call(typeof(pInstUi), "sendCommandString", pInstUi.E_Command.readMeas, true, 0.0));
                     });
-                    Priv.WaitFor(p, () => pInstIv.List_XPts.Count > 0 && !pInstIv.g_Plotting);
+                    Priv.WaitFor(p, () => pInstIv.List_XPts.Count > 1 && !pInstIv.g_Plotting);
                     p.Run(() =>
                     {
-                        Assert.Equal(new[] { 2.0 }, pInstIv.List_XPts);
-                        Assert.Equal(new[] { 2.0 }, pInstIv.List_YPts);          // mA through the 1 kOhm load
+                        Assert.Equal(new[] { 0.0, 2.0 }, pInstIv.List_XPts);
+                        Assert.Equal(new[] { 0.0, 2.0 }, pInstIv.List_YPts);     // mA through the 1 kOhm load
+                        // the readouts show the latest reading of the run
+                        Assert.Equal("2.000000", Priv.Field<Label>(pInstIv.g_Form, "lblVolts").Text);
+                        Assert.Equal("2.000000", Priv.Field<Label>(pInstIv.g_Form, "lblCurrent").Text);
                         Assert.True(Priv.Field<Button>(pInstIv.g_Form, "btnStart").Enabled);
                         pInstIv.g_Form.GetType().GetMethod("exportIvData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pInstIv.g_Form, new object[] { file });
                         pInstIv.g_Form.Close();
                     });
-                    Assert.Equal(new[] { "2\t2" }, File.ReadAllLines(file));
+                    Assert.Equal(new[] { "0\t0", "2\t2" }, File.ReadAllLines(file));
                 }
                 finally { Disconnect(); File.Delete(file); }
                 Assert.Equal(new[] { "One or more instrument settings has been changed and the Setup Instrument button must first be clicked." }, Priv.Messages(p));

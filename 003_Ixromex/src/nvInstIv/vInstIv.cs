@@ -808,14 +808,14 @@ namespace Ixromex.nvInstIv
 					return;
 				}
 
-				// When not plotting, the readouts follow the cursor; during a run they show list
-				// index 0.
+				// When not plotting, the readouts follow the cursor; during a run they show the
+				// latest reading.
 				if (!pIV.g_Plotting) {
 					xVal = string.Format("{0:0.000000}", p_Cursor.XPosition);
 					yVal = string.Format("{0:0.000000}", p_Cursor.YPosition);
 				} else {
-					xVal = string.Format("{0:0.000000}", pIV.List_XPts[0]);
-					yVal = string.Format("{0:0.000000}", pIV.List_YPts[0]);
+					xVal = string.Format("{0:0.000000}", pIV.List_XPts[pIV.List_XPts.Count - 1]);
+					yVal = string.Format("{0:0.000000}", pIV.List_YPts[pIV.List_YPts.Count - 1]);
 				}
 
 				lblVolts.Text = xVal;
