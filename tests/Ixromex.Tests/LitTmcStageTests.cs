@@ -701,6 +701,7 @@ namespace Ixromex.Tests
         public void AnalysisRateFollowsTheCameraCoreAndOfflineOnlyTheSlowRatesRemain()
         {
             var core0 = uCal.g_Core;
+            var rate0 = Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex;
             try
             {
                 double[] Rates(uCal.E_Core core)
@@ -717,8 +718,38 @@ namespace Ixromex.Tests
                 Assert.Equal(new[] { 30, 30, 10, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.L3320));
                 Assert.Equal(new[] { 8, 4, 2, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.Atom640_75));
                 Assert.Equal(new[] { 0, 0, 0, 1, 1 / 6.0, 1 / 60.0 }, Rates(uCal.E_Core.none_));
+
+                // the time window shows the stored rate, and the rate picked there is the one kept
+                p.TakeMessages();
+                foreach (uCal.E_Core core in new[] { uCal.E_Core.L3320, uCal.E_Core.none_ })
+                {
+                    string[] shown = p.Run(() =>
+                    {
+                        uCal.g_Core = core;
+                        Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex = Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fps1;
+                        Ixromex.npTmcTime.pTmcTime.Showform(uMain.VUi);
+                        var cbo = (System.Windows.Forms.ComboBox)typeof(Ixromex.nvTmcTime.vTmcTime).GetField("cboAnalysisRate", All).GetValue(Ixromex.npTmcTime.pTmcTime.g_Form);
+                        string before = cbo.Text;
+                        cbo.SelectedIndex = cbo.Items.IndexOf("10/min");
+                        typeof(Ixromex.nvTmcTime.vTmcTime).GetMethod("cboAnalysisRate_SelectionChangeCommitted", All).Invoke(Ixromex.npTmcTime.pTmcTime.g_Form, new object[] { cbo, EventArgs.Empty });
+                        string after = cbo.Text;
+                        Ixromex.npTmcTime.pTmcTime.g_Form.Close();
+                        return new[] { before, after };
+                    });
+                    Assert.Equal(new[] { "1/sec", "10/min" }, shown);
+                    Assert.Equal(Ixromex.npTmcTime.pTmcTime.E_AnalRateInd.fpm10, Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex);
+                    Assert.Empty(p.TakeMessages());
+                }
             }
-            finally { p.Run(() => uCal.g_Core = core0); }
+            finally
+            {
+                p.Run(() =>
+                {
+                    if (Ixromex.npTmcTime.pTmcTime.g_FLoaded) Ixromex.npTmcTime.pTmcTime.g_Form.Close();
+                    uCal.g_Core = core0;
+                    Ixromex.npTmcTime.pTmcTime.g_AnalysisRateIndex = rate0;
+                });
+            }
         }
 
         [Fact]

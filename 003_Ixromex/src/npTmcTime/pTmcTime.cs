@@ -18,8 +18,9 @@ namespace Ixromex.npTmcTime
     static class pTmcTime
     {
         /// <summary>
-        /// The declaration order is load-bearing. Each member's numeric value is the combo box
-        /// SelectedIndex and the number written to the INI, and LoadINI accepts only 0 to 5.
+        /// The declaration order is load-bearing. Each member's numeric value is the number
+        /// written to the INI, and LoadINI accepts only 0 to 5. The combo box lists the members
+        /// from the end, so a core with fewer rate items starts at a later member.
         /// Reordering or inserting members changes what saved files mean.
         /// </summary>
         public enum E_AnalRateInd
@@ -168,7 +169,7 @@ namespace Ixromex.npTmcTime
                 // Update the UI.
                 if (g_FLoaded)
                 {
-                    // This relies on the enum value matching the combo box item position.
+                    // The form maps the enum value to the combo box item position.
                     g_Form.IcboMcRecordRate_SelectedIndex = (int)g_AnalysisRateIndex;
                 }
 

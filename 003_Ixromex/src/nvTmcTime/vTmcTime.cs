@@ -419,9 +419,9 @@ namespace Ixromex.nvTmcTime
             try
             {
 
-                // The item position is cast straight to the enum. This assumes the item order
-                // built in populateControls lines up with E_AnalRateInd.
-                analRateInd = (pTmcTime.E_AnalRateInd)this.cboAnalysisRate.SelectedIndex;
+                // The core-specific items line up with the last of the core-specific
+                // E_AnalRateInd members, so the position is shifted by the members the list leaves out.
+                analRateInd = (pTmcTime.E_AnalRateInd)(this.cboAnalysisRate.SelectedIndex + 6 - this.cboAnalysisRate.Items.Count);
 
                 // make sure total number of test images <= 100 (e.g 100 image * 5 dp)
                 if (isMaxTestImagesExceeded(pTmcTime.g_TestTimeSec, pTmcUi.GetAnalysisRate(analRateInd)))
@@ -759,8 +759,9 @@ namespace Ixromex.nvTmcTime
             set
             {
                 // Unlike the up-down setters, this does not raise SelectionChangeCommitted, so no
-                // validation or saving happens.
-                this.cboAnalysisRate.SelectedIndex = value;
+                // validation or saving happens. value is an E_AnalRateInd, shifted to the item
+                // position as in cboAnalysisRate_SelectionChangeCommitted.
+                this.cboAnalysisRate.SelectedIndex = Math.Max(0, value - 6 + this.cboAnalysisRate.Items.Count);
             }
         }
 

@@ -476,11 +476,11 @@ namespace Ixromex.nvTmcUi {
                 p_DataProvider  = "PROVIDER=Microsoft.ACE.OLEDB.12.0;"; //access2007
                 p_DataSource    = "Data Source = "+ directory_ + @"\TMC.mdb";
 
-                p_DataConnection.ConnectionString  = p_DataProvider + p_DataSource;
-
                 // A Broken connection is sent to closeDatabase before the reopen.
                 if((p_DataConnection.State == ConnectionState.Open) || (p_DataConnection.State == ConnectionState.Broken))
                     closeDatabase();
+
+                p_DataConnection.ConnectionString  = p_DataProvider + p_DataSource;
 
                 // Open is only called from the Closed state, so reopening an already usable
                 // connection is avoided.
