@@ -3437,9 +3437,9 @@ namespace Ixromex
                 //check that it is the right size, bits, and type
                 if (uUtility.CheckOpenedImageSizeBitsType(milOriginal, 16, uImage.E_DataType.unsigned) == false) {
                     uUtility.ShowExclamMessage("The image file is not the correct width, height, bit depth, or data type and therefore cannot be opened.", ("\r\n\n" + filename_), "Open Violation Image");
-                    // The user is told about the mismatch through a message box. The call still
-                    // returns NONE, and the open-file table is left unchanged.
-                    return IXROMEX_ERROR_NONE;
+                    // The user is told about the mismatch through a message box. The call
+                    // returns ATTEMPT_FAILED, and the open-file table is left unchanged.
+                    return IXROMEX_ERROR_ATTEMPT_FAILED;
                 }
                 //-  if not the right size, bits or type error
 

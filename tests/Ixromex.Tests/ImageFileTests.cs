@@ -289,6 +289,7 @@ namespace Ixromex.Tests
 
             Assert.False(p.Run(() => uImage.OpenImage(small, true, false)));
             Assert.Contains("not the correct width, height", Assert.Single(p.TakeMessages()));
+            File.Open(small, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();   // the refused file is closed
             Assert.False(p.Run(() => uImage.OpenImage(junk, true, false)));
             Assert.NotEmpty(p.TakeMessages());
             Assert.False(p.Run(() => uImage.OpenImage(Path.Combine(dir, "missing.oimg"), true, false)));

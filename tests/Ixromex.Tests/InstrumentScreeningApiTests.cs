@@ -824,6 +824,18 @@ namespace Ixromex.Tests
             ToolStripButton Button(string name) => Priv.Field<ToolStripButton>(uMain.VUi, name);
             using (new StaticsKept(new[] { typeof(pPemGeni), typeof(pPemSettings), typeof(Ixromex.npHisto.pHisto) }))
             {
+                // a frame that comes in while the one before it is still being prepared: the one before is shown
+                p.Run(() =>
+                {
+                    MIL.MbufPut(uImage.g_milProcessBufferU16, ImageFileTests.Pattern(3));
+                    lock (typeof(MIL).GetField("Lk", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                    {
+                        uImage.ProcessImage(uImage.E_CaptureType.pem, true, false, false);
+                        MIL.MbufPut(uImage.g_milProcessBufferU16, ImageFileTests.Pattern(4));
+                    }
+                });
+                p.Pump();
+                Assert.Equal(ImageFileTests.Pattern(3), p.Run(() => ImageFileTests.Get(uImage.g_milAbsU16)));
                 try
                 {
                     p.Run(() =>
@@ -1005,7 +1017,13 @@ namespace Ixromex.Tests
                     Assert.Equal(1, api.CreateRegion(3, 320, 220, 1, 40));
                     Assert.Equal(0, api.DeleteAllRegions());
                     Assert.Equal(3, api.GetRegionStatistics(1, ref max, ref min, ref mean));
+                    // a table picture of the wrong size is refused
+                    using (Bitmap small = new Bitmap(10, 10)) small.Save(Path.Combine(dir, "small.png"), System.Drawing.Imaging.ImageFormat.Png);
+                    Assert.Equal(0, api.OpenETableWindow());
+                    Assert.Equal(5, api.OpenETable(Path.Combine(dir, "small.png")));
+                    Assert.Equal(0, api.CloseETableWindow());
                 });
+                Assert.Contains("not the correct width, height", Assert.Single(p.TakeMessages()));
                 string[] rows = File.ReadAllLines(Path.Combine(dir, "face.txt"));
                 Assert.Equal(480, rows.Length);
                 Assert.Equal("20", rows[0].Split('\t')[0]);

@@ -215,16 +215,15 @@ namespace Ixromex.nuImage
                     {
                         if (npUniformity.pUniformity.g_CorrectEnable)
                         {
-                            // The uniformity correction works in place on g_milProcessU16. The raw
-                            // frame is copied there first, so g_milProcessBufferU16 stays free for
-                            // the next capture.
-                            MIL.MbufCopy(g_milProcessBufferU16, g_milProcessU16);
+                            // The uniformity correction works in place on g_milProcessU16, which
+                            // holds the raw frame copied out before this task started, so
+                            // g_milProcessBufferU16 stays free for the next capture.
                             npUniformity.pUniformity.Uniformity_Apply(nuCal.uCal.g_Lens, nuCal.uCal.g_Range);
                             MIL.MbufCopy(g_milProcessU16, nuCal.uCal.g_milCalU16); //calibrated
                         }
                         else
                         {
-                            MIL.MbufCopy(g_milProcessBufferU16, nuCal.uCal.g_milCalU16); //calibrated
+                            MIL.MbufCopy(g_milProcessU16, nuCal.uCal.g_milCalU16); //calibrated
                         }
                     }
                     if (npPerformance.pPerformance.g_CalImageEnable)
@@ -2217,6 +2216,7 @@ namespace Ixromex.nuImage
             finally
             {
                 Cursor.Current = oldCursor;
+                nuFile.uFile.CloseFileStreamForRead();
                 if (milAbsImageRead != MIL.M_NULL)
                 {
                     MIL.MbufFree(milAbsImageRead);
