@@ -524,13 +524,13 @@ namespace Ixromex.Tests
         /// it as the program does, then runs the manual screening steps that the image processing
         /// runs behind the Thermoscreen licence check.
         /// </summary>
-        void Screen(ushort face)
+        void Screen(ushort face, int dx = 0)
         {
             p.Run(() =>
             {
                 int w = uCal.g_ImageSizeX;
                 var img = Enumerable.Repeat((ushort)Bkg, w * uCal.g_ImageSizeY).ToArray();
-                for (int y = Face.Top; y < Face.Bottom; y++) for (int x = Face.Left; x < Face.Right; x++) img[y * w + x] = face;
+                for (int y = Face.Top; y < Face.Bottom; y++) for (int x = Face.Left; x < Face.Right; x++) img[y * w + x + dx] = face;
                 MIL.MbufPut(uImage.g_milAbsU16, img);
                 uImage.ProcessImage(uImage.E_CaptureType.noCapture, false, false, false);
                 uTs.FindMaxInImage();
@@ -597,6 +597,14 @@ namespace Ixromex.Tests
                 Assert.Equal("39.0 \u00b0C ", Text("lblPrevious"));
                 Assert.Equal(Color.Red, Fore("lblPrevious"));
                 Assert.True(FailLit());
+                // without the screening video window the violation report holds the thermal image alone
+                string report = Path.Combine(Path.GetTempPath(), "G_viol_" + Guid.NewGuid().ToString("N") + ".png");
+                try
+                {
+                    Assert.True(p.Run(() => !npVidUi.pVidUi.g_FLoaded && uTs.createAndExportReport(report, DateTime.Now)));
+                    Assert.True(File.Exists(report));
+                }
+                finally { File.Delete(report); }
             });
             Assert.Empty(p.TakeMessages());
         }
@@ -622,6 +630,78 @@ namespace Ixromex.Tests
                 Assert.Equal("FACE NOT DETECTED", Text("lblStatus"));
                 Assert.Equal(0, p.Run(() => uTs.g_PeakMeasurement));
             });
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void AutomaticScreeningMeasuresMovementOverTheFaceAndAveragesTheKeptSkinReadings()
+        {
+            InManualScreening(() =>
+            {
+                p.Run(() =>
+                {
+                    pTsSetup.g_ScreeningDistance = 200;
+                    pTsAdv.g_ThermalLensHFOV = 50;
+                    pTsAdv.g_MovementAveraging = 1;
+                    uTs.CalcPixelsPerLength();
+                });
+                Screen(13400);
+                p.Run(uTs.ASDetectFaceAndMovement);
+                Screen(13400, 1);                                       // the face moves one pixel to the right
+                p.Run(() =>
+                {
+                    uTs.ASDetectFaceAndMovement();
+                    // 80 changed pixels (a column on each side) of the 39 x 39 pixel face box: 5 %
+                    Assert.Equal(5, uTs.g_ImageMovementActual);
+
+                    pTsSetup.g_SampleSize = 15;
+                    pTsSetup.g_AutoSkinOffset = false;
+                    pTsAdv.g_DiscardReadingsAfter = pTsAdv.E_DiscardReadingsAfter.never;
+                    uTs.g_NumberMeasurements = 0;
+                    uTs.g_BlobMaxAverage = 34;
+                    for (int i = 0; i < 15; i++) Priv.Call(typeof(uTs), "calcSkinOffset");
+                    // 15 readings of 34 C, the highest and lowest one trimmed
+                    Assert.Equal(34, uTs.g_AvgSkinTempC, 6);
+                    // the largest sample size also gives an average once it is full
+                    pTsSetup.g_SampleSize = 100;
+                    uTs.g_BlobMaxAverage = 33;
+                    for (int i = 0; i < 100; i++) Priv.Call(typeof(uTs), "calcSkinOffset");
+                    Assert.Equal(33, uTs.g_AvgSkinTempC, 6);
+                });
+            });
+            Assert.Empty(p.TakeMessages());
+        }
+
+        [Fact]
+        public void ViolationReviewReportShowsTheSettingsStoredWithTheViolation()
+        {
+            string a = Path.Combine(Path.GetTempPath(), "G_rev_" + Guid.NewGuid().ToString("N") + ".png");
+            string b = Path.Combine(Path.GetTempPath(), "G_rev_" + Guid.NewGuid().ToString("N") + ".png");
+            using (Keep())
+            {
+                try
+                {
+                    p.Run(() =>
+                    {
+                        pTsViol.g_ViolFeverThreshold[0] = pTsUi.g_FeverThreshold = 38;
+                        pTsViol.g_ViolSkinOffset[0] = pTsUi.g_SkinOffset = 3;
+                        pTsViol.g_ViolSelected = 0;
+                        npTsReview.pTsReview.Showform(uMain.VUi);
+                        Assert.True(npTsReview.pTsReview.g_Form.createAndExportReport(a, false));
+                        // the live settings change after the violation was recorded
+                        pTsUi.g_FeverThreshold = 37.5;
+                        pTsUi.g_SkinOffset = 2;
+                        Assert.True(npTsReview.pTsReview.g_Form.createAndExportReport(b, false));
+                    });
+                    Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(b));
+                }
+                finally
+                {
+                    p.Run(() => npTsReview.pTsReview.g_Form.Close());
+                    File.Delete(a);
+                    File.Delete(b);
+                }
+            }
             Assert.Empty(p.TakeMessages());
         }
 

@@ -740,7 +740,7 @@ namespace Ixromex.nuTs
                                drawRectF);
                 drawRectF.X = 5;
                 drawRectF.Y = 85;
-                gfx.DrawString(@"Skin Offset: " + $"{uUtility.MetricToCurrUnits_Temp(pTsUi.g_SkinOffset):0.00}", drawFont, drawBrush, drawRectF);
+                gfx.DrawString(@"Skin Offset: " + $"{uUtility.MetricToCurrUnits_TempDelta(pTsUi.g_SkinOffset):0.00}", drawFont, drawBrush, drawRectF);
                 drawRectF.X = 5;
                 drawRectF.Y = 105;
                 gfx.DrawString(@"Person Detection Temperature: " + $"{uUtility.MetricToCurrUnits_Temp(pTsSetup.g_PersonDetectTemp):0.00}",
@@ -748,18 +748,21 @@ namespace Ixromex.nuTs
 
                 //THERMAL IMAGE
 
-                iLeft = pVidUi.g_Form.IpanDisplay_Left;
-                iTop = pVidUi.g_Form.IpanDisplay_Top;
-                iWidth = pVidUi.g_Form.IpanDisplay_Width;
-                iHeight = pVidUi.g_Form.IpanDisplay_Height;
+                if (pVidUi.g_FLoaded)
+                {
+                    iLeft = pVidUi.g_Form.IpanDisplay_Left;
+                    iTop = pVidUi.g_Form.IpanDisplay_Top;
+                    iWidth = pVidUi.g_Form.IpanDisplay_Width;
+                    iHeight = pVidUi.g_Form.IpanDisplay_Height;
 
-                formImage = uExport.GetFormImage(uExport.E_Form.vVidCam, iLeft, iTop, iWidth, iHeight);
+                    formImage = uExport.GetFormImage(uExport.E_Form.vVidCam, iLeft, iTop, iWidth, iHeight);
 
-                drawRectF.X = 5;
-                drawRectF.Y = 130;
-                drawRectF.Width = pVidUi.g_Form.IpanDisplay_Width;
-                drawRectF.Height = pVidUi.g_Form.IpanDisplay_Height;
-                gfx.DrawImage(formImage, drawRectF);
+                    drawRectF.X = 5;
+                    drawRectF.Y = 130;
+                    drawRectF.Width = pVidUi.g_Form.IpanDisplay_Width;
+                    drawRectF.Height = pVidUi.g_Form.IpanDisplay_Height;
+                    gfx.DrawImage(formImage, drawRectF);
+                }
 
                 //VIDEO IMAGE
                 iLeft = uMain.VUi.IpanDisplay_Left;
@@ -1427,11 +1430,11 @@ namespace Ixromex.nuTs
                     if (dFaceAreaActual > 0)
                     {
                         // Movement is an exponential average over g_MovementAveraging frames of
-                        // changed pixels as a percentage of dFaceAreaActual. Note that
-                        // dFaceAreaActual is width × height in length units, not in pixels. For
+                        // changed pixels as a percentage of the face box. dFaceAreaActual is
+                        // width × height in length units, so it is turned back into pixels. For
                         // example, with an averaging of 5, a previous value of 10 and a new value
                         // of 20, the result is 0.8 × 10 + 0.2 × 20 = 12.
-                        p_Movement = (1 - (1.0/pTsAdv.g_MovementAveraging))*p_Movement + (1.0/pTsAdv.g_MovementAveraging)*(100*((double) iStatCount/dFaceAreaActual));
+                        p_Movement = (1 - (1.0/pTsAdv.g_MovementAveraging))*p_Movement + (1.0/pTsAdv.g_MovementAveraging)*(100*((double) iStatCount/(dFaceAreaActual*p_PixelsPerLength*p_PixelsPerLength)));
                     }
                     else
                     {
@@ -1742,7 +1745,7 @@ namespace Ixromex.nuTs
 
                     if (dFaceAreaActual > 0)
                     {
-                        p_Movement = (1 - (1.0/pTsAdv.g_MovementAveraging))*p_Movement + (1.0/pTsAdv.g_MovementAveraging)*(100*((double) iStatCount/dFaceAreaActual));
+                        p_Movement = (1 - (1.0/pTsAdv.g_MovementAveraging))*p_Movement + (1.0/pTsAdv.g_MovementAveraging)*(100*((double) iStatCount/(dFaceAreaActual*p_PixelsPerLength*p_PixelsPerLength)));
                     }
                     else
                     {
@@ -2236,10 +2239,10 @@ namespace Ixromex.nuTs
 
             try
             {
-                // The count stops at MAX_SAMPLES - 1 (99) while the ring keeps wrapping. This
+                // The count stops at MAX_SAMPLES (100) while the ring keeps wrapping. This
                 // means it counts how many slots hold real readings, not the total readings ever
                 // taken.
-                if (g_NumberMeasurements < MAX_SAMPLES - 1)
+                if (g_NumberMeasurements < MAX_SAMPLES)
                 {
                     g_NumberMeasurements++;
                 }
@@ -2248,7 +2251,7 @@ namespace Ixromex.nuTs
                 p_TestMeasurementDate[p_CurrentReadingIndex] = DateTime.Now;
 
                 // A result is only computed once g_NumberMeasurements reaches g_SampleSize. The
-                // counter stops at 99, so a sample size above 99 never produces a result.
+                // counter stops at 100, the largest sample size.
                 if (g_NumberMeasurements >= pTsSetup.g_SampleSize)
                 {
                     // The search starts from now. Any stored reading in the window is older, so
@@ -2412,10 +2415,10 @@ namespace Ixromex.nuTs
                             }
                         }
 
-                        // The divisor assumes the trimming removed exactly iOffsetReadings
-                        // entries. With the example above, the sum of the 16 kept readings is
-                        // divided by 20 - 4 = 16.
-                        g_AvgSkinTempC = dTotalRemaining/(pTsSetup.g_SampleSize - iOffsetReadings);
+                        // The divisor counts the readings the trimming removed, two per pass, so
+                        // an odd iOffsetReadings removes one fewer. With the example above, the
+                        // sum of the 16 kept readings is divided by 20 - 4 = 16.
+                        g_AvgSkinTempC = dTotalRemaining/(pTsSetup.g_SampleSize - iOffsetReadings/2*2);
 
                         if (pTsSetup.g_AutoSkinOffset)
                         {

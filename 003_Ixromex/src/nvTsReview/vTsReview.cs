@@ -1397,13 +1397,13 @@ namespace Ixromex.nvTsReview
 
             textRect_.X = 5;
             textRect_.Y = 65;
-            // These lines print the current live settings, converted to the user's temperature
-            // unit, not the values stored with the violation.
-            g_.DrawString("Fever Threshold: " + String.Format("{0:0.00}", uUtility.MetricToCurrUnits_Temp(pTsUi.g_FeverThreshold)),
+            // These lines print the values stored with the reviewed violation, converted to the
+            // user's temperature unit.
+            g_.DrawString("Fever Threshold: " + String.Format("{0:0.00}", uUtility.MetricToCurrUnits_Temp(pTsReview.g_ReviewFeverThreshold)),
                           font_, blackBrush_, textRect_);
             textRect_.X = 5;
             textRect_.Y = 85;
-            g_.DrawString("Skin Offset: " + String.Format("{0:0.00}", uUtility.MetricToCurrUnits_Temp(pTsUi.g_SkinOffset)),
+            g_.DrawString("Skin Offset: " + String.Format("{0:0.00}", uUtility.MetricToCurrUnits_TempDelta(pTsReview.g_ReviewSkinOffset)),
                           font_, blackBrush_, textRect_);
 
             textRect_.X = 5;
